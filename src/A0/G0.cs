@@ -1,0 +1,138 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+using System.Windows.Forms;
+
+namespace A0
+{
+    /// <summary>
+    /// Keeps the verb combo box list as a history of at most ten verbs, stored next to the
+    /// executable.
+    /// </summary>
+    [Serializable]
+    public class G0
+    {
+        private ComboBox comboVerbe;
+
+        public G0(ComboBox vb)
+        {
+            this.comboVerbe = vb;
+            this.SetupToolTip();
+            this.LoadHistory();
+        }
+
+        /// <summary>
+        /// Saves the combo items one per line in UTF-8. Any I/O failure is ignored, so history is
+        /// simply not saved.
+        /// </summary>
+        public void A6()
+        {
+            try
+            {
+                System.Collections.Specialized.StringCollection stringCollections = new System.Collections.Specialized.StringCollection();
+                foreach (object item in this.comboVerbe.Items)
+                {
+                    stringCollections.Add((string)item);
+                }
+                string[] lines = new string[stringCollections.Count];
+                stringCollections.CopyTo(lines, 0);
+                System.IO.File.WriteAllLines(Application.StartupPath + "\\vbHistory", lines, Encoding.UTF8);
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        private void LoadHistory()
+        {
+            try
+            {
+                // If the file is missing or unreadable, the catch below is reached and the combo
+                // keeps its existing items.
+                string[] strArrays1 = System.IO.File.ReadAllLines(Application.StartupPath + "\\vbHistory", Encoding.UTF8);
+                foreach (string line in strArrays1)
+                {
+                    // Files written in the former binary format are ignored.
+                    if (line.IndexOf('\0') >= 0)
+                    {
+                        return;
+                    }
+                }
+                this.comboVerbe.Items.Clear();
+                for (int num = 0; num < (int)strArrays1.Length; num++)
+                {
+                    string str = strArrays1[num];
+                    this.comboVerbe.Items.Add(str);
+                }
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        private void SetupToolTip()
+        {
+            ToolTip toolTip = new ToolTip();
+            toolTip.AutoPopDelay = 5000;
+            toolTip.InitialDelay = 1000;
+            toolTip.ReshowDelay = 500;
+            toolTip.ShowAlways = true;
+            toolTip.SetToolTip(this.comboVerbe, "Entrez ici le verbe que vous souhaitez conjuguer.");
+        }
+
+        /// <summary>
+        /// When the text box is empty this falls back to the most recent verb. It throws if the
+        /// history is empty.
+        /// </summary>
+        public string D6()
+        {
+            if (this.comboVerbe.Text != "")
+            {
+                return this.comboVerbe.Text;
+            }
+            return (string)this.comboVerbe.Items[0];
+        }
+
+        public string E6()
+        {
+            return this.comboVerbe.Text;
+        }
+
+        public void F6()
+        {
+            this.comboVerbe.Text = "";
+        }
+
+        /// <summary>
+        /// Moves verbe to the front and drops any earlier copy of it. At most nine other items are
+        /// kept, ten in total.
+        /// </summary>
+        public void G6(string verbe)
+        {
+            System.Collections.Specialized.StringCollection stringCollections = new System.Collections.Specialized.StringCollection()
+            {
+                verbe
+            };
+            int num = 0;
+            foreach (object item in this.comboVerbe.Items)
+            {
+                string str = (string)item;
+                if (str == verbe || num >= 9)
+                {
+                    continue;
+                }
+                stringCollections.Add(str);
+                num++;
+            }
+            this.comboVerbe.Items.Clear();
+            string[] strArrays = new string[stringCollections.Count];
+            stringCollections.CopyTo(strArrays, 0);
+            string[] strArrays1 = strArrays;
+            for (int i = 0; i < (int)strArrays1.Length; i++)
+            {
+                string item1 = strArrays1[i];
+                this.comboVerbe.Items.Add(item1);
+            }
+        }
+    }
+}

@@ -1,0 +1,48 @@
+namespace A0
+{
+  /// <summary>
+  /// One conjugation entry, fixed at construction. Get joins the four fields with " - ", so a, b,
+  /// c, d give "a - b - c - d".
+  /// </summary>
+  public class R0
+  {
+    private string _verbe;
+    private string _classe;
+    private string _temps;
+    private string _pers;
+
+    public R0(string v, string c, string t, string p) 
+    {
+      _verbe = v;
+      _classe = c;
+      _temps = t;
+      _pers = p;
+    }
+
+    public string GetVerbe() 
+    {
+      return _verbe;
+    }
+    public string GetClasse() 
+    {
+      return _classe;
+    }
+    public string GetTemps() 
+    {
+      return _temps;
+    }
+    public string GetPers() 
+    {
+      return _pers;
+    }
+
+    // pour la présentation
+    public string Get()
+    {
+      return (GetVerbe() + " - " +
+        GetClasse() + " - " +
+        GetTemps() + " - " +
+        GetPers());
+    }
+  }
+}

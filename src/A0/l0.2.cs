@@ -1,0 +1,642 @@
+namespace A0
+{
+	using System;
+	using System.Drawing;
+	using System.ComponentModel;
+	using System.Windows.Forms;
+	using System.Diagnostics;
+
+	public class F0
+	{
+		private B0 conjugueur;
+		private C0 formateur;
+		private G0 saisieVerbe; 
+		private L0 statut;
+		private N0 configuration;
+
+		private ToolTip infoBulles;
+		private RichTextBox texteIndPresent, texteIndPasseCompose, texteIndImparfait, texteIndPlusQueParfait, texteIndPasseSimple, texteIndPasseAnterieur;
+		private RichTextBox texteIndFuturSimple, texteIndFuturAnterieur, texteSubjPresent, texteSubjPasse, texteSubjImparfait, texteSubjPlusQueParfait;
+		private RichTextBox texteCondPresent, texteCondPasse, texteCondPasse2, texteImpPresent, texteImpPasse;
+		private RichTextBox texteInfPresent, texteInfPasse, textePartPresent, textePartPasse;
+		private RichTextBox texteGerPresent, texteGerPasse, texteRegle;
+		private RadioButton radioForme1, radioForme2, radioActive, radioPassive, radioPronominal;
+		private RadioButton radioMasculin, radioFeminin, radioAvoir, radioEtre;
+		private StatusBar barreStatut;
+
+		private bool enCours;
+		private bool ajouterHistorique;
+		private bool modeDebug;
+
+		private a0 journal;
+
+		private System.String repertoireApplication;
+
+		/// <summary>
+		/// The tooltip object is created here, so the A5 to G5 setup methods can attach tips; every
+		/// one of them must run before L5, M5 or O5, which use those controls unguarded.
+		/// </summary>
+		public F0(B0 conj, N0 cf, C0 ca)
+		{
+			conjugueur = conj;
+			configuration = cf;
+			formateur = ca;
+			enCours = false;
+			modeDebug = false;
+            InitialiserInfoBulles();
+            repertoireApplication = Application.StartupPath;
+		}
+
+		public void A5(ComboBox vb)
+		{
+			saisieVerbe = new G0(vb);
+		}
+		public void C5(RadioButton avoir, RadioButton etre)
+		{
+			radioAvoir = avoir;
+			radioEtre = etre;
+			infoBulles.SetToolTip(radioAvoir, "Auxiliaire d'usage pour ce verbe : avoir");
+			infoBulles.SetToolTip(radioEtre, "Auxiliaire d'usage pour ce verbe : être");
+		}
+		public void D5(RadioButton h, RadioButton f)
+		{
+			radioMasculin = h;
+			radioFeminin = f;
+			infoBulles.SetToolTip(radioMasculin, "Conjugaison au masculin avec \"il\".");
+			infoBulles.SetToolTip(radioFeminin, "Conjugaison au féminin.\nLe \"il\" est remplacé par \"elle\".");
+		}
+		public void E5(RadioButton f1, RadioButton f2)
+		{
+			radioForme1 = f1;
+			radioForme2 = f2;
+			infoBulles.SetToolTip(radioForme1, "Certains verbes ont plusieurs formes de conjugaison.\nCeci est la première forme.");
+			infoBulles.SetToolTip(radioForme2, "Certains verbes ont plusieurs formes de conjugaison.\nCeci est la deuxième forme.");
+		}
+		public void F5(RadioButton active, RadioButton passive, RadioButton pronominal)
+		{
+			radioActive = active;
+			radioPassive = passive;
+			radioPronominal = pronominal;
+			infoBulles.SetToolTip(radioActive, "Conjugaison à la voix active");
+			infoBulles.SetToolTip(radioPassive, "Conjugaison à la voix passive");
+			infoBulles.SetToolTip(radioPronominal, "Conjugaison à la forme pronominale");
+		}
+
+        public void G5(RichTextBox IND_P, RichTextBox IND_PC, RichTextBox IND_I, RichTextBox IND_PQP, RichTextBox IND_PS, RichTextBox IND_PA, RichTextBox IND_FS, RichTextBox IND_FA, 
+					   RichTextBox SUBJ_P, RichTextBox SUBJ_PC, RichTextBox SUBJ_I, RichTextBox SUBJ_PQP,
+					   RichTextBox COND_P, RichTextBox COND_PC, RichTextBox COND_P2,
+					   RichTextBox IMP_P, RichTextBox IMP_PC,
+					   RichTextBox INF_P, RichTextBox INF_PC, RichTextBox PART_P, RichTextBox PART_PC,
+					   RichTextBox GER_P, RichTextBox GER_PC,
+					   RichTextBox REGLE)
+		{
+			texteIndPresent = IND_P;
+			texteIndPasseCompose = IND_PC;
+			texteIndImparfait = IND_I;
+			texteIndPlusQueParfait = IND_PQP;
+			texteIndPasseSimple = IND_PS;
+			texteIndPasseAnterieur = IND_PA;
+			texteIndFuturSimple = IND_FS;
+			texteIndFuturAnterieur = IND_FA;
+			texteSubjPresent = SUBJ_P;
+			texteSubjPasse = SUBJ_PC;
+			texteSubjImparfait = SUBJ_I;
+			texteSubjPlusQueParfait = SUBJ_PQP;
+			texteCondPresent = COND_P;
+			texteCondPasse = COND_PC;
+			texteCondPasse2 = COND_P2;
+			texteImpPresent = IMP_P;
+			texteImpPasse = IMP_PC;
+			texteInfPresent = INF_P;
+			texteInfPasse = INF_PC;
+			texteGerPresent = GER_P;
+			texteGerPasse = GER_PC;
+			textePartPresent = PART_P;
+			textePartPasse = PART_PC;
+			texteRegle = REGLE;
+
+			infoBulles.SetToolTip(texteIndPresent, "Le présent de l'indicatif est le temps de base.\nIl rapporte les actions principales.");
+			infoBulles.SetToolTip(texteIndPasseCompose, "Le passé composé exprime une action accomplie avant une autre.");
+			infoBulles.SetToolTip(texteIndPasseSimple, "Dans le récit écrit au passé, le passé simple sert à rapporter les actions ponctuelles, uniques et successives.\nAvec l'imparfait, c'est le temps de base du récit.");
+			infoBulles.SetToolTip(texteIndPasseAnterieur, "Dans le récit écrit au passé, on l'emploie pour rapporter une action accomplie avant une autre racontée au passé simple.");
+			infoBulles.SetToolTip(texteIndImparfait, "À l'oral, on emploie l'imparfait pour rapporter des actions passées durables et terminées ainsi que pour exprimer une demande de façon polie.\nÀ l'écrit, il rapporte ce qui dure. Il est complémentaire avec le passé simple.");
+			infoBulles.SetToolTip(texteIndPlusQueParfait, "À l'écrit, le plus-que-parfait exprimer des actions accomplies avant celles du temps de base.");
+			infoBulles.SetToolTip(texteIndFuturSimple, "Le futur simple sert à exprimer des actions futures.");
+			infoBulles.SetToolTip(texteIndFuturAnterieur, "Le futur antérieur sert à exprimer une action future accomplie avant une autre action racontée au futur simple.");
+			infoBulles.SetToolTip(texteSubjPresent, "Le présent du subjonctif s'emploie après n'importe quel temps pour exprimer un souhait ou des faits incertains sur une actions non accomplie.");
+			infoBulles.SetToolTip(texteSubjPasse, "Le passé du subjonctif exprime un souhait ou une incertitude sur une action accomplie.");
+			infoBulles.SetToolTip(texteSubjImparfait, "Ne s'utilise qu'à l'écrit à la troisième personne.");
+			infoBulles.SetToolTip(texteSubjPlusQueParfait, "Ne s'utilise qu'à l'écrit à la troisième personne pour exprimer une action passée.");
+			infoBulles.SetToolTip(texteCondPresent, "Il permet d'exprimer :\n-une action qui dépend d'une condition\n-une action possible\n-un souhait\n-une demande polie");
+			infoBulles.SetToolTip(texteCondPasse, "Le conditionnel passé s'emploie pour exprimer :\n-une action qui n'a pas eu lieu dans le passé\n-un regret\n-un fait supposé non vérifié.");
+			infoBulles.SetToolTip(texteCondPasse2, "Le conditionnel passé deuxième forme est employé dans la langue classique uniquement.");
+			infoBulles.SetToolTip(texteInfPresent, "Verbe à l'inifinitif");
+			infoBulles.SetToolTip(texteInfPasse, "Verbe à l'infinitif passé");
+			infoBulles.SetToolTip(texteGerPresent, "Le gérondif présent est le participe présent précédé de en.\nIl est invariabe.\nIl s'emploie comme complément circonstanciel.");
+			infoBulles.SetToolTip(texteGerPasse, "Le gérondif passé est le participe passé précédé de en.\nIl est invariabe.\nIl s'emploie comme complément circonstanciel.");
+			infoBulles.SetToolTip(textePartPasse, "Le participe passé sert à former les temps composés des verbes.");
+			infoBulles.SetToolTip(textePartPresent, "Le participe présent se termine en -ant. Il a une valeur verbale dans la phrase.");
+			infoBulles.SetToolTip(texteImpPresent, "L'impératif sert à exprimer un ordre, un souhait ou un conseil.");
+			infoBulles.SetToolTip(texteImpPasse, "L'impératif passé n'est utilisé que dans la langue classique.");
+			infoBulles.SetToolTip(texteRegle, "Règle associée à ce verbe.");
+		}
+        
+        private void MettreAJourFormes()
+		{
+			// Form 1 is selected first so the second button never stays checked when the new verb
+			// has only one form.
+			radioForme1.Checked = true;
+			radioForme2.Checked = false;
+			if (conjugueur.a78b1())
+			{
+				radioForme2.Enabled = true;
+				if (conjugueur.a79b1())
+				{
+					radioForme2.Checked = true;
+				}
+				else
+				{
+					radioForme1.Checked = true;
+				}
+			}
+			else
+			{
+				radioForme2.Enabled = false;
+			}
+		}
+		
+		private void MettreAJourGenre()
+		{
+			radioMasculin.Checked = false;
+			radioFeminin.Checked = false;
+			if (conjugueur.a77b1() == 1)
+			{
+				radioFeminin.Checked = true;
+			}
+			else
+			{
+				radioMasculin.Checked = true;
+			}
+		}
+		
+		private void MettreAJourVoix()
+		{
+			radioActive.Checked = false;
+			radioPassive.Checked = false;
+			radioPronominal.Checked = false;
+			radioActive.Enabled = false;
+			radioPassive.Enabled = false;
+			radioPronominal.Enabled = false;
+			if (conjugueur.a71b1())
+			{
+				radioActive.Enabled = true;
+			}
+			if (conjugueur.a72b1())
+			{
+				radioPassive.Enabled = true;
+			}
+			if (conjugueur.a73b1())
+			{
+				radioPronominal.Enabled = true;
+			}
+			// Values 2 and 3 both map to the pronominal button; any other value leaves all three
+			// voice buttons unchecked.
+			switch (conjugueur.a70b1())
+			{
+				case 0:
+					radioActive.Checked = true;
+					break;
+				case 1:
+					radioPassive.Checked = true;
+					break;
+				case 2:
+				case 3:
+					radioPronominal.Checked = true;
+					break;
+			}
+		}
+		
+		private void MettreAJourAuxiliaire()
+		{
+			radioAvoir.Checked = false;
+			radioEtre.Checked = false;
+			radioAvoir.Enabled = false;
+			radioEtre.Enabled = false;
+			// 0 allows only avoir, 1 only être, 2 allows both with a75b1 choosing the default (1 =
+			// être); any other value leaves both disabled and unchecked.
+			switch (conjugueur.a74b1())
+			{
+				case 0:
+					radioAvoir.Enabled = true;
+					radioAvoir.Checked = true;
+					break;
+				case 1:
+					radioEtre.Enabled = true;
+					radioEtre.Checked = true;
+					break;
+				case 2:
+					radioAvoir.Enabled = true;
+					radioEtre.Enabled = true;
+					if (conjugueur.a75b1() == 1)
+					{
+						radioEtre.Checked = true;
+					}
+					else
+					{
+						radioAvoir.Checked = true;
+					}
+					break;
+			}
+		}
+		
+		public void L5()
+		{
+			MettreAJourFormes();
+			MettreAJourVoix();
+			MettreAJourAuxiliaire();
+			MettreAJourGenre();
+		}
+		
+		/// <summary>
+		/// Each checked button overwrites the previous setting, so if two buttons of a group were
+		/// checked the last test wins (e.g. être before avoir lets avoir win).
+		/// </summary>
+		public void M5()
+		{
+			if (radioActive.Checked)
+			{
+				conjugueur.a69b1(0);
+			}
+			if (radioPassive.Checked)
+			{
+				conjugueur.a69b1(1);
+			}
+			if (radioPronominal.Checked)
+			{
+				conjugueur.a69b1(2);
+			}
+			if (radioMasculin.Checked)
+			{
+				conjugueur.a68b1(0);
+			}
+			if (radioFeminin.Checked)
+			{
+				conjugueur.a68b1(1);
+			}
+			if (radioEtre.Checked)
+			{
+				conjugueur.a76b1(1);
+			}
+			if (radioAvoir.Checked)
+			{
+				conjugueur.a76b1(0);
+			}
+		}
+		
+		public void N5()
+		{
+			System.String verbe = saisieVerbe.E6();
+			// journal is only created by the "/debug" command, so every journal call must stay
+			// behind a modeDebug check or it hits a null reference.
+			if (modeDebug)
+			{
+				journal.A26("---------------------------------------");
+			}
+			if (modeDebug)
+			{
+				journal.A26("Recherche du verbe " + verbe + " commencée");
+			}
+			// This lookup result is used only to decide whether to conjugate; O5 repeats the
+			// lookup with the current form choice.
+			conjugueur.y1(verbe, false, false);
+			if (modeDebug)
+			{
+				journal.A26("Recherche du verbe " + verbe + " terminée");
+			}
+			if (conjugueur.x1())
+			{
+				// Verbs reached through N5 are not added to the history, unlike those typed and
+				// submitted through O5().
+				ajouterHistorique = false;
+				O5(verbe);
+			}
+		}
+
+		public void O5()
+		{
+			System.String verbe = saisieVerbe.D6();
+			// Typing "/debug" clears the entry and turns on logging through journal for the rest
+			// of the session; it is never conjugated.
+			if (verbe == "/debug")
+			{
+				saisieVerbe.F6();
+				modeDebug = true;
+				journal = new a0();
+				return ;
+			}
+			ajouterHistorique = true;
+			O5(verbe);
+		}
+		public void O5(System.String verbe)
+		{
+			
+			// The enCours flag rejects re-entry while a conjugation runs; the OK branch below
+			// clears it before recursing, otherwise the chosen model verb would be ignored.
+			if (verbe == "" || verbe == "\r\n" || enCours)
+				return ;
+			if (modeDebug)
+				journal.A26("Conjugaison du verbe " + verbe + " commencée");
+			enCours = true;
+			// Ordering matters: the lookup runs first, then M5 writes the radio button choices
+			// (voice, gender, auxiliary) back into conjugueur before x1 is tested and the boxes
+			// are filled.
+			conjugueur.y1(verbe, radioForme2.Checked);
+			M5();
+			if (conjugueur.x1())
+			{
+				AfficherConjugaison();
+				if (ajouterHistorique)
+				{
+					saisieVerbe.G6(conjugueur.a62b1());
+					saisieVerbe.F6();
+				}
+			}
+			else
+			{
+				E0 dialogue = new E0();
+				dialogue.G4.Items.Clear();
+				bool trouve = false;
+				// Null entries are skipped; if every entry is null the dialog is never shown and
+				// only the status bar message appears.
+				foreach (System.String modele in conjugueur.a84b1())
+				{
+					if (modele != null)
+					{
+						dialogue.G4.Items.Add(modele);
+						trouve = true;
+					}
+				}
+				
+				if (trouve)
+				{
+					dialogue.G4.SelectedIndex = 0;
+					DialogResult resultat = dialogue.ShowDialog();
+					if (resultat == DialogResult.OK)
+					{
+						enCours = false;
+						// Recursive call with the model verb picked in the dialog;
+						// ajouterHistorique keeps its current value, so the history rule of the
+						// first call still applies.
+						O5(dialogue.H4);
+					}
+					// Abort still shows whatever conjugueur holds, without the history update done
+					// on success.
+					if (resultat == DialogResult.Abort)
+					{
+						AfficherConjugaison();
+					}
+					dialogue.Dispose();
+					dialogue = null;
+				}
+				else
+				{
+					statut.B11("Pas de modèle de verbe");
+				}
+			}
+			// Radio buttons are refreshed from conjugueur after every attempt, found or not, so
+			// they reflect the state the lookup left behind.
+			L5();
+			enCours = false;
+			if (modeDebug)
+				journal.A26("Garbage commencé");
+			W5();
+			if (modeDebug)
+				journal.A26("Conjugaison du verbe " + verbe + " terminée");
+		}
+
+		private void AfficherConjugaison()
+		{
+			// First argument selects the tense data, second the box layout; layout codes are
+			// shared between boxes of the same shape, e.g. 400 for all simple present-like tenses.
+			texteIndPresent.Rtf = formateur.P2(0, 400);
+			texteIndPasseCompose.Rtf = formateur.P2(100, 401);
+			texteIndImparfait.Rtf = formateur.P2(6, 402);
+			texteIndPlusQueParfait.Rtf = formateur.P2(106, 403);
+			texteIndPasseSimple.Rtf = formateur.P2(12, 404);
+			texteIndPasseAnterieur.Rtf = formateur.P2(112, 405);
+			texteIndFuturSimple.Rtf = formateur.P2(18, 406);
+			texteIndFuturAnterieur.Rtf = formateur.P2(118, 407);
+			texteSubjPresent.Rtf = formateur.P2(24, 400);
+			texteSubjPasse.Rtf = formateur.P2(124, 408);
+			texteSubjImparfait.Rtf = formateur.P2(30, 402);
+			texteSubjPlusQueParfait.Rtf = formateur.P2(130, 403);
+			texteCondPresent.Rtf = formateur.P2(36, 400);
+			texteCondPasse.Rtf = formateur.P2(136, 408);
+			texteCondPasse2.Rtf = formateur.P2(137, 410);
+			texteImpPresent.Rtf = formateur.P2(42, 400);
+			texteImpPasse.Rtf = formateur.P2(142, 408);
+			texteInfPresent.Rtf = formateur.P2(253, 400);
+			texteInfPasse.Rtf = formateur.P2(254, 408);
+			textePartPresent.Rtf = formateur.P2(46, 400);
+			textePartPasse.Rtf = formateur.P2(255, 408);
+			texteGerPresent.Rtf = formateur.P2(251, 400);
+			texteGerPasse.Rtf = formateur.P2(252, 408);
+			texteRegle.Rtf = formateur.Q2();
+			statut.A11();
+		}
+
+        /// <summary>
+        /// Clears all boxes using the same layout codes as AfficherConjugaison, so each box keeps
+        /// its shape while empty.
+        /// </summary>
+        public void Q5()
+        {
+            texteIndPresent.Rtf = formateur.R2(400);
+            texteIndPasseCompose.Rtf = formateur.R2(401);
+            texteIndImparfait.Rtf = formateur.R2(402);
+            texteIndPlusQueParfait.Rtf = formateur.R2(403);
+            texteIndPasseSimple.Rtf = formateur.R2(404);
+            texteIndPasseAnterieur.Rtf = formateur.R2(405);
+            texteIndFuturSimple.Rtf = formateur.R2(406);
+            texteIndFuturAnterieur.Rtf = formateur.R2(407);
+            texteSubjPresent.Rtf = formateur.R2(400);
+            texteSubjPasse.Rtf = formateur.R2(408);
+            texteSubjImparfait.Rtf = formateur.R2(402);
+            texteSubjPlusQueParfait.Rtf = formateur.R2(403);
+            texteCondPresent.Rtf = formateur.R2(400);
+            texteCondPasse.Rtf = formateur.R2(408);
+            texteCondPasse2.Rtf = formateur.R2(410);
+            texteImpPresent.Rtf = formateur.R2(400);
+            texteImpPasse.Rtf = formateur.R2(408);
+            texteInfPresent.Rtf = formateur.R2(400);
+            texteInfPasse.Rtf = formateur.R2(408);
+            textePartPresent.Rtf = formateur.R2(400);
+            textePartPasse.Rtf = formateur.R2(408);
+            texteGerPresent.Rtf = formateur.R2(400);
+            texteGerPasse.Rtf = formateur.R2(408);
+            texteRegle.Text = "";
+            statut.C11();
+        }
+
+        public void R5()
+        {
+            SaveFileDialog dialogueSauvegarde = new SaveFileDialog();
+            dialogueSauvegarde.Filter = "Document Word (rtf)|*.rtf|HTML|*.html";
+            dialogueSauvegarde.Title = "Sauvegarde du verbe...";
+            dialogueSauvegarde.FileName = conjugueur.a62b1();
+            
+            if (dialogueSauvegarde.ShowDialog() ==  DialogResult.OK) 
+			{
+                D0 exportateur = new D0(conjugueur, configuration, formateur);
+                try 
+				{
+					// FilterIndex is 1-based: 1 is RTF and 2 is HTML, matching the order in the
+					// Filter string.
+					exportateur.X3 (dialogueSauvegarde.FileName, dialogueSauvegarde.FilterIndex);
+					exportateur = null ;
+                } 
+				catch (Exception) 
+				{
+					MessageBox.Show ("Vérifier que le fichier soit disponible ou que le disque autorise l'écriture.", "Erreur lors de la sauvegarde", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
+			}
+			dialogueSauvegarde.Dispose ();
+			dialogueSauvegarde = null ;
+			W5();
+		}
+
+		public void T5 (System.String fichier) 
+		{
+            try 
+			{
+				// The help file is resolved against the startup folder rather than the current
+				// directory, so it works whatever folder the process was started from.
+				Process.Start(repertoireApplication + @"\" + fichier);
+            } 
+			catch (Exception) 
+			{
+                MessageBox.Show("Vérifier que tous les fichiers nécessaires sont présents.", "Erreur lors d'ouverture de l'aide", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+		}
+        
+        private void InitialiserInfoBulles()
+		{
+			infoBulles = new ToolTip();
+            // Delays are in milliseconds: the tip appears after 1 s, stays 5 s, and moving to
+            // another control shows it again after 0.5 s.
+            infoBulles.AutoPopDelay = 5000;
+            infoBulles.InitialDelay = 1000;
+            infoBulles.ReshowDelay = 500;
+			// ShowAlways lets the tips appear even when the owning form is not the active window.
+			infoBulles.ShowAlways = true;
+		}
+		
+		public void V5 ()
+		{
+			O0 dialogueOptions = new O0 ();
+			dialogueOptions.E14(conjugueur);
+			dialogueOptions.B14(configuration.J13());
+			dialogueOptions.ShowDialog();
+			// The options are read back whatever way the dialog was closed, then saved through
+			// d13.
+			configuration.K13(dialogueOptions.A14());
+			configuration.d13();
+			dialogueOptions.Dispose();
+			dialogueOptions = null;
+			W5();
+		}
+		/// <summary>
+		/// Forces a full collection and waits for finalizers, so memory held by disposed dialogs
+		/// and replaced RTF content is reclaimed at once.
+		/// </summary>
+		public void W5()
+		{
+			GC.Collect(GC.MaxGeneration);
+			GC.WaitForPendingFinalizers();
+		}
+
+		public void X5()
+		{
+			saisieVerbe.A6();
+		}
+
+		public void Y5(System.Int32 x, System.Int32 y, System.Int32 sx, System.Int32 sy)
+		{
+			configuration.e13(x, y, sx, sy);
+		}
+
+		public Rectangle Z5()
+		{
+		    return configuration.f13();
+		}
+	}
+	
+	public class I0 : System.Windows.Forms.Form
+	{
+		private System.Windows.Forms.RichTextBox textePasseProche;
+		private System.Windows.Forms.Label labelTitre;
+		private System.Windows.Forms.Button boutonOk;
+		private System.Windows.Forms.RichTextBox texteFuturProche;
+		
+		public I0()
+		{
+			InitializeComponent();
+		}
+		
+		/// <summary>
+		/// Both arguments must be valid RTF, since they are assigned to the Rtf property.
+		/// </summary>
+		public void A8(System.String text1, System.String text2)
+		{
+			texteFuturProche.Rtf = text1;
+			textePasseProche.Rtf = text2;
+		}
+		
+		private void InitializeComponent()
+		{
+			texteFuturProche = new System.Windows.Forms.RichTextBox();
+			boutonOk = new System.Windows.Forms.Button();
+			labelTitre = new System.Windows.Forms.Label();
+			textePasseProche = new System.Windows.Forms.RichTextBox();
+			SuspendLayout();
+			texteFuturProche.Location = new System.Drawing.Point(8, 48);
+			texteFuturProche.Name = "text_FUTUR_PROCHE";
+			texteFuturProche.ReadOnly = true;
+			texteFuturProche.Size = new System.Drawing.Size(200, 120);
+			texteFuturProche.TabIndex = 1;
+			texteFuturProche.Text = "FUTUR_PROCHE";
+			boutonOk.DialogResult = System.Windows.Forms.DialogResult.OK;
+			boutonOk.FlatStyle = System.Windows.Forms.FlatStyle.System;
+			boutonOk.Location = new System.Drawing.Point(176, 176);
+			boutonOk.Name = "button1";
+			boutonOk.TabIndex = 0;
+			boutonOk.Text = "&OK";
+			labelTitre.Font = new System.Drawing.Font("Arial", 24f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.World);
+			labelTitre.Location = new System.Drawing.Point(96, 8);
+			labelTitre.Name = "label1";
+			labelTitre.Size = new System.Drawing.Size(256, 32);
+			labelTitre.TabIndex = 3;
+			labelTitre.Text = "Les temps proches";
+			labelTitre.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+			textePasseProche.Location = new System.Drawing.Point(216, 48);
+			textePasseProche.Name = "text_PASSE_PROCHE";
+			textePasseProche.ReadOnly = true;
+			textePasseProche.Size = new System.Drawing.Size(200, 120);
+			textePasseProche.TabIndex = 2;
+			textePasseProche.Text = "PASSE_PROCHE";
+			AutoScaleBaseSize = new System.Drawing.Size(5, 14);
+			ClientSize = new System.Drawing.Size(434, 208);
+			ControlBox = false;
+			Controls.Add(labelTitre);
+			Controls.Add(textePasseProche);
+			Controls.Add(texteFuturProche);
+			Controls.Add(boutonOk);
+			FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
+			Name = "FormTempsProches";
+			ShowInTaskbar = false;
+			StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+			Text = "Temps proches";
+			ResumeLayout(false);
+		}
+	}
+}
