@@ -115,7 +115,7 @@ namespace A0 {
 		private RichTextBox text_IMP_P;
 		private MenuItem menuEnregistrement;
 		private Label modeGerondif;
-		private B0 cache;
+		private PriteNor.ConjugationEngine cache;
 		private C0 verbData;
 		private F0 controller;
 		private K0 layout;
@@ -125,8 +125,8 @@ namespace A0 {
 		/// Initializes the user interface.
 		/// </summary>
 		public A0() {
-			J0 splash;
-			splash = new J0();
+			App.Splash.StartupSplash splash;
+			splash = new App.Splash.StartupSplash();
 			splash.Show();
 			splash.Refresh();
 			// Required for Windows Form Designer support
@@ -179,23 +179,23 @@ namespace A0 {
 			splash.Dispose();
 			splash = null;
 			Show();
-			if (settings.F13()) {
+			if (settings.GetElle()) {
 				btn_F.Checked = true;
 			}
-			if (settings.J13() && cache != null) {
+			if (settings.GetTips() && cache != null) {
 				controller.V5();
 			}
 			licence = new S0();
-			if (!licence.C18()) {
+			if (!licence.ShowRegister()) {
 				Text += " [Version d\'évaluation]";
 			}
 			else {
 				menuEnregistrement.Visible = false;
 			}
-			if (licence.G18(false)) {
+			if (licence.VerifOver(false)) {
 				Text = Text.Replace(" [Version d\'évaluation]", " [Version d\'évaluation expirée]");
 			}
-			if (licence.D18()) {
+			if (licence.IsRegister()) {
 				Text = "PriteNor";
 			}
 		}
@@ -222,29 +222,29 @@ namespace A0 {
 				// It may raise an exception and it does not matter, we go then to the catch
 				// block, where a new cache is built.
 				try {
-					cache = ((B0) (formatter.Deserialize(stream)));
-					cache.F1();
+					cache = ((PriteNor.ConjugationEngine) (formatter.Deserialize(stream)));
+					cache.DecodeData();
 					// The cache is OK
 					stream.Close();
 					FileInfo dataInfo;
 					dataInfo = new FileInfo(Application.StartupPath + dataFile);
 					// A new conjfr.dat file was installed, it is time to rebuild the cache
-					if ((cache.a91b1() != dataInfo.LastWriteTime)) {
+					if ((cache.GetDataDate() != dataInfo.LastWriteTime)) {
 						throw new Exception("Le cache doit être régénéré.");
 					}
 				}
 				catch (Exception) {
 					// Build a new cache
 					try {
-						cache = new B0();
+						cache = new PriteNor.ConjugationEngine();
 						try {
 							stream.Close();
 							formatter = new BinaryFormatter();
 							stream = new FileStream((Application.StartupPath + cacheFile), FileMode.OpenOrCreate, FileAccess.Write);
-							cache.E1();
+							cache.EncodeData();
 							// Write to the cache
 							formatter.Serialize(stream, cache);
-							cache.F1();
+							cache.DecodeData();
 							stream.Close();
 						}
 						catch (Exception) {
@@ -259,7 +259,7 @@ namespace A0 {
 			}
 			catch (Exception) {
 				try {
-					cache = new B0();
+					cache = new PriteNor.ConjugationEngine();
 				}
 				catch (Exception) {
 					System.Windows.Forms.MessageBox.Show(("Vérifier que le fichier conjfr.dat est présent dans le répertoire \n" + Application.StartupPath), "Erreur du lancement du Conjugueur", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Stop);
@@ -297,7 +297,7 @@ namespace A0 {
 			groupe_auxiliaire.SuspendLayout();
 			SuspendLayout();
 			try {
-				if (!(licence.G18(true))) {
+				if (!(licence.VerifOver(true))) {
 					controller.O5();
 					controller.W5();
 				}
@@ -316,7 +316,7 @@ namespace A0 {
 		private void RefreshEntry() {
 			SuspendLayout();
 			try {
-				if (!(licence.G18(false))) {
+				if (!(licence.VerifOver(false))) {
 					controller.N5();
 				}
 			}
@@ -330,8 +330,8 @@ namespace A0 {
 			groupe_forme.SuspendLayout();
 			groupe_auxiliaire.SuspendLayout();
 			SuspendLayout();
-			layout.N10(settings.D13());
-			layout.A10(settings.B13());
+			layout.N10(settings.GetAccents());
+			layout.A10(settings.GetDetail());
 			layout.H10(Width, labelVerbe.Top);
 			groupe_voix.ResumeLayout(false);
 			groupe_genre.ResumeLayout(false);
@@ -1395,13 +1395,13 @@ namespace A0 {
 			}
 		}
 		private void MenuSauvegarder_Click(Object sender, EventArgs e) {
-			if (!(licence.G18(true))) {
+			if (!(licence.VerifOver(true))) {
 				controller.R5();
 			}
 		}
 		private void MenuApropos_Click(Object sender, EventArgs e) {
-			H0 dialog;
-			dialog = new H0(licence);
+			App.Splash.AboutForm dialog;
+			dialog = new App.Splash.AboutForm(licence);
 			dialog.ShowDialog();
 			dialog.Dispose();
 			dialog = null;
@@ -1417,7 +1417,7 @@ namespace A0 {
 			controller.T5("enregistrement.chm");
 		}
 		private void MenuFuturPasseProche_Click(Object sender, EventArgs e) {
-			if (!(licence.G18(true))) {
+			if (!(licence.VerifOver(true))) {
 				I0 dialog;
 				dialog = new I0();
 				dialog.A8(verbData.P2(50, 411), verbData.P2(51, 412));
@@ -1453,7 +1453,7 @@ namespace A0 {
 			Activate();
 		}
 		private void MenuOptions_Click(Object sender, EventArgs e) {
-			settings.h13();
+			settings.Preferences();
 			RefreshLayout();
 			RefreshConjugation();
 		}
@@ -1461,7 +1461,7 @@ namespace A0 {
 			controller.V5();
 		}
 		private void MenuRechercher_Click(Object sender, EventArgs e) {
-			if (!(licence.G18(true))) {
+			if (!(licence.VerifOver(true))) {
 				Q0 dialog;
 				dialog = new Q0(cache);
 				dialog.ShowDialog();
@@ -1469,7 +1469,7 @@ namespace A0 {
 			}
 		}
 		private void MenuListeVerbes_Click(Object sender, EventArgs e) {
-			if (!(licence.G18(true))) {
+			if (!(licence.VerifOver(true))) {
 				W0 dialog;
 				dialog = new W0(cache, verbData);
 				dialog.ShowDialog();

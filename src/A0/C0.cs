@@ -5,7 +5,7 @@ namespace A0 {
     /// reflexive colour. \cf0 is the default colour.
     /// </summary>
     public class C0 {
-        private global::A0.B0 conjugueur;
+        private global::PriteNor.ConjugationEngine conjugueur;
         private string rtfHeader;
         private string rtfFooter;
         private string fontName;
@@ -25,7 +25,7 @@ namespace A0 {
         /// Each colour setter rebuilds the header. The font name has to be set before them, because
         /// BuildHeader writes fontName into the font table.
         /// </summary>
-        public C0(global::A0.B0 conj) {
+        public C0(global::PriteNor.ConjugationEngine conj) {
             S2("Tahoma");
             // This also sets the tab stops. With 18 the stops are 450 and 990 twips.
             U2(18);
@@ -233,59 +233,59 @@ namespace A0 {
                 if (tempsNom != -1) {
                     sb = sb.Append(string.Concat(new string[] {
                         "\\viewkind4\\uc1\\pard\\tx", firstTab.ToString(), "\\tx", secondTab.ToString(), "\\b\\i\\f0\\fs",
-                        fontSize.ToString(), "\\cf4 ", conjugueur.a58b1(tempsNom), "\\b0\\i0\\par\n"
+                        fontSize.ToString(), "\\cf4 ", conjugueur.GetPartialTenseName(tempsNom), "\\b0\\i0\\par\n"
                     }));
                 }
                 // For these tenses text2 is added before HighlightEnding. The newline therefore
                 // falls inside the stem/ending split, and termLong counts that newline as its last
                 // character.
-                sb = sb.Append(text + HighlightEnding(conjugueur.t1(temps, 1) + text2, conjugueur.a85b1(), conjugueur.a87b1()) + text2);
-                sb = sb.Append(text + HighlightEnding(conjugueur.t1(temps, 3) + text2, conjugueur.a85b1(), conjugueur.a87b1()) + text2);
-                sb = sb.Append(text + HighlightEnding(conjugueur.t1(temps, 4) + text2, conjugueur.a85b1(), conjugueur.a87b1()) + text2);
+                sb = sb.Append(text + HighlightEnding(conjugueur.Conjugate(temps, 1) + text2, conjugueur.GetEndingLength(), conjugueur.GetImperativeLength()) + text2);
+                sb = sb.Append(text + HighlightEnding(conjugueur.Conjugate(temps, 3) + text2, conjugueur.GetEndingLength(), conjugueur.GetImperativeLength()) + text2);
+                sb = sb.Append(text + HighlightEnding(conjugueur.Conjugate(temps, 4) + text2, conjugueur.GetEndingLength(), conjugueur.GetImperativeLength()) + text2);
             } else if (temps == 46 || temps == 251 || temps == 252 || temps == 253 || temps == 254) {
                 if (tempsNom != -1) {
                     sb = sb.Append(string.Concat(new string[] {
                         "\\viewkind4\\uc1\\pard\\tx", firstTab.ToString(), "\\tx", secondTab.ToString(), "\\b\\i\\f0\\fs",
-                        fontSize.ToString(), "\\cf4 ", conjugueur.a58b1(tempsNom), "\\b0\\i0\\par\n"
+                        fontSize.ToString(), "\\cf4 ", conjugueur.GetPartialTenseName(tempsNom), "\\b0\\i0\\par\n"
                     }));
                 }
-                sb = sb.Append(text + HighlightEnding(conjugueur.t1(temps), conjugueur.a85b1(), conjugueur.a87b1()) + text2);
+                sb = sb.Append(text + HighlightEnding(conjugueur.Conjugate(temps), conjugueur.GetEndingLength(), conjugueur.GetImperativeLength()) + text2);
             } else if (temps == 255) {
                 if (tempsNom != -1) {
                     sb = sb.Append(string.Concat(new string[] {
                         "\\viewkind4\\uc1\\pard\\tx", firstTab.ToString(), "\\tx", secondTab.ToString(), "\\b\\i\\f0\\fs",
-                        fontSize.ToString(), "\\cf4 ", conjugueur.a58b1(tempsNom), "\\b0\\i0\\par\n"
+                        fontSize.ToString(), "\\cf4 ", conjugueur.GetPartialTenseName(tempsNom), "\\b0\\i0\\par\n"
                     }));
                 }
-                sb = sb.Append(text + HighlightEnding(conjugueur.t1(45), conjugueur.a85b1(), conjugueur.a87b1()) + text2);
-                sb = sb.Append(text + HighlightEnding(conjugueur.t1(247), conjugueur.a85b1(), conjugueur.a87b1()) + text2);
-                sb = sb.Append(text + HighlightEnding(conjugueur.t1(248), conjugueur.a85b1(), conjugueur.a87b1()) + text2);
-                sb = sb.Append(text + HighlightEnding(conjugueur.t1(249), conjugueur.a85b1(), conjugueur.a87b1()) + text2);
-                sb = sb.Append(text + HighlightEnding(conjugueur.t1(250), conjugueur.a85b1(), conjugueur.a87b1()) + text2);
+                sb = sb.Append(text + HighlightEnding(conjugueur.Conjugate(45), conjugueur.GetEndingLength(), conjugueur.GetImperativeLength()) + text2);
+                sb = sb.Append(text + HighlightEnding(conjugueur.Conjugate(247), conjugueur.GetEndingLength(), conjugueur.GetImperativeLength()) + text2);
+                sb = sb.Append(text + HighlightEnding(conjugueur.Conjugate(248), conjugueur.GetEndingLength(), conjugueur.GetImperativeLength()) + text2);
+                sb = sb.Append(text + HighlightEnding(conjugueur.Conjugate(249), conjugueur.GetEndingLength(), conjugueur.GetImperativeLength()) + text2);
+                sb = sb.Append(text + HighlightEnding(conjugueur.Conjugate(250), conjugueur.GetEndingLength(), conjugueur.GetImperativeLength()) + text2);
             } else if (temps == 256) {
                 if (tempsNom != -1) {
                     sb = sb.Append(string.Concat(new string[] {
                         "\\viewkind4\\uc1\\pard\\tx", firstTab.ToString(), "\\tx", secondTab.ToString(), "\\b\\i\\f0\\fs",
-                        fontSize.ToString(), "\\cf4 ", conjugueur.a58b1(tempsNom), " & ", conjugueur.a59b1(251), "\\b0\\i0\\par\n"
+                        fontSize.ToString(), "\\cf4 ", conjugueur.GetPartialTenseName(tempsNom), " & ", conjugueur.GetTenseName(251), "\\b0\\i0\\par\n"
                     }));
                 }
-                sb = sb.Append(text + HighlightEnding(conjugueur.t1(253), conjugueur.a85b1(), conjugueur.a87b1()) + text2);
-                sb = sb.Append(text + HighlightEnding(conjugueur.t1(254), conjugueur.a85b1(), conjugueur.a87b1()) + text2);
-                sb = sb.Append(text + HighlightEnding(conjugueur.t1(251), conjugueur.a85b1(), conjugueur.a87b1()) + text2);
-                sb = sb.Append(text + HighlightEnding(conjugueur.t1(252), conjugueur.a85b1(), conjugueur.a87b1()) + text2);
+                sb = sb.Append(text + HighlightEnding(conjugueur.Conjugate(253), conjugueur.GetEndingLength(), conjugueur.GetImperativeLength()) + text2);
+                sb = sb.Append(text + HighlightEnding(conjugueur.Conjugate(254), conjugueur.GetEndingLength(), conjugueur.GetImperativeLength()) + text2);
+                sb = sb.Append(text + HighlightEnding(conjugueur.Conjugate(251), conjugueur.GetEndingLength(), conjugueur.GetImperativeLength()) + text2);
+                sb = sb.Append(text + HighlightEnding(conjugueur.Conjugate(252), conjugueur.GetEndingLength(), conjugueur.GetImperativeLength()) + text2);
             } else {
                 if (tempsNom != -1) {
                     sb = sb.Append(string.Concat(new string[] {
                         "\\viewkind4\\uc1\\pard\\tx", firstTab.ToString(), "\\tx", secondTab.ToString(), "\\b\\i\\f0\\fs",
-                        fontSize.ToString(), "\\cf4 ", conjugueur.a58b1(tempsNom), "\\b0\\i0\\par\n"
+                        fontSize.ToString(), "\\cf4 ", conjugueur.GetPartialTenseName(tempsNom), "\\b0\\i0\\par\n"
                     }));
                 }
-                sb = sb.Append(text + HighlightEnding(conjugueur.t1(temps, 0), conjugueur.a85b1(), conjugueur.a87b1()) + text2);
-                sb = sb.Append(text + HighlightEnding(conjugueur.t1(temps, 1), conjugueur.a85b1(), conjugueur.a87b1()) + text2);
-                sb = sb.Append(text + HighlightEnding(conjugueur.t1(temps, 2), conjugueur.a85b1(), conjugueur.a87b1()) + text2);
-                sb = sb.Append(text + HighlightEnding(conjugueur.t1(temps, 3), conjugueur.a85b1(), conjugueur.a87b1()) + text2);
-                sb = sb.Append(text + HighlightEnding(conjugueur.t1(temps, 4), conjugueur.a85b1(), conjugueur.a87b1()) + text2);
-                sb = sb.Append(text + HighlightEnding(conjugueur.t1(temps, 5), conjugueur.a85b1(), conjugueur.a87b1()) + text2);
+                sb = sb.Append(text + HighlightEnding(conjugueur.Conjugate(temps, 0), conjugueur.GetEndingLength(), conjugueur.GetImperativeLength()) + text2);
+                sb = sb.Append(text + HighlightEnding(conjugueur.Conjugate(temps, 1), conjugueur.GetEndingLength(), conjugueur.GetImperativeLength()) + text2);
+                sb = sb.Append(text + HighlightEnding(conjugueur.Conjugate(temps, 2), conjugueur.GetEndingLength(), conjugueur.GetImperativeLength()) + text2);
+                sb = sb.Append(text + HighlightEnding(conjugueur.Conjugate(temps, 3), conjugueur.GetEndingLength(), conjugueur.GetImperativeLength()) + text2);
+                sb = sb.Append(text + HighlightEnding(conjugueur.Conjugate(temps, 4), conjugueur.GetEndingLength(), conjugueur.GetImperativeLength()) + text2);
+                sb = sb.Append(text + HighlightEnding(conjugueur.Conjugate(temps, 5), conjugueur.GetEndingLength(), conjugueur.GetImperativeLength()) + text2);
             }
             return this.FormatPronouns(sb);
         }
@@ -304,7 +304,7 @@ namespace A0 {
         public string Q2() {
             System.Text.StringBuilder stringBuilder = new System.Text.StringBuilder(rtfHeader, rtfHeader.Length + 1024);
             stringBuilder = stringBuilder.Append("\\viewkind4\\uc1\\pard\\b\\i\\f0\\fs" + fontSize + "\\cf4 Commentaire\\b0\\i0\\par\n");
-            stringBuilder = stringBuilder.Append("\\cf2 " + conjugueur.a65b1());
+            stringBuilder = stringBuilder.Append("\\cf2 " + conjugueur.GetModelName());
             stringBuilder = stringBuilder.Append(rtfFooter);
             stringBuilder = this.EscapeAccents(stringBuilder);
             return stringBuilder.ToString();
@@ -314,7 +314,7 @@ namespace A0 {
             System.Text.StringBuilder stringBuilder = new System.Text.StringBuilder(rtfHeader, rtfHeader.Length + 1024);
             stringBuilder = stringBuilder.Append(string.Concat(new string[] {
                 "\\viewkind4\\uc1\\pard\\tx", firstTab.ToString(), "\\tx", secondTab.ToString(), "\\b\\i\\f0\\fs",
-                fontSize.ToString(), "\\cf4 ", conjugueur.a58b1(tempsNom), "\\b0\\i0\\par\n"
+                fontSize.ToString(), "\\cf4 ", conjugueur.GetPartialTenseName(tempsNom), "\\b0\\i0\\par\n"
             }));
             stringBuilder = stringBuilder.Append(rtfFooter);
             stringBuilder = this.EscapeAccents(stringBuilder);

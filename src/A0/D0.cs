@@ -21,7 +21,7 @@ namespace A0
         #region INITIALISATION
 
         // Composants
-        private B0 conj;
+        private PriteNor.ConjugationEngine conj;
         private N0 config;
         private C0 configAffichage;
 
@@ -31,7 +31,7 @@ namespace A0
         private string verbe;
         private StringBuilder tampon;
 
-        public D0(B0 conj, N0 conjConfig, C0 conjAffichage)
+        public D0(PriteNor.ConjugationEngine conj, N0 conjConfig, C0 conjAffichage)
         {
             // Composants
             this.conj = conj;
@@ -193,37 +193,37 @@ namespace A0
             // 255 and 256 are groups of single forms.
             if (temps == 42 || temps == 142) 
             {  
-                sb.Append(colorerHtml(this.conj.t1(temps, 1), conj.a85b1()));
-                sb.Append(colorerHtml(this.conj.t1(temps, 3), conj.a85b1()));
-                sb.Append(colorerHtml(this.conj.t1(temps, 4), conj.a85b1()));
+                sb.Append(colorerHtml(this.conj.Conjugate(temps, 1), conj.GetEndingLength()));
+                sb.Append(colorerHtml(this.conj.Conjugate(temps, 3), conj.GetEndingLength()));
+                sb.Append(colorerHtml(this.conj.Conjugate(temps, 4), conj.GetEndingLength()));
             } 
             else if ((temps == 46) || (temps == 253) || (temps == 254) || (temps == 251) || (temps == 252)) 
             {
-                sb.Append(colorerHtml(conj.t1(temps), conj.a85b1()));
+                sb.Append(colorerHtml(conj.Conjugate(temps), conj.GetEndingLength()));
             } 
             else if (temps == 255) 
             {
-                sb.Append(colorerHtml(conj.t1(45), conj.a85b1()));
-                sb.Append(colorerHtml(conj.t1(247), conj.a85b1()));
-                sb.Append(colorerHtml(conj.t1(248), conj.a85b1()));
-                sb.Append(colorerHtml(conj.t1(249), conj.a85b1()));
-                sb.Append(colorerHtml(conj.t1(250), conj.a85b1()));
+                sb.Append(colorerHtml(conj.Conjugate(45), conj.GetEndingLength()));
+                sb.Append(colorerHtml(conj.Conjugate(247), conj.GetEndingLength()));
+                sb.Append(colorerHtml(conj.Conjugate(248), conj.GetEndingLength()));
+                sb.Append(colorerHtml(conj.Conjugate(249), conj.GetEndingLength()));
+                sb.Append(colorerHtml(conj.Conjugate(250), conj.GetEndingLength()));
             } 
             else if (temps == 256) 
             {
-                sb.Append(colorerHtml(conj.t1(253), conj.a85b1()));
-                sb.Append(colorerHtml(conj.t1(254), conj.a85b1()));
-                sb.Append(colorerHtml(conj.t1(251), conj.a85b1()));
-                sb.Append(colorerHtml(conj.t1(252), conj.a85b1()));
+                sb.Append(colorerHtml(conj.Conjugate(253), conj.GetEndingLength()));
+                sb.Append(colorerHtml(conj.Conjugate(254), conj.GetEndingLength()));
+                sb.Append(colorerHtml(conj.Conjugate(251), conj.GetEndingLength()));
+                sb.Append(colorerHtml(conj.Conjugate(252), conj.GetEndingLength()));
             } 
             else 
             {
-                sb.Append(colorerHtml(conj.t1(temps, 0), conj.a85b1()));
-                sb.Append(colorerHtml(conj.t1(temps, 1), conj.a85b1()));
-                sb.Append(colorerHtml(conj.t1(temps, 2), conj.a85b1()));
-                sb.Append(colorerHtml(conj.t1(temps, 3), conj.a85b1()));
-                sb.Append(colorerHtml(conj.t1(temps, 4), conj.a85b1()));
-                sb.Append(colorerHtml(conj.t1(temps, 5), conj.a85b1()));
+                sb.Append(colorerHtml(conj.Conjugate(temps, 0), conj.GetEndingLength()));
+                sb.Append(colorerHtml(conj.Conjugate(temps, 1), conj.GetEndingLength()));
+                sb.Append(colorerHtml(conj.Conjugate(temps, 2), conj.GetEndingLength()));
+                sb.Append(colorerHtml(conj.Conjugate(temps, 3), conj.GetEndingLength()));
+                sb.Append(colorerHtml(conj.Conjugate(temps, 4), conj.GetEndingLength()));
+                sb.Append(colorerHtml(conj.Conjugate(temps, 5), conj.GetEndingLength()));
             }
             
             // Adapteur remplissage
@@ -258,14 +258,14 @@ namespace A0
         private void corpsHtml()
         {          
             // Recup sous forme human readable
-            string infinitif = conj.a67b1();
+            string infinitif = conj.GetGroupName();
             traduire("Verbe","Verb");
-            bool existe = conj.x1();
+            bool existe = conj.IsFound();
 
             // Pret pour une belle lecture ?
-            int niveau = config.B13();
+            int niveau = config.GetDetail();
 
-            if (config.H13())
+            if (config.GetComplet())
                 niveau = 2;
 
             tampon.Append("<table border=\"0\" width=\"600\">\n");
@@ -467,7 +467,7 @@ namespace A0
         /// <param name="mode">Mode d'écriture type</param>
         private void titreModeRtf(int mode)
         {
-            string ttMode = conj.z1(mode);
+            string ttMode = conj.GetModeName(mode);
 
             tampon.Append("\\trowd\n");
             tampon.Append("\\trhdr\\cellx8996\n"); 
@@ -482,8 +482,8 @@ namespace A0
         /// <param name="mode2">Second mode d'écriture type</param>
         private void titreDeuxModesRtf(int mode, int mode2)
         {
-            string s1 = conj.z1(mode);
-            string s2 = conj.z1(mode2);
+            string s1 = conj.GetModeName(mode);
+            string s2 = conj.GetModeName(mode2);
 
             tampon.Append("\\trowd\n");
             tampon.Append("\\trhdr\\cellx4552\\cellx8996\n"); 
@@ -502,10 +502,10 @@ namespace A0
         private void titreTempsRtf(int t1, int t2, int t3, int t4)
         {
             // Recup des titres humain
-            string p = t1 == -1 ? "" : conj.a58b1(t1);
-            string p2 = t2 == -1 ? "" : conj.a58b1(t2);
-            string p3 = t3 == -1 ? "" : conj.a58b1(t3);
-            string p4 = t4 == -1 ? "" : conj.a58b1(t4);
+            string p = t1 == -1 ? "" : conj.GetPartialTenseName(t1);
+            string p2 = t2 == -1 ? "" : conj.GetPartialTenseName(t2);
+            string p3 = t3 == -1 ? "" : conj.GetPartialTenseName(t3);
+            string p4 = t4 == -1 ? "" : conj.GetPartialTenseName(t4);
                
             tampon.Append("\\trowd\n");
             // The \cellx values are the right edges of the cells in twips. Header and content rows
@@ -576,15 +576,15 @@ namespace A0
         private void corpsRtf()
         {          
             // Recup sous forme human readable
-            string infinitif = conj.a67b1();
+            string infinitif = conj.GetGroupName();
             string LangVerb = traduire("Verbe","Verb");
-            bool existe = conj.x1();
+            bool existe = conj.IsFound();
 
             // Header
 
             tampon.Append("\\qc\n");
             // N'est pas encore considéré comme un premier point de la 1ére par, d'ou l'utilité du 2ème
-            tampon.Append(conj.a86b1());
+            tampon.Append(conj.GetLogo());
             tampon.Append("\\par\\par"); 
 
             // Titre
@@ -603,8 +603,8 @@ namespace A0
             }
 
             // Temps en premier, utilisé pour les impératifs...
-            int num = config.B13();
-            if (config.H13())
+            int num = config.GetDetail();
+            if (config.GetComplet())
                 num = 2;
 
             // Indicatif
@@ -723,8 +723,8 @@ namespace A0
             // Local vars
             nomFichier = nom;
             // The language and verb are read once here, and every part of the output uses them.
-            lang = conj.a63b1();
-            verbe = conj.a62b1();
+            lang = conj.GetLanguage();
+            verbe = conj.GetVerb();
 
             switch (mode) 
             {

@@ -6,11 +6,11 @@ namespace A0
 	public class L0
 	{
 
-		private B0 conjugueur;
+		private PriteNor.ConjugationEngine conjugueur;
 
 		private StatusBar statusBar;
 
-		public L0(B0 conj, StatusBar sb)
+		public L0(PriteNor.ConjugationEngine conj, StatusBar sb)
 		{
 			this.conjugueur = conj;
 			this.statusBar = sb;
@@ -23,13 +23,13 @@ namespace A0
 		public void A11()
 		{
 			string str = "";
-			foreach (string str1 in this.conjugueur.w1())
+			foreach (string str1 in this.conjugueur.GetFeatures())
 			{
 				string str2 = str;
 				string[] strArrays = new string[] { str2, str1, " - " };
 				str = String.Concat(strArrays);
 			}
-			str += this.conjugueur.a67b1();
+			str += this.conjugueur.GetGroupName();
 			this.statusBar.Text = str;
 		}
 

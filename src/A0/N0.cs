@@ -114,7 +114,7 @@ namespace A0 {
 				_ini.EcrireCle("accents","0");
 		
 			// appliquer les changements
-			_form.changeAccents(t);
+			_form.N10(t);
 		}
 
 		public bool GetElle()
@@ -170,7 +170,7 @@ namespace A0 {
 				_ini.EcrireCle("tab","0");
 		
 			// appliquer les changements
-			_tab.changeTab(t);
+			_tab.W2(t);
 		}
 
 		public bool GetQue()
@@ -185,7 +185,7 @@ namespace A0 {
 				_ini.EcrireCle("que","0");
 		
 			// appliquer les changements
-			_tab.changeQue(t);			// en C0
+			_tab.Y2(t);			// en C0
 		}
 
 		public bool GetPronom()
@@ -200,7 +200,7 @@ namespace A0 {
 				_ini.EcrireCle("pronom","0");
 		
 			// appliquer les changements
-			_tab.changePronom(t);			// en C0
+			_tab.a2(t);			// en C0
 		}
 
 		public int GetColorTerminaison()
@@ -219,7 +219,7 @@ namespace A0 {
 		public void SetColorTerminaison(int t)
 		{
 			_ini.EcrireCle("colorTerminaison",Convert.ToString(t));
-			_tab.SetTerColor(Color.FromArgb(t));		// en C0
+			_tab.A2(Color.FromArgb(t));		// en C0
 		}
 
 		public int GetColorTexte()
@@ -236,7 +236,7 @@ namespace A0 {
 		public void SetColorTexte(int t)
 		{
 			_ini.EcrireCle("colorTexte",Convert.ToString(t));
-			_tab.SetTexteColor(Color.FromArgb(t));		// en C0
+			_tab.C2(Color.FromArgb(t));		// en C0
 		}
 
 		public int GetColorPronom()
@@ -253,7 +253,7 @@ namespace A0 {
 		public void SetColorPronom(int t)
 		{
 			_ini.EcrireCle("colorPronom",Convert.ToString(t));
-			_tab.SetPronomColor(Color.FromArgb(t));		// en C0
+			_tab.E2(Color.FromArgb(t));		// en C0
 		}
 		
 		public int GetColorPronomR()
@@ -270,7 +270,7 @@ namespace A0 {
 		public void SetColorPronomR(int t)
 		{
 			_ini.EcrireCle("colorPronomR",Convert.ToString(t));
-			_tab.SetPronomRColor(Color.FromArgb(t));		// en C0
+			_tab.G2(Color.FromArgb(t));		// en C0
 		}
 
 		public int GetColorTemps()
@@ -287,7 +287,7 @@ namespace A0 {
 		public void SetColorTemps(int t)
 		{
 			_ini.EcrireCle("colorTemps",Convert.ToString(t));
-			_tab.SetTempsColor(Color.FromArgb(t));		// en C0
+			_tab.I2(Color.FromArgb(t));		// en C0
 		}
 
 
@@ -305,7 +305,7 @@ namespace A0 {
 		public void SetColorMode(int t)
 		{
 			_ini.EcrireCle("colorMode",Convert.ToString(t));
-			_form.SetModeColor(Color.FromArgb(t));
+			_form.G10(Color.FromArgb(t));
 		}
 
 		public void ENREG()
@@ -363,41 +363,41 @@ namespace A0 {
 		/// </summary>
 		public void Preferences()
 		{
-			X0 a=new X0();
-			a.complet(GetComplet());
-			a.tips(GetTips());
-			a.tab(GetTab());
-			a.que(GetQue());
-			a.elle(GetElle());
-			a.pronom(GetPronom());
-			a.option(GetDetail());
-			a.accent(GetAccents());
-			a.colorTer(GetColorTerminaison());
-			a.colorTex(GetColorTexte());
-			a.colorPro(GetColorPronom());
-			a.colorProR(GetColorPronomR());
-			a.colorTem(GetColorTemps());
-			a.colorMode(GetColorMode());
+			ConjConfiguration a=new ConjConfiguration();
+			a.setModeAll(GetComplet());
+			a.setStyle(GetTips());
+			a.setTab(GetTab());
+			a.setQue(GetQue());
+			a.setPronomC(GetElle());
+			a.setPronom(GetPronom());
+			a.setTableRow(GetDetail());
+			a.setAccents(GetAccents());
+			a.setTerminaisonColor(GetColorTerminaison());
+			a.setTexteColor(GetColorTexte());
+			a.setPronomColor(GetColorPronom());
+			a.setPronomRColor(GetColorPronomR());
+			a.setTempsColor(GetColorTemps());
+			a.setModeColor(GetColorMode());
 
 			// Settings are applied and saved only on OK. Any other result discards the dialog's
 			// values.
 			DialogResult dr = a.ShowDialog();
 			if (dr == DialogResult.OK)
 			{
-				SetComplet(a.other_rb_yes());
-				SetTips(a.other_check_tips());
-				SetTab(a.other_check_tab());
-				SetQue(a.other_check_courant());
-				SetElle(a.other_check_elle());
-				SetPronom(a.other_check_pronom());
-				SetDetail(a.getOptionValue());
-				SetAccents(a.other_check_accent());
-				SetColorTerminaison(a.getColorTer());
-				SetColorTexte(a.getColorTex());
-				SetColorPronom(a.getColorPro());
-				SetColorPronomR(a.getColorProR());
-				SetColorTemps(a.getColorTem());
-				SetColorMode(a.other_rb_mode());
+				SetComplet(a.getModeAll());
+				SetTips(a.getStyle());
+				SetTab(a.getTab());
+				SetQue(a.getQue());
+				SetElle(a.getPronomC());
+				SetPronom(a.getPronom());
+				SetDetail(a.getTableRow());
+				SetAccents(a.getAccents());
+				SetColorTerminaison(a.getTerminaisonColor());
+				SetColorTexte(a.getTexteColor());
+				SetColorPronom(a.getPronomColor());
+				SetColorPronomR(a.getPronomRColor());
+				SetColorTemps(a.getTempsColor());
+				SetColorMode(a.getModeColor());
 
 				ENREG();
 			}

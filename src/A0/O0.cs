@@ -6,7 +6,7 @@ using System.Resources;
 namespace A0
 {
 	/// <summary>
-	/// Start-up tips dialog. Each Next press asks the B0 for new text.
+	/// Start-up tips dialog. Each Next press asks the PriteNor.ConjugationEngine for new text.
 	/// </summary>
 	public class O0 : Form
 	{
@@ -16,7 +16,7 @@ namespace A0
 		private CheckBox _check_tips;
 		private RichTextBox _tips;
 		private PictureBox pictureBox1;
-		B0 pc;
+		PriteNor.ConjugationEngine pc;
 
 		public O0()
 		{
@@ -43,11 +43,11 @@ namespace A0
 			if (pc != null)
 			{
 				// changer le tips
-				affiche(pc.v1());
+				affiche(pc.GetRandomTip());
 			}
 		}
 	
-		public void setPresConj(B0 c)
+		public void setPresConj(PriteNor.ConjugationEngine c)
 		{
 			pc = c;
 			show();

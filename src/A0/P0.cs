@@ -8,7 +8,7 @@ namespace A0
     {               
         #region INITIALISATION
 
-        private B0 conj;       // Donnees de conjugaison
+        private PriteNor.ConjugationEngine conj;       // Donnees de conjugaison
 
         private string verbe;  // Verbe de depart
 
@@ -20,7 +20,7 @@ namespace A0
         private StringCollection tVerbeTraite;
 
 
-        public P0(B0 c)
+        public P0(PriteNor.ConjugationEngine c)
         {
             conj = c;  // Appel initial Chercheur d'infinitifs
 
@@ -72,7 +72,7 @@ namespace A0
         {
             tVerbe.Add(v);
             tConj.Add(c);
-            tTemps.Add(conj.a59b1(t));
+            tTemps.Add(conj.GetTenseName(t));
             tRes.Add(nomMode(p));
         }
         
@@ -85,18 +85,18 @@ namespace A0
         {
             // a61b1 comes before reading the form and a60b1 after it; the infinitive is then read
             // from a62b1 and stored with the form.
-            conj.a61b1();
+            conj.ShowPronouns();
 
             string conjug;
 
             if(pers != -1)
-                conjug = conj.t1(temps,pers);                                    
+                conjug = conj.Conjugate(temps,pers);                                    
             else
-                conjug = conj.t1(temps);                                  
+                conjug = conj.Conjugate(temps);                                  
 
-            conj.a60b1();
+            conj.HidePronouns();
 
-            ajoutVerbeTrouve(conj.a62b1(),conjug,temps,pers);
+            ajoutVerbeTrouve(conj.GetVerb(),conjug,temps,pers);
         }
 
         /// <summary>
@@ -109,34 +109,34 @@ namespace A0
             // with no person, and 255 covers four of them.
             if (temps == 42)
             {
-                if (conj.t1(42, 1) == verbe) 
+                if (conj.Conjugate(42, 1) == verbe) 
                     remplirColonne(42, 1);
 
-                if (conj.t1(42, 3) == verbe) 
+                if (conj.Conjugate(42, 3) == verbe) 
                     remplirColonne(42, 3);
 
-                if (conj.t1(42, 4) == verbe) 
+                if (conj.Conjugate(42, 4) == verbe) 
                     remplirColonne(42, 4);
 
                 return;
             } else if (temps == 46) 
             {
-                if (conj.t1(46) == verbe)
+                if (conj.Conjugate(46) == verbe)
                     remplirColonne(46, -1);
 
                 return;
             } else if (temps == 255) 
             {
-                if (conj.t1(45) == verbe) 
+                if (conj.Conjugate(45) == verbe) 
                     remplirColonne(45, -1);
 
-                if (conj.t1(247) == verbe) 
+                if (conj.Conjugate(247) == verbe) 
                     remplirColonne(247, -1);
 
-                if (conj.t1(248) == verbe) 
+                if (conj.Conjugate(248) == verbe) 
                     remplirColonne(248, -1);
 
-                if (conj.t1(249) == verbe) 
+                if (conj.Conjugate(249) == verbe) 
                     remplirColonne(249, -1);
 
                 return;
@@ -145,7 +145,7 @@ namespace A0
             // Other tense codes are read as six persons, 0 to 5.
             for (int i=0; i<6; i++) 
             {
-                if (conj.t1(temps, i) == verbe) 
+                if (conj.Conjugate(temps, i) == verbe) 
                     remplirColonne(temps, i);
             }
         }
@@ -175,13 +175,13 @@ namespace A0
         /// <param name="vb">Infinitif a decortiquer</param>
         private void recupereBase(string vb)
         {
-            conj.y1(vb);       // Envoi de l'Infinitif
+            conj.SetVerb(vb);       // Envoi de l'Infinitif
             remplirTrouvesParTemps();  // Remplissage
 
             // Latin
-            if (conj.a78b1())
+            if (conj.HasTwoModels())
             {
-                conj.y1(vb, true);
+                conj.SetVerb(vb, true);
                 remplirTrouvesParTemps();
             }
         }
@@ -347,7 +347,7 @@ namespace A0
         {
             // An exact match in this list is returned as its own infinitive under code 253, and no
             // further search is run.
-            StringCollection col = conj.a88b1();
+            StringCollection col = conj.GetVerbList();
             
             // Si trouve dans le verbe on le renvoit tel quel
             if(col.IndexOf(verbe) != -1) 
@@ -369,22 +369,22 @@ namespace A0
                 return;
 
             // Backup
-            int d = conj.a81b1();
+            int d = conj.GetSuggestionCount();
 
             // Mode froid
-            conj.a80b1(150);
+            conj.SetSuggestionCount(150);
 
             StringCollection col = new StringCollection();
             
             // Remplissage du tampon temporaire
-            conj.y1(stripVerbe(verbe));
+            conj.SetVerb(stripVerbe(verbe));
             // The candidates are copied before a60b1 is called, so the list stays the same while
             // later calls load other verbs.
-            col.AddRange(conj.a84b1());                
-            conj.a60b1();
+            col.AddRange(conj.GetSuggestions());                
+            conj.HidePronouns();
 
             // On coupe le mojo
-            conj.ga = false;
+            conj.DictionaryEnabled = false;
 
             // Prechargement
             traiteVerbesTrouves(col,10,0);
@@ -405,7 +405,7 @@ namespace A0
             // Reconfium
             traiteVerbesTrouves(col,150,100);
 
-            conj.a80b1(d);
+            conj.SetSuggestionCount(d);
         }
 
         private void nettoieTemps()
@@ -424,10 +424,10 @@ namespace A0
         {
             // This flag is turned off during the search and turned back on here, before the
             // results are built.
-            conj.ga = true;
+            conj.DictionaryEnabled = true;
 
             // Clos les temps
-            conj.a61b1();
+            conj.ShowPronouns();
             
             // Preparation des Tabs
             sortie = new R0[tVerbe.Count];
@@ -528,7 +528,7 @@ namespace A0
             verbe = vb;
 
             // BackupMojo
-            string o = conj.a62b1();
+            string o = conj.GetVerb();
             
             // All five collections are cleared together, so no match or already-tried verb carries
             // over from an earlier call.
@@ -540,7 +540,7 @@ namespace A0
 
             copieTemps();
 
-            conj.y1(o);
+            conj.SetVerb(o);
 
             return sortie;
         }

@@ -16,7 +16,7 @@ namespace A0 {
        private Button okButton;
        private Button searchButton;
        private DataGrid grid;
-       private B0 conjugator;
+       private PriteNor.ConjugationEngine conjugator;
 
        /// <summary>
        /// Runs the lookup and rebuilds the grid's table from scratch every time. The search box is
@@ -24,7 +24,7 @@ namespace A0 {
        /// </summary>
        private void Search () {
           P0 p = new P0 (this.conjugator);
-          R0[] results = p.P15 (this.searchBox.Text);
+          R0[] results = p.trouverInfinitif (this.searchBox.Text);
           this.searchBox.Text = "";
           // The table name must equal tableStyle.MappingName ("Verbe"), and each column name must
           // match its column style's MappingName. Otherwise the grid ignores the styled widths and
@@ -44,10 +44,10 @@ namespace A0 {
           if (results != null) {
              foreach (R0 result in results) {
                row = table.NewRow ();
-               row ["Verbe"] = result.A17 ();
-               row ["Forme verbale"] = result.B17 ();
-               row ["Temps"] = result.C17 ();
-               row ["Personne"] = result.D17 ();
+               row ["Verbe"] = result.GetVerbe ();
+               row ["Forme verbale"] = result.GetClasse ();
+               row ["Temps"] = result.GetTemps ();
+               row ["Personne"] = result.GetPers ();
                table.Rows.Add (row);
              }
           }
@@ -55,7 +55,7 @@ namespace A0 {
        }
 
 
-       public Q0 (B0 c) {
+       public Q0 (PriteNor.ConjugationEngine c) {
           this.InitializeComponent ();
           this.conjugator = c;
        }

@@ -34,7 +34,7 @@ namespace A0
 		private System.Windows.Forms.RadioButton btnFreqNormal;
 		private System.Windows.Forms.RichTextBox txtConj;
 
-		private B0 conjugueur;
+		private PriteNor.ConjugationEngine conjugueur;
 		private C0 affichage;
 		/// <summary>
 		/// Tense code of the checked tense button; 0 matches the first button, which starts
@@ -42,7 +42,7 @@ namespace A0
 		/// </summary>
 		private int tempsCourant;
 
-		public W0(B0 c, C0 ca)
+		public W0(PriteNor.ConjugationEngine c, C0 ca)
 		{
 			//
 			// Required for Windows Form Designer support
@@ -164,7 +164,7 @@ namespace A0
 			r1.Tag			= temps;
 			r1.Name			= "temps" + pos;
 			r1.TabIndex		= pos;
-			r1.Text			= conjugueur.a59b1(temps);
+			r1.Text			= conjugueur.GetTenseName(temps);
 			// Only the first button starts checked, matching the initial tempsCourant of 0.
 			if(pos == 1)
 			{
@@ -214,9 +214,9 @@ namespace A0
 		/// </summary>
 		private void RemplirListeVerbes( )
 		{
-			StringCollection x = conjugueur.a88b1( );
-			int[] ft = conjugueur.a89b1( );
-			int[] gp = conjugueur.a90b1( );
+			StringCollection x = conjugueur.GetVerbList( );
+			int[] ft = conjugueur.GetPopularity( );
+			int[] gp = conjugueur.GetCategories( );
 
 			int pos = 0;
 
@@ -255,30 +255,30 @@ namespace A0
 			if(listVerbe.SelectedIndex < 0)
 				return;
 
-			conjugueur.y1( (string) listVerbe.Items[ listVerbe.SelectedIndex ] );
+			conjugueur.SetVerb( (string) listVerbe.Items[ listVerbe.SelectedIndex ] );
 
 			listCarac.Items.Clear();
-			listCarac.Items.Add(conjugueur.a67b1());
-			foreach (string song in conjugueur.w1())
+			listCarac.Items.Add(conjugueur.GetGroupName());
+			foreach (string song in conjugueur.GetFeatures())
 			{
 				listCarac.Items.Add(song);
 			}
 
 			listConj.Items.Clear();
 			// The same start value is passed to each sample tense row from 0 to 36.
-			int premier = conjugueur.b1() ? 2 : 0;
-			listConj.Items.Add(conjugueur.t1(0, premier));
-			listConj.Items.Add(conjugueur.t1(6, premier));
-			listConj.Items.Add(conjugueur.t1(12, premier));
-			listConj.Items.Add(conjugueur.t1(18, premier));
-			listConj.Items.Add(conjugueur.t1(24, premier));
-			listConj.Items.Add(conjugueur.t1(30, premier));
-			listConj.Items.Add(conjugueur.t1(36, premier));
-			listConj.Items.Add(conjugueur.t1(42,1));
-			listConj.Items.Add(conjugueur.t1(46));
-			listConj.Items.Add(conjugueur.t1(45));
+			int premier = conjugueur.IsImpersonal() ? 2 : 0;
+			listConj.Items.Add(conjugueur.Conjugate(0, premier));
+			listConj.Items.Add(conjugueur.Conjugate(6, premier));
+			listConj.Items.Add(conjugueur.Conjugate(12, premier));
+			listConj.Items.Add(conjugueur.Conjugate(18, premier));
+			listConj.Items.Add(conjugueur.Conjugate(24, premier));
+			listConj.Items.Add(conjugueur.Conjugate(30, premier));
+			listConj.Items.Add(conjugueur.Conjugate(36, premier));
+			listConj.Items.Add(conjugueur.Conjugate(42,1));
+			listConj.Items.Add(conjugueur.Conjugate(46));
+			listConj.Items.Add(conjugueur.Conjugate(45));
 
-			txtRegle.Text = conjugueur.a65b1( );
+			txtRegle.Text = conjugueur.GetModelName( );
 
 			txtConj.Rtf = affichage.P2( tempsCourant, tempsCourant);
 		}

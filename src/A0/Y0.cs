@@ -9,7 +9,7 @@ namespace A0 {
     /// fields because the PrintPage handler and its helpers share one vertical cursor.
     /// </summary>
     public class Y0 {
-       private B0 conjugator;
+       private PriteNor.ConjugationEngine conjugator;
        private N0 config;
        private Font lineFont;
        private Font modeFont;
@@ -28,7 +28,7 @@ namespace A0 {
        private PrintDocument document;
        private PrintDialog printDialog;
 
-       public Y0 (B0 conj, N0 conjConfig) {
+       public Y0 (PriteNor.ConjugationEngine conj, N0 conjConfig) {
           this.conjugator = conj;
           this.config = conjConfig;
           this.lineFont = new Font ("Arial", 8f);
@@ -80,7 +80,7 @@ namespace A0 {
        /// </summary>
        private void DrawMode (int mode) {
           this.currentY += this.lineHeight;
-          this.graphics.DrawString (this.conjugator.z1 (mode), this.modeFont, Brushes.Black, this.left, this.currentY, new StringFormat ());
+          this.graphics.DrawString (this.conjugator.GetModeName (mode), this.modeFont, Brushes.Black, this.left, this.currentY, new StringFormat ());
           this.currentY += this.modeHeight;
        }
 
@@ -91,8 +91,8 @@ namespace A0 {
           float col1 = this.left;
           float col2 = col1 + (this.width / 2f);
           this.currentY += this.lineHeight;
-          this.graphics.DrawString (this.conjugator.z1 (mode), this.modeFont, Brushes.Black, col1, this.currentY, new StringFormat ());
-          this.graphics.DrawString (this.conjugator.z1 (mode2), this.modeFont, Brushes.Black, col2, this.currentY, new StringFormat ());
+          this.graphics.DrawString (this.conjugator.GetModeName (mode), this.modeFont, Brushes.Black, col1, this.currentY, new StringFormat ());
+          this.graphics.DrawString (this.conjugator.GetModeName (mode2), this.modeFont, Brushes.Black, col2, this.currentY, new StringFormat ());
           this.currentY += this.modeHeight;
        }
 
@@ -109,16 +109,16 @@ namespace A0 {
           float col4 = col3 + (this.width / 4f);
 
           if (t1 != -1) {
-             this.graphics.DrawString (this.conjugator.a58b1 (t1), this.tenseFont, Brushes.Black, col1, this.currentY, new StringFormat ());
+             this.graphics.DrawString (this.conjugator.GetPartialTenseName (t1), this.tenseFont, Brushes.Black, col1, this.currentY, new StringFormat ());
           }
           if (t2 != -1) {
-             this.graphics.DrawString (this.conjugator.a58b1 (t2), this.tenseFont, Brushes.Black, col2, this.currentY, new StringFormat ());
+             this.graphics.DrawString (this.conjugator.GetPartialTenseName (t2), this.tenseFont, Brushes.Black, col2, this.currentY, new StringFormat ());
           }
           if (t3 != -1) {
-             this.graphics.DrawString (this.conjugator.a58b1 (t3), this.tenseFont, Brushes.Black, col3, this.currentY, new StringFormat ());
+             this.graphics.DrawString (this.conjugator.GetPartialTenseName (t3), this.tenseFont, Brushes.Black, col3, this.currentY, new StringFormat ());
           }
           if (t4 != -1) {
-             this.graphics.DrawString (this.conjugator.a58b1 (t4), this.tenseFont, Brushes.Black, col4, this.currentY, new StringFormat ());
+             this.graphics.DrawString (this.conjugator.GetPartialTenseName (t4), this.tenseFont, Brushes.Black, col4, this.currentY, new StringFormat ());
           }
           this.currentY += this.tenseHeight;
        }
@@ -190,7 +190,7 @@ namespace A0 {
        /// Draws one person's form at the column's running Y and advances it by one line.
        /// </summary>
        private void DrawForm (int t, int pers, float col) {
-          this.graphics.DrawString (this.conjugator.t1 (t, pers), this.lineFont, Brushes.Black, col, this.columnY, new StringFormat ());
+          this.graphics.DrawString (this.conjugator.Conjugate (t, pers), this.lineFont, Brushes.Black, col, this.columnY, new StringFormat ());
           this.columnY += this.lineHeight;
        }
 
@@ -205,26 +205,26 @@ namespace A0 {
           this.modeHeight = this.modeFont.GetHeight (ev.Graphics);
           this.tenseHeight = this.tenseFont.GetHeight (ev.Graphics);
           this.width = (float) ev.MarginBounds.Width;
-          // When H13 is true, it overrides the configured layout and forces layout 2.
-          this.layout = this.config.B13 ();
-          if (this.config.H13 ()) {
+          // When GetComplet is true, it overrides the configured layout and forces layout 2.
+          this.layout = this.config.GetDetail ();
+          if (this.config.GetComplet ()) {
              this.layout = 2;
           }
 
           this.graphics = ev.Graphics;
 
-          J0 images = new J0 ();
+          App.Splash.StartupSplash images = new App.Splash.StartupSplash ();
           // The image takes two thirds of the margin width. For example, width 600 gives 400. It
           // is centred on the full page width, not on the margins. Its height is the image's own
           // pixel height, unscaled.
           int wImage = ((int) this.width) * 2 / 3;
-          int hImage = images.A9 ().Height;
+          int hImage = images.GetLogoImage ().Height;
           int x = (ev.PageBounds.Width - wImage) / 2;
 
-          this.graphics.DrawImage (images.A9 (), x, y, (float) wImage, (float) hImage);
+          this.graphics.DrawImage (images.GetLogoImage (), x, y, (float) wImage, (float) hImage);
           this.currentY = y + hImage + this.lineHeight;
 
-          string str = "Verbe : " + this.conjugator.a62b1 () + " " + this.conjugator.a67b1 ();
+          string str = "Verbe : " + this.conjugator.GetVerb () + " " + this.conjugator.GetGroupName ();
           // Centres the verb title within the margins by measuring it in the mode font.
           float col = this.left + ((this.width - this.graphics.MeasureString (str, this.modeFont).Width) / 2f);
           this.graphics.DrawString (str, this.modeFont, Brushes.Black, col, this.currentY, new StringFormat ());

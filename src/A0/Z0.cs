@@ -16,9 +16,9 @@ namespace A0
 		private System.Windows.Forms.ListBox vbList;
 		private System.Windows.Forms.Label label1;
 
-		private B0 conjugueur;
+		private PriteNor.ConjugationEngine conjugueur;
 
-		public Z0(B0 conj)
+		public Z0(PriteNor.ConjugationEngine conj)
 		{
 			//
 			// Required for Windows Form Designer support
@@ -34,15 +34,15 @@ namespace A0
 		/// </summary>
 		public void A25( )
 		{
-			if (conjugueur.a62b1() == "")
+			if (conjugueur.GetVerb() == "")
 			{
 				label1.Text = "Pas de verbe";
 				return;
 			}
-			label1.Text = "Voici une liste des verbes ayant la même conjugaison que " + conjugueur.a62b1();
+			label1.Text = "Voici une liste des verbes ayant la même conjugaison que " + conjugueur.GetVerb();
 
 			vbList.Items.Clear();
-			foreach (string verbe in conjugueur.u1())
+			foreach (string verbe in conjugueur.GetSimilarVerbs())
 			{
 				// Null entries are left out of the list.
 				if(verbe != null)
@@ -125,7 +125,7 @@ namespace A0
 		{
 			try
 			{
-				conjugueur.y1( (string) vbList.SelectedItem );
+				conjugueur.SetVerb( (string) vbList.SelectedItem );
 			}
 			catch (System.Exception )
 			{
@@ -135,7 +135,7 @@ namespace A0
 
 		private void vbList_DoubleClick(object sender, System.EventArgs e)
 		{
-			conjugueur.y1( (string) vbList.SelectedItem );
+			conjugueur.SetVerb( (string) vbList.SelectedItem );
 			DialogResult = DialogResult.OK;
 		}
 
@@ -144,7 +144,7 @@ namespace A0
 			// Enter (character 13) works like a double-click.
 			if(e.KeyChar == 13)
 			{
-				conjugueur.y1( (string) vbList.SelectedItem );
+				conjugueur.SetVerb( (string) vbList.SelectedItem );
 				DialogResult = DialogResult.OK;
 			}
 		}

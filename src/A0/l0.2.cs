@@ -8,7 +8,7 @@ namespace A0
 
 	public class F0
 	{
-		private B0 conjugueur;
+		private PriteNor.ConjugationEngine conjugueur;
 		private C0 formateur;
 		private G0 saisieVerbe; 
 		private L0 statut;
@@ -28,7 +28,7 @@ namespace A0
 		private bool ajouterHistorique;
 		private bool modeDebug;
 
-		private a0 journal;
+		private App.Splash.Logger journal;
 
 		private System.String repertoireApplication;
 
@@ -36,7 +36,7 @@ namespace A0
 		/// The tooltip object is created here, so the A5 to G5 setup methods can attach tips; every
 		/// one of them must run before L5, M5 or O5, which use those controls unguarded.
 		/// </summary>
-		public F0(B0 conj, N0 cf, C0 ca)
+		public F0(PriteNor.ConjugationEngine conj, N0 cf, C0 ca)
 		{
 			conjugueur = conj;
 			configuration = cf;
@@ -50,6 +50,11 @@ namespace A0
 		public void A5(ComboBox vb)
 		{
 			saisieVerbe = new G0(vb);
+		}
+		public void B5(StatusBar sb)
+		{
+			barreStatut = sb;
+			statut = new L0(conjugueur, barreStatut);
 		}
 		public void C5(RadioButton avoir, RadioButton etre)
 		{
@@ -147,10 +152,10 @@ namespace A0
 			// has only one form.
 			radioForme1.Checked = true;
 			radioForme2.Checked = false;
-			if (conjugueur.a78b1())
+			if (conjugueur.HasTwoModels())
 			{
 				radioForme2.Enabled = true;
-				if (conjugueur.a79b1())
+				if (conjugueur.UsesAlternateModel())
 				{
 					radioForme2.Checked = true;
 				}
@@ -169,7 +174,7 @@ namespace A0
 		{
 			radioMasculin.Checked = false;
 			radioFeminin.Checked = false;
-			if (conjugueur.a77b1() == 1)
+			if (conjugueur.GetGender() == 1)
 			{
 				radioFeminin.Checked = true;
 			}
@@ -187,21 +192,21 @@ namespace A0
 			radioActive.Enabled = false;
 			radioPassive.Enabled = false;
 			radioPronominal.Enabled = false;
-			if (conjugueur.a71b1())
+			if (conjugueur.HasFlags())
 			{
 				radioActive.Enabled = true;
 			}
-			if (conjugueur.a72b1())
+			if (conjugueur.CanBePassive())
 			{
 				radioPassive.Enabled = true;
 			}
-			if (conjugueur.a73b1())
+			if (conjugueur.CanBePronominal())
 			{
 				radioPronominal.Enabled = true;
 			}
 			// Values 2 and 3 both map to the pronominal button; any other value leaves all three
 			// voice buttons unchecked.
-			switch (conjugueur.a70b1())
+			switch (conjugueur.GetForm())
 			{
 				case 0:
 					radioActive.Checked = true;
@@ -224,7 +229,7 @@ namespace A0
 			radioEtre.Enabled = false;
 			// 0 allows only avoir, 1 only être, 2 allows both with a75b1 choosing the default (1 =
 			// être); any other value leaves both disabled and unchecked.
-			switch (conjugueur.a74b1())
+			switch (conjugueur.GetAuxiliary())
 			{
 				case 0:
 					radioAvoir.Enabled = true;
@@ -237,7 +242,7 @@ namespace A0
 				case 2:
 					radioAvoir.Enabled = true;
 					radioEtre.Enabled = true;
-					if (conjugueur.a75b1() == 1)
+					if (conjugueur.GetCurrentAuxiliary() == 1)
 					{
 						radioEtre.Checked = true;
 					}
@@ -265,31 +270,31 @@ namespace A0
 		{
 			if (radioActive.Checked)
 			{
-				conjugueur.a69b1(0);
+				conjugueur.SetVoice(0);
 			}
 			if (radioPassive.Checked)
 			{
-				conjugueur.a69b1(1);
+				conjugueur.SetVoice(1);
 			}
 			if (radioPronominal.Checked)
 			{
-				conjugueur.a69b1(2);
+				conjugueur.SetVoice(2);
 			}
 			if (radioMasculin.Checked)
 			{
-				conjugueur.a68b1(0);
+				conjugueur.SetGender(0);
 			}
 			if (radioFeminin.Checked)
 			{
-				conjugueur.a68b1(1);
+				conjugueur.SetGender(1);
 			}
 			if (radioEtre.Checked)
 			{
-				conjugueur.a76b1(1);
+				conjugueur.SetAuxiliary(1);
 			}
 			if (radioAvoir.Checked)
 			{
-				conjugueur.a76b1(0);
+				conjugueur.SetAuxiliary(0);
 			}
 		}
 		
@@ -300,20 +305,20 @@ namespace A0
 			// behind a modeDebug check or it hits a null reference.
 			if (modeDebug)
 			{
-				journal.A26("---------------------------------------");
+				journal.WriteEntry("---------------------------------------");
 			}
 			if (modeDebug)
 			{
-				journal.A26("Recherche du verbe " + verbe + " commencée");
+				journal.WriteEntry("Recherche du verbe " + verbe + " commencée");
 			}
 			// This lookup result is used only to decide whether to conjugate; O5 repeats the
 			// lookup with the current form choice.
-			conjugueur.y1(verbe, false, false);
+			conjugueur.SetVerb(verbe, false, false);
 			if (modeDebug)
 			{
-				journal.A26("Recherche du verbe " + verbe + " terminée");
+				journal.WriteEntry("Recherche du verbe " + verbe + " terminée");
 			}
-			if (conjugueur.x1())
+			if (conjugueur.IsFound())
 			{
 				// Verbs reached through N5 are not added to the history, unlike those typed and
 				// submitted through O5().
@@ -331,7 +336,7 @@ namespace A0
 			{
 				saisieVerbe.F6();
 				modeDebug = true;
-				journal = new a0();
+				journal = new App.Splash.Logger();
 				return ;
 			}
 			ajouterHistorique = true;
@@ -345,41 +350,41 @@ namespace A0
 			if (verbe == "" || verbe == "\r\n" || enCours)
 				return ;
 			if (modeDebug)
-				journal.A26("Conjugaison du verbe " + verbe + " commencée");
+				journal.WriteEntry("Conjugaison du verbe " + verbe + " commencée");
 			enCours = true;
 			// Ordering matters: the lookup runs first, then M5 writes the radio button choices
 			// (voice, gender, auxiliary) back into conjugueur before x1 is tested and the boxes
 			// are filled.
-			conjugueur.y1(verbe, radioForme2.Checked);
+			conjugueur.SetVerb(verbe, radioForme2.Checked);
 			M5();
-			if (conjugueur.x1())
+			if (conjugueur.IsFound())
 			{
 				AfficherConjugaison();
 				if (ajouterHistorique)
 				{
-					saisieVerbe.G6(conjugueur.a62b1());
+					saisieVerbe.G6(conjugueur.GetVerb());
 					saisieVerbe.F6();
 				}
 			}
 			else
 			{
-				E0 dialogue = new E0();
-				dialogue.G4.Items.Clear();
+				App.Splash.VerbChoiceForm dialogue = new App.Splash.VerbChoiceForm();
+				dialogue.verbListBox.Items.Clear();
 				bool trouve = false;
 				// Null entries are skipped; if every entry is null the dialog is never shown and
 				// only the status bar message appears.
-				foreach (System.String modele in conjugueur.a84b1())
+				foreach (System.String modele in conjugueur.GetSuggestions())
 				{
 					if (modele != null)
 					{
-						dialogue.G4.Items.Add(modele);
+						dialogue.verbListBox.Items.Add(modele);
 						trouve = true;
 					}
 				}
 				
 				if (trouve)
 				{
-					dialogue.G4.SelectedIndex = 0;
+					dialogue.verbListBox.SelectedIndex = 0;
 					DialogResult resultat = dialogue.ShowDialog();
 					if (resultat == DialogResult.OK)
 					{
@@ -387,7 +392,7 @@ namespace A0
 						// Recursive call with the model verb picked in the dialog;
 						// ajouterHistorique keeps its current value, so the history rule of the
 						// first call still applies.
-						O5(dialogue.H4);
+						O5(dialogue.SelectedVerb);
 					}
 					// Abort still shows whatever conjugueur holds, without the history update done
 					// on success.
@@ -408,10 +413,10 @@ namespace A0
 			L5();
 			enCours = false;
 			if (modeDebug)
-				journal.A26("Garbage commencé");
+				journal.WriteEntry("Garbage commencé");
 			W5();
 			if (modeDebug)
-				journal.A26("Conjugaison du verbe " + verbe + " terminée");
+				journal.WriteEntry("Conjugaison du verbe " + verbe + " terminée");
 		}
 
 		private void AfficherConjugaison()
@@ -483,7 +488,7 @@ namespace A0
             SaveFileDialog dialogueSauvegarde = new SaveFileDialog();
             dialogueSauvegarde.Filter = "Document Word (rtf)|*.rtf|HTML|*.html";
             dialogueSauvegarde.Title = "Sauvegarde du verbe...";
-            dialogueSauvegarde.FileName = conjugueur.a62b1();
+            dialogueSauvegarde.FileName = conjugueur.GetVerb();
             
             if (dialogueSauvegarde.ShowDialog() ==  DialogResult.OK) 
 			{
@@ -492,7 +497,7 @@ namespace A0
 				{
 					// FilterIndex is 1-based: 1 is RTF and 2 is HTML, matching the order in the
 					// Filter string.
-					exportateur.X3 (dialogueSauvegarde.FileName, dialogueSauvegarde.FilterIndex);
+					exportateur.genererFichier (dialogueSauvegarde.FileName, dialogueSauvegarde.FilterIndex);
 					exportateur = null ;
                 } 
 				catch (Exception) 
@@ -502,6 +507,20 @@ namespace A0
 			}
 			dialogueSauvegarde.Dispose ();
 			dialogueSauvegarde = null ;
+			W5();
+		}
+
+		public void S5()
+		{
+			Z0 dialogueSimilaires = new Z0(conjugueur);
+			dialogueSimilaires.A25();
+			if (dialogueSimilaires.ShowDialog() == DialogResult.OK)
+			{
+				AfficherConjugaison();
+				L5();
+			}
+			dialogueSimilaires.Dispose();
+			dialogueSimilaires = null;
 			W5();
 		}
 
@@ -534,13 +553,13 @@ namespace A0
 		public void V5 ()
 		{
 			O0 dialogueOptions = new O0 ();
-			dialogueOptions.E14(conjugueur);
-			dialogueOptions.B14(configuration.J13());
+			dialogueOptions.setPresConj(conjugueur);
+			dialogueOptions.check(configuration.GetTips());
 			dialogueOptions.ShowDialog();
 			// The options are read back whatever way the dialog was closed, then saved through
-			// d13.
-			configuration.K13(dialogueOptions.A14());
-			configuration.d13();
+			// ENREG.
+			configuration.SetTips(dialogueOptions.check());
+			configuration.ENREG();
 			dialogueOptions.Dispose();
 			dialogueOptions = null;
 			W5();
@@ -562,12 +581,12 @@ namespace A0
 
 		public void Y5(System.Int32 x, System.Int32 y, System.Int32 sx, System.Int32 sy)
 		{
-			configuration.e13(x, y, sx, sy);
+			configuration._SAVE_lastSize_Position(x, y, sx, sy);
 		}
 
 		public Rectangle Z5()
 		{
-		    return configuration.f13();
+		    return configuration._size_position_save();
 		}
 	}
 	

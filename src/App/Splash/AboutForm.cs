@@ -25,11 +25,11 @@ namespace App.Splash
 		private System.Windows.Forms.LinkLabel frenchLinkLabel;
 		private System.Windows.Forms.LinkLabel englishLinkLabel;
 		private System.Windows.Forms.LinkLabel spanishLinkLabel;
-    private Registration registration;
+    private A0.S0 registration;
     /// <summary>
     /// Constructeur de la boite de dialogue A propos
     /// </summary>
-    public AboutForm(Registration s)
+    public AboutForm(A0.S0 s)
     {
 			InitializeComponent();
 			// The registration is used just below, so it must not be null.
@@ -38,7 +38,7 @@ namespace App.Splash
       versionLabel.Text = "Version " + v.Major + "." + v.Minor + "." + v.Build;
       v = null;
 			// Affichage de l'enregistrement...
-      if (registration.D18()) registrationTextBox.Text = "Logiciel enregistré à :\nNom  :\t" + registration.E18() + "\nCode :\t" + registration.F18();
+      if (registration.IsRegister()) registrationTextBox.Text = "Logiciel enregistré à :\nNom  :\t" + registration.GetID() + "\nCode :\t" + registration.GetKey();
       else registrationTextBox.Text = "Logiciel non enregistré";
     }
 		/// <summary>
