@@ -742,8 +742,8 @@ namespace PriteNor
                     }
                 }
                 // A verb with an empty search key is never written into a slot, even when it holds
-                // the best score.
-                if (searchKeys[best] != "")
+                // the best score; a slot that no score above -20 reached stays empty.
+                if (highest > -20 && searchKeys[best] != "")
                 {
                     suggestions[slot] = verbs[best];
                 }
@@ -1463,6 +1463,11 @@ namespace PriteNor
             if (isPronominal == true)
             {
                 #region
+                // A model marked pronominal takes the reflexive pronoun even when typed bare.
+                if (form == 0)
+                {
+                    form = 2;
+                }
                 return true;
                 #endregion
             }
