@@ -44,8 +44,8 @@ namespace A0
 			vbList.Items.Clear();
 			foreach (string verbe in conjugueur.GetSimilarVerbs())
 			{
-				// Null entries are left out of the list.
-				if(verbe != null)
+				// Empty entries are left out of the list.
+				if(verbe != null && verbe != "")
 				vbList.Items.Add(verbe);
 			}
 		}

@@ -371,11 +371,11 @@ namespace A0
 				App.Splash.VerbChoiceForm dialogue = new App.Splash.VerbChoiceForm();
 				dialogue.verbListBox.Items.Clear();
 				bool trouve = false;
-				// Null entries are skipped; if every entry is null the dialog is never shown and
+				// Empty entries are skipped; if every entry is empty the dialog is never shown and
 				// only the status bar message appears.
 				foreach (System.String modele in conjugueur.GetSuggestions())
 				{
-					if (modele != null)
+					if (modele != null && modele != "")
 					{
 						dialogue.verbListBox.Items.Add(modele);
 						trouve = true;
@@ -394,9 +394,9 @@ namespace A0
 						// first call still applies.
 						O5(dialogue.SelectedVerb);
 					}
-					// Abort still shows whatever conjugueur holds, without the history update done
-					// on success.
-					if (resultat == DialogResult.Abort)
+					// Ignore (the "Ignorer" button) shows the typed verb conjugated by its ending,
+					// without the history update done on success.
+					if (resultat == DialogResult.Ignore)
 					{
 						AfficherConjugaison();
 					}
