@@ -179,8 +179,7 @@ namespace A0
 		{
 			groupTemps.SuspendLayout();
 
-			// Button order and codes are both fixed here; one code may appear on two buttons, as
-			// at slots 14 and 15.
+			// Button order and codes are both fixed here.
 			AjouterBoutonTemps(1, 0);
 			AjouterBoutonTemps(2, 100);
 			AjouterBoutonTemps(3, 6);
@@ -195,7 +194,7 @@ namespace A0
 			AjouterBoutonTemps(12, 130);
 			AjouterBoutonTemps(13, 36);
 			AjouterBoutonTemps(14, 136);
-			AjouterBoutonTemps(15, 136);
+			AjouterBoutonTemps(15, 137);
 			AjouterBoutonTemps(16, 42);
 			AjouterBoutonTemps(17, 142);
 			AjouterBoutonTemps(18, 46);
