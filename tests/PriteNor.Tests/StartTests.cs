@@ -29,5 +29,39 @@ namespace PriteNor.Tests
                 }
             });
         }
+
+        [Fact]
+        public void CacheIsWrittenReusedAndRebuiltWhenTheDataFileChanges()
+        {
+            Harness.Run(() =>
+            {
+                string cacheFile = Path.Combine(Harness.AppFolder, "PriteNor.cache");
+                string dataFile = Path.Combine(Harness.AppFolder, "conjfr.dat");
+                DateTime dataDate = File.GetLastWriteTime(dataFile);
+                File.Delete(cacheFile);
+                Harness.TrialStarted(DateTime.Now);
+                using (new Dialogs())
+                using (var form = new global::A0.A0())
+                {
+                    Assert.True(new FileInfo(cacheFile).Length > 0);
+                    File.SetLastWriteTime(cacheFile, new DateTime(2001, 1, 1));
+                    Harness.Call(form, "LoadCache");
+                    Assert.Equal(new DateTime(2001, 1, 1), File.GetLastWriteTime(cacheFile));
+                    var cache = Harness.Field<PriteNor.ConjugationEngine>(form, "cache");
+                    cache.SetVerb("venir");
+                    Assert.Equal("nous venons", cache.Conjugate(0, 3));
+                    try
+                    {
+                        File.SetLastWriteTime(dataFile, dataDate.AddDays(-1));
+                        Harness.Call(form, "LoadCache");
+                        Assert.NotEqual(new DateTime(2001, 1, 1), File.GetLastWriteTime(cacheFile));
+                    }
+                    finally
+                    {
+                        File.SetLastWriteTime(dataFile, dataDate);
+                    }
+                }
+            });
+        }
     }
 }
