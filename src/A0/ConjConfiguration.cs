@@ -685,7 +685,7 @@ namespace A0
 			btnColorPronom.BackColor = Color.FromArgb(0, 0, 0);
 			btnColorPronomR.BackColor = Color.FromArgb(0, 0, 0);
 			btnColorTemps.BackColor = Color.FromArgb(0, 0, 0);
-			btnColorMode.BackColor = Color.FromArgb(0, 87, 227);
+			btnColorMode.BackColor = Color.FromArgb(0, 84, 227);
 		
 		}
 
