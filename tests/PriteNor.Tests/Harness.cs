@@ -79,12 +79,13 @@ namespace PriteNor.Tests
     /// <summary>
     /// Answers every modal dialog (message boxes included) that opens while it lives: the answer
     /// function may fill the dialog and return its result; dialogs it returns null for are
-    /// cancelled. The captions of the dialogs met are kept in Seen.
+    /// cancelled. The captions of the dialogs met are kept in Seen, message box texts in Messages.
     /// </summary>
     sealed class Dialogs : IDisposable
     {
         readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
         public readonly List<string> Seen = new List<string>();
+        public readonly List<string> Messages = new List<string>();
 
         public Dialogs(Func<Form, DialogResult?> answer = null)
         {
@@ -96,6 +97,12 @@ namespace PriteNor.Tests
                     if (form.Modal && form.Visible && form.DialogResult == DialogResult.None)
                     {
                         Seen.Add(form.Text);
+                        // Mono's message box keeps its text in a private field.
+                        FieldInfo message = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                        if (message != null)
+                        {
+                            Messages.Add((string)message.GetValue(form));
+                        }
                         DialogResult? result = answer == null ? null : answer(form);
                         form.DialogResult = result ?? DialogResult.Cancel;
                     }
