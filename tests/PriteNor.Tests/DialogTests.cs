@@ -72,6 +72,25 @@ namespace PriteNor.Tests
         }
 
         [Fact]
+        public void ValeursParDefautRestoreTheDefaults()
+        {
+            Harness.Run(() =>
+            {
+                using (var options = new global::A0.ConjConfiguration())
+                {
+                    options.setModeColor(System.Drawing.Color.Red.ToArgb());
+                    options.setTerminaisonColor(System.Drawing.Color.Red.ToArgb());
+                    options.setTableRow(0);
+                    Harness.Call(options, "btnReset_Click", null, EventArgs.Empty);
+                    int blue = System.Drawing.Color.FromArgb(0, 84, 227).ToArgb();
+                    Assert.Equal(blue, options.getModeColor());
+                    Assert.Equal(blue, options.getTerminaisonColor());
+                    Assert.Equal(1, options.getTableRow());
+                }
+            });
+        }
+
+        [Fact]
         public void ElleOptionChecksElleAtTheNextStart()
         {
             Harness.Run(() =>
