@@ -1021,8 +1021,8 @@ namespace PriteNor
 
         /// <summary>
         /// A non-zero modelIndex from the dictionary selects the model directly. Otherwise the
-        /// models are searched by infinitive list and then by ending; a later match overrides an
-        /// earlier one, and a verb listed under a model's exceptions clears that model's match.
+        /// models are searched by infinitive list and then by ending; the first model that matches
+        /// is kept, and a verb listed under a model's exceptions clears that model's match.
         /// When the alternate model is requested, the first match is skipped so that the second one
         /// is used.
         /// </summary>
