@@ -381,6 +381,9 @@ namespace A0
             // The candidates are copied before a60b1 is called, so the list stays the same while
             // later calls load other verbs.
             col.AddRange(conj.GetSuggestions());                
+            // A stripped form that is itself a verb ("finirons" gives "finir") gets no suggestions.
+            if (conj.IsFound())
+                col.Add(conj.GetVerb());
             conj.HidePronouns();
 
             // On coupe le mojo

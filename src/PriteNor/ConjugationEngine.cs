@@ -692,9 +692,8 @@ namespace PriteNor
 
                 if (candidateLength > 0)
                 {
-                    // verbChars[0] requires a non-empty typed verb; SetVerb returns before this
-                    // point for an empty one.
-                    if (candidateChars[0] != verbChars[0]) //si première lettre différente...
+                    // A verb left empty by StripReflexive (typed "s'") matches no candidate.
+                    if (verbLength == 0 || candidateChars[0] != verbChars[0]) //si première lettre différente...
                     {
                         scores[index] = -200000;
                     }
@@ -1284,11 +1283,12 @@ namespace PriteNor
         /// <summary>
         /// An unknown verb is replaced by the top suggestion only when the two differ just in
         /// accents. The reflexive prefix is put back so that StripReflexive restores form after
-        /// Reset clears it.
+        /// Reset clears it. Only the dictionary lookup computes suggestions, so none applies while
+        /// the dictionary is disabled.
         /// </summary>
         private void ApplySuggestion()
         {
-            if (found == false)
+            if (found == false && DictionaryEnabled == true)
             {
                 if (RemoveAccents(suggestions[0]) == RemoveAccents(verb)) //Si c'est la même chose que dans la grammaire, on passe à travers les accents transformés en e....
                 {

@@ -204,7 +204,7 @@ namespace PriteNor.Tests
         [Fact]
         public void RetrouverFindsTheVerbOfAForm()
         {
-            DataTable found = null, none = null;
+            DataTable found = null, future = null, none = null;
             MainWindowTests.WithMainWindow(form =>
             {
                 Menu(form, "MenuRechercher_Click");
@@ -215,6 +215,9 @@ namespace PriteNor.Tests
                 search.Text = "que j'aie";
                 Harness.Call(dialog, "SearchButton_Click", null, EventArgs.Empty);
                 found = (DataTable)Control<DataGrid>(dialog, "grid").DataSource;
+                search.Text = "finirons";
+                Harness.Call(dialog, "SearchButton_Click", null, EventArgs.Empty);
+                future = (DataTable)Control<DataGrid>(dialog, "grid").DataSource;
                 search.Text = "xyzt";
                 Harness.Call(dialog, "SearchButton_Click", null, EventArgs.Empty);
                 none = (DataTable)Control<DataGrid>(dialog, "grid").DataSource;
@@ -222,6 +225,7 @@ namespace PriteNor.Tests
             });
             DataRow row = found.Rows[0];
             Assert.Equal(new object[] { "avoir", "que j'aie", "Subjonctif présent", "Première personne du singulier" }, row.ItemArray);
+            Assert.Equal(new object[] { "finir", "nous finirons", "Futur simple", "Première personne du pluriel" }, future.Rows[0].ItemArray);
             Assert.Equal(0, none.Rows.Count);
         }
 

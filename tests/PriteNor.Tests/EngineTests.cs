@@ -175,6 +175,8 @@ namespace PriteNor.Tests
             // A verb flagged S is never suggested; a typing that differs by accents only is
             // replaced by the dictionary verb.
             Assert.DoesNotContain("bayer", Load("bayr").GetSuggestions());
+            // A reflexive prefix typed alone leaves an empty verb, which no verb resembles.
+            Assert.All(Load("s'").GetSuggestions(), s => Assert.Equal("", s));
             Load("reussir");
             Assert.True(engine.IsFound());
             Assert.Equal("réussir", engine.GetVerb());
