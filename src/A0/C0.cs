@@ -236,12 +236,9 @@ namespace A0 {
                         fontSize.ToString(), "\\cf4 ", conjugueur.GetPartialTenseName(tempsNom), "\\b0\\i0\\par\n"
                     }));
                 }
-                // For these tenses text2 is added before HighlightEnding. The newline therefore
-                // falls inside the stem/ending split, and termLong counts that newline as its last
-                // character.
-                sb = sb.Append(text + HighlightEnding(conjugueur.Conjugate(temps, 1) + text2, conjugueur.GetEndingLength(), conjugueur.GetImperativeLength()) + text2);
-                sb = sb.Append(text + HighlightEnding(conjugueur.Conjugate(temps, 3) + text2, conjugueur.GetEndingLength(), conjugueur.GetImperativeLength()) + text2);
-                sb = sb.Append(text + HighlightEnding(conjugueur.Conjugate(temps, 4) + text2, conjugueur.GetEndingLength(), conjugueur.GetImperativeLength()) + text2);
+                sb = sb.Append(text + HighlightEnding(conjugueur.Conjugate(temps, 1), conjugueur.GetEndingLength(), conjugueur.GetImperativeLength()) + text2);
+                sb = sb.Append(text + HighlightEnding(conjugueur.Conjugate(temps, 3), conjugueur.GetEndingLength(), conjugueur.GetImperativeLength()) + text2);
+                sb = sb.Append(text + HighlightEnding(conjugueur.Conjugate(temps, 4), conjugueur.GetEndingLength(), conjugueur.GetImperativeLength()) + text2);
             } else if (temps == 46 || temps == 251 || temps == 252 || temps == 253 || temps == 254) {
                 if (tempsNom != -1) {
                     sb = sb.Append(string.Concat(new string[] {

@@ -72,6 +72,10 @@ namespace PriteNor.Tests
                 Assert.Contains("nous\tallons", Box(form, "text_IND_P"));
                 Assert.Contains("que\tnous\tallions", Box(form, "text_SUBJ_P"));
                 Assert.Contains("va", Box(form, "text_IMP_P"));
+                // The whole irregular form "allons" is its ending, in bold from its first letter.
+                RichTextBox imperative = Harness.Field<RichTextBox>(form, "text_IMP_P");
+                imperative.Select(imperative.Text.IndexOf("allons"), 1);
+                Assert.True(imperative.SelectionFont.Bold);
                 Assert.Contains("Commentaire", Box(form, "text_REGLE"));
                 Assert.Equal("Se conjugue avec l'auxiliaire être - Intransitif - Groupe 3",
                     Harness.Field<StatusBar>(form, "statusBar").Text);
