@@ -41,15 +41,14 @@ namespace A0 {
        }
 
        /// <summary>
-       /// Shows the print dialog and calls Print once for each copy requested there. Any exception,
-       /// including one from the printer, is shown in a message box instead of being thrown.
+       /// Shows the print dialog and calls Print once: the printer settings carry the number of
+       /// copies requested there. Any exception, including one from the printer, is shown in a
+       /// message box instead of being thrown.
        /// </summary>
        public void A24 () {
           try {
              if (this.printDialog.ShowDialog () != DialogResult.Cancel) {
-                for (short i = 0; i < this.printDialog.PrinterSettings.Copies; i++) {
-                   this.document.Print ();
-                }
+                this.document.Print ();
              }
           } catch (Exception e) {
              MessageBox.Show (e.Message);
@@ -69,6 +68,7 @@ namespace A0 {
              if (printPreviewDialog.ShowDialog () != DialogResult.Cancel) {
                 this.document.Print ();
              }
+             printPreviewDialog.Dispose ();
           } catch (Exception e) {
              MessageBox.Show (e.Message);
           }

@@ -93,34 +93,60 @@ namespace PriteNor.Tests
             Assert.Contains("Erreur lors de la sauvegarde", seen);
         }
 
+        static string PdfFolder { get { return Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF"); } }
+
+        static string Output(string program, string arguments)
+        {
+            var run = Process.Start(new ProcessStartInfo(program, arguments) { RedirectStandardOutput = true, UseShellExecute = false });
+            string output = run.StandardOutput.ReadToEnd();
+            run.WaitForExit();
+            return output;
+        }
+
+        /// <summary>The text of the PDFs that CUPS-PDF wrote besides those in before, once no job is pending.</summary>
+        static string Printed(string[] before)
+        {
+            string[] pdfs = { };
+            for (int i = 0; i < 100 && (pdfs.Length == 0 || Output("lpstat", "-o") != ""); i++)
+            {
+                Thread.Sleep(200);
+                pdfs = Directory.GetFiles(PdfFolder, "*.pdf").Except(before).Where(f => new FileInfo(f).Length > 0).ToArray();
+            }
+            Thread.Sleep(500);
+            return string.Concat(pdfs.Select(pdf => Output("pdftotext", "\"" + pdf + "\" -")));
+        }
+
         [Fact]
         public void PrintsOnePageWithTheVerbAndItsTenses()
         {
-            string pdfFolder = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
-            Directory.CreateDirectory(pdfFolder);
-            DateTime start = DateTime.Now.AddSeconds(-1);
+            Directory.CreateDirectory(PdfFolder);
+            string[] before = Directory.GetFiles(PdfFolder);
             MainWindowTests.WithMainWindow(form =>
             {
                 MainWindowTests.Enter(form, "venir");
                 var printer = new global::A0.Y0(Harness.Field<PriteNor.ConjugationEngine>(form, "cache"), Harness.Field<global::A0.N0>(form, "settings"));
                 Harness.Field<System.Drawing.Printing.PrintDocument>(printer, "document").Print();
             });
-            string pdf = null;
-            for (int i = 0; i < 100 && pdf == null; i++)
-            {
-                Thread.Sleep(200);
-                pdf = Directory.GetFiles(pdfFolder, "*.pdf").FirstOrDefault(f => File.GetLastWriteTime(f) >= start && new FileInfo(f).Length > 0);
-            }
-            Assert.NotNull(pdf);
-            Thread.Sleep(500);
-            var text = Process.Start(new ProcessStartInfo("pdftotext", "\"" + pdf + "\" -") { RedirectStandardOutput = true, UseShellExecute = false });
-            string page = text.StandardOutput.ReadToEnd();
-            text.WaitForExit();
+            string page = Printed(before);
             Assert.Contains("Verbe : venir Groupe 3", page);
             Assert.Contains("Indicatif", page);
             Assert.Contains("nous venons", page);
             Assert.Contains("je suis venu", page);
             Assert.Equal(1, page.Count(c => c == '\f'));
+
+            // Imprimer with three copies asked for in Mono's print dialog prints three pages.
+            before = Directory.GetFiles(PdfFolder);
+            MainWindowTests.WithMainWindow(form =>
+            {
+                MainWindowTests.Enter(form, "venir");
+                Harness.Call(form, "MenuImprimer_Click", null, EventArgs.Empty);
+            }, dialog =>
+            {
+                dialog.Controls.OfType<GroupBox>().SelectMany(g => g.Controls.OfType<NumericUpDown>()).Single().Value = 3;
+                dialog.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick();
+                return dialog.DialogResult == DialogResult.None ? (DialogResult?)null : dialog.DialogResult;
+            });
+            Assert.Equal(3, Printed(before).Count(c => c == '\f'));
         }
     }
 }
