@@ -248,6 +248,7 @@ namespace A0 {
 							stream.Close();
 						}
 						catch (Exception) {
+							stream.Close();
 						}
 					}
 					catch (Exception) {
@@ -281,10 +282,14 @@ namespace A0 {
 		/// Exit procedure.
 		/// </summary>
 		private void QuitApplication() {
+			// Application.Exit closes the form, whose Closed event would run this procedure again.
+			Closed -= new EventHandler(Quitter_Click);
 			notifyIcon.Visible = false;
 			notifyIcon.Dispose();
 			controller.X5();
-			controller.Y5(Location.X, Location.Y, Size.Width, Size.Height);
+			// A minimised window is off screen; the place it is restored to is saved instead.
+			Rectangle bounds = (WindowState == FormWindowState.Minimized) ? RestoreBounds : Bounds;
+			controller.Y5(bounds.X, bounds.Y, bounds.Width, bounds.Height);
 			System.Windows.Forms.Application.Exit();
 		}
 		/// <summary>
@@ -686,7 +691,7 @@ namespace A0 {
 			// menuFuturPasseProche
 			// 
 			menuFuturPasseProche.Index = 5;
-			menuFuturPasseProche.Shortcut = Shortcut.CtrlP;
+			menuFuturPasseProche.Shortcut = Shortcut.CtrlF;
 			menuFuturPasseProche.Text = "&Futur et passé proche";
 			menuFuturPasseProche.Click += new EventHandler(MenuFuturPasseProche_Click);
 			// mainMenu
