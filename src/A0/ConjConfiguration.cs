@@ -741,6 +741,9 @@ namespace A0
 				g.DrawRectangle(bluePen, buttonNormal);
 			}
 			g.DrawImage(couleur, 2 + (width - couleur.Width) / 2, shift + (height - couleur.Height) / 2 );
+			bluePen.Dispose();
+			solidBlue.Dispose();
+			solidPurple.Dispose();
 			
 			((Panel)sender).ResumeLayout();
 		}
@@ -781,14 +784,13 @@ namespace A0
 			int itemIndex = itemHotTracked;
 			if (itemIndex != currentIconeItem)
 			{
-				if (itemIndex == 0 || itemIndex == 1 || itemIndex == 2 || itemIndex == 3)
+				// Only slots 0 and 1 hold a page; a click on the empty lower slots changes nothing.
+				if (itemIndex == 0 || itemIndex == 1)
 				{
 					currentIconeItem = itemIndex;
 					itemHotTracked = -1;
 					((Panel)sender).Invalidate();
 
-					// Only slots 0 and 1 swap the panels. For any other index the visible panel
-					// and title stay as they were.
 					switch (itemIndex)
 					{
 						case 0:

@@ -65,7 +65,12 @@ namespace App.Splash
         // entry.
         writer.Close();
 			}
-			catch (Exception) {}
+			catch (Exception)
+			{
+				// The file stays unlocked for WriteEntry even when the header fails.
+				if (writer != null)
+					writer.Close();
+			}
 		}
 		/**
 		 * Permet d'écrire l'information s dans le fichier log
@@ -76,7 +81,8 @@ namespace App.Splash
 			{
         // The timestamp uses the current culture's format, with milliseconds appended unpadded, so
         // 5 ms prints as ".5".
-        s = "[" + DateTime.Now + "." + DateTime.Now.Millisecond + "] : " + s;
+        DateTime now = DateTime.Now;
+        s = "[" + now + "." + now.Millisecond + "] : " + s;
         // Opening and closing per entry pushes each line to disk at once. Errors are swallowed as
         // in the constructor.
         writer = File.AppendText(logFilePath);
