@@ -10,7 +10,7 @@ namespace PriteNor.Tests
     /// <summary>The menus' dialogs, opened through the main window's menu handlers.</summary>
     public class DialogTests
     {
-        static void Menu(global::A0.A0 form, string handler)
+        static void Menu(global::A0.MainForm form, string handler)
         {
             Harness.Call(form, handler, null, EventArgs.Empty);
         }
@@ -98,7 +98,7 @@ namespace PriteNor.Tests
                 Harness.TrialStarted(DateTime.Now);
                 File.WriteAllText("PriteNor.ini", "[PriteNor]\ntips=0\nelle=1\n");
                 using (new Dialogs())
-                using (var form = new global::A0.A0())
+                using (var form = new global::A0.MainForm())
                 {
                     Assert.True(Harness.Field<RadioButton>(form, "btn_F").Checked);
                     MainWindowTests.Enter(form, "partir");
@@ -117,7 +117,7 @@ namespace PriteNor.Tests
                 Assert.Contains("tips=0", File.ReadAllText("PriteNor.ini"));
             }, dialog =>
             {
-                if (!(dialog is global::A0.O0)) return null;
+                if (!(dialog is global::A0.TipsForm)) return null;
                 RichTextBox tip = Control<RichTextBox>(dialog, "_tips");
                 first = tip.Text;
                 for (int i = 0; i < 20 && tip.Text == first; i++)
@@ -125,7 +125,7 @@ namespace PriteNor.Tests
                     Harness.Call(dialog, "btSuite", null, EventArgs.Empty);
                 }
                 second = tip.Text;
-                ((global::A0.O0)dialog).check(false);
+                ((global::A0.TipsForm)dialog).check(false);
                 return DialogResult.OK;
             });
             Assert.NotEqual(first, second);
@@ -137,7 +137,7 @@ namespace PriteNor.Tests
                 Harness.TrialStarted(DateTime.Now);
                 File.WriteAllText("PriteNor.ini", "[PriteNor]\ntips=0\n");
                 using (var dialogs = new Dialogs())
-                using (new global::A0.A0())
+                using (new global::A0.MainForm())
                 {
                     Assert.DoesNotContain("Saviez-vous que...", dialogs.Seen);
                 }
@@ -152,7 +152,7 @@ namespace PriteNor.Tests
                 Menu(form, "MenuListeVerbes_Click");
             }, dialog =>
             {
-                if (!(dialog is global::A0.W0)) return null;
+                if (!(dialog is global::A0.VerbListForm)) return null;
                 ListBox verbs = Control<ListBox>(dialog, "listVerbe");
                 string[] frequent = verbs.Items.Cast<string>().ToArray();
                 Assert.Contains("finir", frequent);
@@ -190,7 +190,7 @@ namespace PriteNor.Tests
                 Assert.Contains("nous\tchangeons", MainWindowTests.Box(form, "text_IND_P"));
             }, dialog =>
             {
-                if (!(dialog is global::A0.Z0)) return null;
+                if (!(dialog is global::A0.SimilarVerbsForm)) return null;
                 label = Control<Label>(dialog, "label1").Text;
                 ListBox list = Control<ListBox>(dialog, "vbList");
                 if (list.Items.Count == 0) return DialogResult.Cancel;
@@ -210,7 +210,7 @@ namespace PriteNor.Tests
                 Menu(form, "MenuRechercher_Click");
             }, dialog =>
             {
-                if (!(dialog is global::A0.Q0)) return null;
+                if (!(dialog is global::A0.FindInfinitiveForm)) return null;
                 TextBox search = Control<TextBox>(dialog, "searchBox");
                 search.Text = "que j'aie";
                 Harness.Call(dialog, "SearchButton_Click", null, EventArgs.Empty);
@@ -239,7 +239,7 @@ namespace PriteNor.Tests
                 Menu(form, "MenuFuturPasseProche_Click");
             }, dialog =>
             {
-                if (!(dialog is global::A0.I0)) return null;
+                if (!(dialog is global::A0.NearTensesForm)) return null;
                 futur = Control<RichTextBox>(dialog, "texteFuturProche").Text;
                 passe = Control<RichTextBox>(dialog, "textePasseProche").Text;
                 return DialogResult.OK;
@@ -275,10 +275,10 @@ namespace PriteNor.Tests
             {
                 Harness.TrialStarted(DateTime.Now.AddDays(-40));
                 File.WriteAllText("PriteNor.ini", "[PriteNor]\ntips=0\n");
-                global::A0.A0 form;
+                global::A0.MainForm form;
                 using (var start = new Dialogs())
                 {
-                    form = new global::A0.A0();
+                    form = new global::A0.MainForm();
                     Assert.Contains("Version d'évaluation", start.Seen);
                 }
                 using (form)

@@ -6,7 +6,7 @@ using Engine = PriteNor.ConjugationEngine;
 namespace PriteNor.Tests
 {
     /// <summary>
-    /// The engine driven as F0.O5 drives it: SetVerb, then the option buttons written back in M5's
+    /// The engine driven as MainController.O5 drives it: SetVerb, then the option buttons written back in M5's
     /// order (voice, gender, auxiliary), then Conjugate for each box.
     /// </summary>
     public class EngineTests

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace PriteNor.Tests
 {
-    /// <summary>Sauvegarder through F0.R5 and its save dialog; Imprimer through Y0's PrintDocument.</summary>
+    /// <summary>Sauvegarder through MainController.R5 and its save dialog; Imprimer through ConjugationPrinter's PrintDocument.</summary>
     public class ExportTests
     {
         /// <summary>Fills Mono's save dialog with a file name and type (1 RTF, 2 HTML), then saves.</summary>
@@ -124,7 +124,7 @@ namespace PriteNor.Tests
             MainWindowTests.WithMainWindow(form =>
             {
                 MainWindowTests.Enter(form, "venir");
-                var printer = new global::A0.Y0(Harness.Field<PriteNor.ConjugationEngine>(form, "cache"), Harness.Field<global::A0.N0>(form, "settings"));
+                var printer = new global::A0.ConjugationPrinter(Harness.Field<PriteNor.ConjugationEngine>(form, "cache"), Harness.Field<global::A0.UserSettings>(form, "settings"));
                 Harness.Field<System.Drawing.Printing.PrintDocument>(printer, "document").Print();
             });
             string page = Printed(before);

@@ -7,20 +7,20 @@ using Xunit;
 
 namespace PriteNor.Tests
 {
-    /// <summary>The main window (A0) driven through its own event handlers, as a user drives it.</summary>
+    /// <summary>The main window (MainForm) driven through its own event handlers, as a user drives it.</summary>
     public class MainWindowTests
     {
         /// <summary>Starts the program's main window on a trial started today, with no history.</summary>
-        internal static void WithMainWindow(Action<global::A0.A0> test, Func<Form, DialogResult?> answer = null)
+        internal static void WithMainWindow(Action<global::A0.MainForm> test, Func<Form, DialogResult?> answer = null)
         {
             Harness.Run(() =>
             {
                 File.Delete(Path.Combine(Harness.AppFolder, "vbHistory"));
                 Harness.TrialStarted(DateTime.Now);
-                global::A0.A0 form;
+                global::A0.MainForm form;
                 using (new Dialogs())
                 {
-                    form = new global::A0.A0();
+                    form = new global::A0.MainForm();
                 }
                 using (form)
                 using (new Dialogs(answer))
@@ -40,24 +40,24 @@ namespace PriteNor.Tests
             }
         }
 
-        internal static void Enter(global::A0.A0 form, string verb)
+        internal static void Enter(global::A0.MainForm form, string verb)
         {
             ComboBox entry = Harness.Field<ComboBox>(form, "vbEntry");
             entry.Text = verb;
             Harness.Call(form, "VerbEntry_KeyDown", entry, new KeyEventArgs(Keys.Return));
         }
 
-        internal static string Box(global::A0.A0 form, string name)
+        internal static string Box(global::A0.MainForm form, string name)
         {
             return Harness.Field<RichTextBox>(form, name).Text;
         }
 
-        static RadioButton Radio(global::A0.A0 form, string name)
+        static RadioButton Radio(global::A0.MainForm form, string name)
         {
             return Harness.Field<RadioButton>(form, name);
         }
 
-        static string[] History(global::A0.A0 form)
+        static string[] History(global::A0.MainForm form)
         {
             return Harness.Field<ComboBox>(form, "vbEntry").Items.Cast<string>().ToArray();
         }
@@ -271,7 +271,7 @@ namespace PriteNor.Tests
                 Harness.TrialStarted(DateTime.Now);
                 using (new Dialogs())
                 {
-                    using (var form = new global::A0.A0())
+                    using (var form = new global::A0.MainForm())
                     {
                         Enter(form, "voir");
                         form.Location = new Point(40, 30);
@@ -279,7 +279,7 @@ namespace PriteNor.Tests
                         Harness.Call(form, "Quitter_Click", null, EventArgs.Empty);
                     }
                     Assert.Contains("sizeX=900", File.ReadAllText("PriteNor.ini"));
-                    using (var form = new global::A0.A0())
+                    using (var form = new global::A0.MainForm())
                     {
                         Assert.Equal(new[] { "voir" }, History(form));
                         // Mono rescales the width from AutoScaleBaseSize when the window is shown.

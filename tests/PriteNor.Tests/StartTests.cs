@@ -15,7 +15,7 @@ namespace PriteNor.Tests
                 File.Delete(Path.Combine(Harness.AppFolder, "vbHistory"));
                 File.WriteAllText("PriteNorCode.ini", "[PriteNorCode]\n");
                 using (var dialogs = new Dialogs())
-                using (var form = new global::A0.A0())
+                using (var form = new global::A0.MainForm())
                 {
                     Assert.Contains("Saviez-vous que...", dialogs.Seen);
                     Assert.Contains("Version d'évaluation", dialogs.Seen);
@@ -41,7 +41,7 @@ namespace PriteNor.Tests
                 File.Delete(cacheFile);
                 Harness.TrialStarted(DateTime.Now);
                 using (new Dialogs())
-                using (var form = new global::A0.A0())
+                using (var form = new global::A0.MainForm())
                 {
                     Assert.True(new FileInfo(cacheFile).Length > 0);
                     File.SetLastWriteTime(cacheFile, new DateTime(2001, 1, 1));

@@ -10,11 +10,11 @@ namespace A0
     /// executable.
     /// </summary>
     [Serializable]
-    public class G0
+    public class VerbEntry
     {
         private ComboBox comboVerbe;
 
-        public G0(ComboBox vb)
+        public VerbEntry(ComboBox vb)
         {
             this.comboVerbe = vb;
             this.SetupToolTip();

@@ -11,7 +11,7 @@ namespace A0
 	/// Verb browser window: filters the verb list by group and frequency, and shows features,
 	/// sample forms, rule and full conjugation for the selected verb.
 	/// </summary>
-	public class W0 : System.Windows.Forms.Form
+	public class VerbListForm : System.Windows.Forms.Form
 	{
 		private System.Windows.Forms.GroupBox groupFreq;
 		private System.Windows.Forms.ListBox listConj;
@@ -35,14 +35,14 @@ namespace A0
 		private System.Windows.Forms.RichTextBox txtConj;
 
 		private PriteNor.ConjugationEngine conjugueur;
-		private C0 affichage;
+		private RtfFormatter affichage;
 		/// <summary>
 		/// Tense code of the checked tense button; 0 matches the first button, which starts
 		/// checked.
 		/// </summary>
 		private int tempsCourant;
 
-		public W0(PriteNor.ConjugationEngine c, C0 ca)
+		public VerbListForm(PriteNor.ConjugationEngine c, RtfFormatter ca)
 		{
 			//
 			// Required for Windows Form Designer support
@@ -289,7 +289,7 @@ namespace A0
 		/// </summary>
 		private void InitializeComponent()
 		{
-			ResourceManager resources = new ResourceManager(typeof(W0));
+			ResourceManager resources = new ResourceManager(typeof(VerbListForm));
 			this.txtConj = new System.Windows.Forms.RichTextBox();
 			this.btnFreqNormal = new System.Windows.Forms.RadioButton();
 			this.listVerbe = new System.Windows.Forms.ListBox();

@@ -4,14 +4,14 @@ namespace A0
   /// One conjugation entry, fixed at construction. Get joins the four fields with " - ", so a, b,
   /// c, d give "a - b - c - d".
   /// </summary>
-  public class R0
+  public class InfinitiveMatch
   {
     private string _verbe;
     private string _classe;
     private string _temps;
     private string _pers;
 
-    public R0(string v, string c, string t, string p) 
+    public InfinitiveMatch(string v, string c, string t, string p) 
     {
       _verbe = v;
       _classe = c;

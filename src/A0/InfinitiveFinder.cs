@@ -4,7 +4,7 @@ using System.Text;
 
 namespace A0
 {
-    public class P0
+    public class InfinitiveFinder
     {               
         #region INITIALISATION
 
@@ -12,7 +12,7 @@ namespace A0
 
         private string verbe;  // Verbe de depart
 
-        private R0[] sortie;  // Tableau de conjugaison de sortie
+        private InfinitiveMatch[] sortie;  // Tableau de conjugaison de sortie
         private StringCollection tVerbe;
         private StringCollection tConj;
         private StringCollection tTemps;
@@ -20,7 +20,7 @@ namespace A0
         private StringCollection tVerbeTraite;
 
 
-        public P0(PriteNor.ConjugationEngine c)
+        public InfinitiveFinder(PriteNor.ConjugationEngine c)
         {
             conj = c;  // Appel initial Chercheur d'infinitifs
 
@@ -433,7 +433,7 @@ namespace A0
             conj.ShowPronouns();
             
             // Preparation des Tabs
-            sortie = new R0[tVerbe.Count];
+            sortie = new InfinitiveMatch[tVerbe.Count];
 
             // Creation des backups de travail
             string[] tempT = new string[tVerbe.Count]; 
@@ -451,7 +451,7 @@ namespace A0
             int k=0;
             foreach (string str in tVerbe)
             {
-                sortie[k] = new R0(str,tempT[k],tempS[k],tempR[k]);
+                sortie[k] = new InfinitiveMatch(str,tempT[k],tempS[k],tempR[k]);
                 k++;
             }
         }
@@ -515,7 +515,7 @@ namespace A0
         /// Returns null for empty, "-" or "?" input; otherwise an array with one entry per match
         /// found, which may be empty.
         /// </summary>
-        public R0[] trouverInfinitif(string vb)
+        public InfinitiveMatch[] trouverInfinitif(string vb)
         {            
             // Nettoyage
             vb = vb.Replace("\n","");

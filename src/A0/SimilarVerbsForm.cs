@@ -9,7 +9,7 @@ namespace A0
 	/// Dialog listing verbs conjugated like the current one; choosing one loads it into the shared
 	/// conjugator.
 	/// </summary>
-	public class Z0 : System.Windows.Forms.Form
+	public class SimilarVerbsForm : System.Windows.Forms.Form
 	{
 		private System.Windows.Forms.Button btnFermer;
 		private System.Windows.Forms.Button btnConjuguer;
@@ -18,7 +18,7 @@ namespace A0
 
 		private PriteNor.ConjugationEngine conjugueur;
 
-		public Z0(PriteNor.ConjugationEngine conj)
+		public SimilarVerbsForm(PriteNor.ConjugationEngine conj)
 		{
 			//
 			// Required for Windows Form Designer support

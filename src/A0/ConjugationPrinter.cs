@@ -8,9 +8,9 @@ namespace A0 {
     /// Prints the current verb's conjugation table on a single page. All layout state lives in
     /// fields because the PrintPage handler and its helpers share one vertical cursor.
     /// </summary>
-    public class Y0 {
+    public class ConjugationPrinter {
        private PriteNor.ConjugationEngine conjugator;
-       private N0 config;
+       private UserSettings config;
        private Font lineFont;
        private Font modeFont;
        private Font tenseFont;
@@ -28,7 +28,7 @@ namespace A0 {
        private PrintDocument document;
        private PrintDialog printDialog;
 
-       public Y0 (PriteNor.ConjugationEngine conj, N0 conjConfig) {
+       public ConjugationPrinter (PriteNor.ConjugationEngine conj, UserSettings conjConfig) {
           this.conjugator = conj;
           this.config = conjConfig;
           this.lineFont = new Font ("Arial", 8f);

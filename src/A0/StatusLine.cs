@@ -3,14 +3,14 @@ using System.Windows.Forms;
 
 namespace A0
 {
-	public class L0
+	public class StatusLine
 	{
 
 		private PriteNor.ConjugationEngine conjugueur;
 
 		private StatusBar statusBar;
 
-		public L0(PriteNor.ConjugationEngine conj, StatusBar sb)
+		public StatusLine(PriteNor.ConjugationEngine conj, StatusBar sb)
 		{
 			this.conjugueur = conj;
 			this.statusBar = sb;

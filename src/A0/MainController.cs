@@ -6,13 +6,13 @@ namespace A0
 	using System.Windows.Forms;
 	using System.Diagnostics;
 
-	public class F0
+	public class MainController
 	{
 		private PriteNor.ConjugationEngine conjugueur;
-		private C0 formateur;
-		private G0 saisieVerbe; 
-		private L0 statut;
-		private N0 configuration;
+		private RtfFormatter formateur;
+		private VerbEntry saisieVerbe; 
+		private StatusLine statut;
+		private UserSettings configuration;
 
 		private ToolTip infoBulles;
 		private RichTextBox texteIndPresent, texteIndPasseCompose, texteIndImparfait, texteIndPlusQueParfait, texteIndPasseSimple, texteIndPasseAnterieur;
@@ -36,7 +36,7 @@ namespace A0
 		/// The tooltip object is created here, so the A5 to G5 setup methods can attach tips; every
 		/// one of them must run before L5, M5 or O5, which use those controls unguarded.
 		/// </summary>
-		public F0(PriteNor.ConjugationEngine conj, N0 cf, C0 ca)
+		public MainController(PriteNor.ConjugationEngine conj, UserSettings cf, RtfFormatter ca)
 		{
 			conjugueur = conj;
 			configuration = cf;
@@ -49,12 +49,12 @@ namespace A0
 
 		public void A5(ComboBox vb)
 		{
-			saisieVerbe = new G0(vb);
+			saisieVerbe = new VerbEntry(vb);
 		}
 		public void B5(StatusBar sb)
 		{
 			barreStatut = sb;
-			statut = new L0(conjugueur, barreStatut);
+			statut = new StatusLine(conjugueur, barreStatut);
 		}
 		public void C5(RadioButton avoir, RadioButton etre)
 		{
@@ -492,7 +492,7 @@ namespace A0
             
             if (dialogueSauvegarde.ShowDialog() ==  DialogResult.OK) 
 			{
-                D0 exportateur = new D0(conjugueur, configuration, formateur);
+                FileExporter exportateur = new FileExporter(conjugueur, configuration, formateur);
                 try 
 				{
 					// FilterIndex is 1-based: 1 is RTF and 2 is HTML, matching the order in the
@@ -512,7 +512,7 @@ namespace A0
 
 		public void S5()
 		{
-			Z0 dialogueSimilaires = new Z0(conjugueur);
+			SimilarVerbsForm dialogueSimilaires = new SimilarVerbsForm(conjugueur);
 			dialogueSimilaires.A25();
 			if (dialogueSimilaires.ShowDialog() == DialogResult.OK)
 			{
@@ -552,7 +552,7 @@ namespace A0
 		
 		public void V5 ()
 		{
-			O0 dialogueOptions = new O0 ();
+			TipsForm dialogueOptions = new TipsForm ();
 			dialogueOptions.setPresConj(conjugueur);
 			dialogueOptions.check(configuration.GetTips());
 			dialogueOptions.ShowDialog();
@@ -587,75 +587,6 @@ namespace A0
 		public Rectangle Z5()
 		{
 		    return configuration._size_position_save();
-		}
-	}
-	
-	public class I0 : System.Windows.Forms.Form
-	{
-		private System.Windows.Forms.RichTextBox textePasseProche;
-		private System.Windows.Forms.Label labelTitre;
-		private System.Windows.Forms.Button boutonOk;
-		private System.Windows.Forms.RichTextBox texteFuturProche;
-		
-		public I0()
-		{
-			InitializeComponent();
-		}
-		
-		/// <summary>
-		/// Both arguments must be valid RTF, since they are assigned to the Rtf property.
-		/// </summary>
-		public void A8(System.String text1, System.String text2)
-		{
-			texteFuturProche.Rtf = text1;
-			textePasseProche.Rtf = text2;
-		}
-		
-		private void InitializeComponent()
-		{
-			texteFuturProche = new System.Windows.Forms.RichTextBox();
-			boutonOk = new System.Windows.Forms.Button();
-			labelTitre = new System.Windows.Forms.Label();
-			textePasseProche = new System.Windows.Forms.RichTextBox();
-			SuspendLayout();
-			texteFuturProche.Location = new System.Drawing.Point(8, 48);
-			texteFuturProche.Name = "text_FUTUR_PROCHE";
-			texteFuturProche.ReadOnly = true;
-			texteFuturProche.Size = new System.Drawing.Size(200, 120);
-			texteFuturProche.TabIndex = 1;
-			texteFuturProche.Text = "FUTUR_PROCHE";
-			boutonOk.DialogResult = System.Windows.Forms.DialogResult.OK;
-			boutonOk.FlatStyle = System.Windows.Forms.FlatStyle.System;
-			boutonOk.Location = new System.Drawing.Point(176, 176);
-			boutonOk.Name = "button1";
-			boutonOk.TabIndex = 0;
-			boutonOk.Text = "&OK";
-			labelTitre.Font = new System.Drawing.Font("Arial", 24f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.World);
-			labelTitre.Location = new System.Drawing.Point(96, 8);
-			labelTitre.Name = "label1";
-			labelTitre.Size = new System.Drawing.Size(256, 32);
-			labelTitre.TabIndex = 3;
-			labelTitre.Text = "Les temps proches";
-			labelTitre.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-			textePasseProche.Location = new System.Drawing.Point(216, 48);
-			textePasseProche.Name = "text_PASSE_PROCHE";
-			textePasseProche.ReadOnly = true;
-			textePasseProche.Size = new System.Drawing.Size(200, 120);
-			textePasseProche.TabIndex = 2;
-			textePasseProche.Text = "PASSE_PROCHE";
-			AutoScaleBaseSize = new System.Drawing.Size(5, 14);
-			ClientSize = new System.Drawing.Size(434, 208);
-			ControlBox = false;
-			Controls.Add(labelTitre);
-			Controls.Add(textePasseProche);
-			Controls.Add(texteFuturProche);
-			Controls.Add(boutonOk);
-			FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
-			Name = "FormTempsProches";
-			ShowInTaskbar = false;
-			StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-			Text = "Temps proches";
-			ResumeLayout(false);
 		}
 	}
 }

@@ -6,7 +6,7 @@ using System.Drawing;
 namespace A0
 {
   
-    public class D0
+    public class FileExporter
     {
         #region CONSTANTS
 
@@ -22,8 +22,8 @@ namespace A0
 
         // Composants
         private PriteNor.ConjugationEngine conj;
-        private N0 config;
-        private C0 configAffichage;
+        private UserSettings config;
+        private RtfFormatter configAffichage;
 
         // Vars de travail
         private string nomFichier;
@@ -31,7 +31,7 @@ namespace A0
         private string verbe;
         private StringBuilder tampon;
 
-        public D0(PriteNor.ConjugationEngine conj, N0 conjConfig, C0 conjAffichage)
+        public FileExporter(PriteNor.ConjugationEngine conj, UserSettings conjConfig, RtfFormatter conjAffichage)
         {
             // Composants
             this.conj = conj;

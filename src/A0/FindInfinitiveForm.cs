@@ -5,7 +5,7 @@ namespace A0 {
     using System.Drawing;
     using System.Windows.Forms;
 
-    public class Q0 : Form {
+    public class FindInfinitiveForm : Form {
        private DataGridTextBoxColumn formColumn;
        private DataGridTextBoxColumn personColumn;
        private DataGridTextBoxColumn verbColumn;
@@ -23,8 +23,8 @@ namespace A0 {
        /// cleared right after it is read, so the box is empty again whatever the result.
        /// </summary>
        private void Search () {
-          P0 p = new P0 (this.conjugator);
-          R0[] results = p.trouverInfinitif (this.searchBox.Text);
+          InfinitiveFinder p = new InfinitiveFinder (this.conjugator);
+          InfinitiveMatch[] results = p.trouverInfinitif (this.searchBox.Text);
           this.searchBox.Text = "";
           // The table name must equal tableStyle.MappingName ("Verbe"), and each column name must
           // match its column style's MappingName. Otherwise the grid ignores the styled widths and
@@ -42,7 +42,7 @@ namespace A0 {
           // A null result still binds an empty table, which clears the previous results from the
           // grid.
           if (results != null) {
-             foreach (R0 result in results) {
+             foreach (InfinitiveMatch result in results) {
                row = table.NewRow ();
                row ["Verbe"] = result.GetVerbe ();
                row ["Forme verbale"] = result.GetClasse ();
@@ -55,7 +55,7 @@ namespace A0 {
        }
 
 
-       public Q0 (PriteNor.ConjugationEngine c) {
+       public FindInfinitiveForm (PriteNor.ConjugationEngine c) {
           this.InitializeComponent ();
           this.conjugator = c;
        }

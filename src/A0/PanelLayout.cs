@@ -8,7 +8,7 @@ namespace A0
 	/// references to controls handed in through C10, D10, E10 and F10. Those setters must run
 	/// before H10, I10, G10 or N10, or a null field throws.
 	/// </summary>
-	public class K0
+	public class PanelLayout
 	{
 		#region Attributs
 		/// <summary>
@@ -20,7 +20,7 @@ namespace A0
 		int typeAffichage;
 		int largeurEcran;
 		int hauteurTitre;
-		C0 parent;
+		RtfFormatter parent;
 		RichTextBox IND_P;
 		RichTextBox IND_PC;
 		RichTextBox IND_I;
@@ -66,7 +66,7 @@ namespace A0
 		#endregion
 
 		#region Constructeur
-		public K0(C0 cp)
+		public PanelLayout(RtfFormatter cp)
 		{
 			parent = cp;
 			// The default mode is 1, which is the AfficherNormal layout.

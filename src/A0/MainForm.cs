@@ -10,7 +10,7 @@ namespace A0 {
 	/// <summary>
 	/// Contains the Main() entry point method for the PriteNor program.
 	/// </summary>
-	public class A0: Form {
+	public class MainForm : Form {
 		private IContainer components;
 		private MenuItem menuTraySite;
 		private GroupBox separator6;
@@ -116,15 +116,15 @@ namespace A0 {
 		private MenuItem menuEnregistrement;
 		private Label modeGerondif;
 		private PriteNor.ConjugationEngine cache;
-		private C0 verbData;
-		private F0 controller;
-		private K0 layout;
-		private N0 settings;
+		private RtfFormatter verbData;
+		private MainController controller;
+		private PanelLayout layout;
+		private UserSettings settings;
 		private S0 licence;
 		/// <summary>
 		/// Initializes the user interface.
 		/// </summary>
-		public A0() {
+		public MainForm() {
 			App.Splash.StartupSplash splash;
 			splash = new App.Splash.StartupSplash();
 			splash.Show();
@@ -133,14 +133,14 @@ namespace A0 {
 			InitializeComponent();
 			// cache
 			LoadCache();
-			verbData = new C0(cache);
-			layout = new K0(verbData);
+			verbData = new RtfFormatter(cache);
+			layout = new PanelLayout(verbData);
 			layout.F10(text_IND_P, text_IND_PC, text_IND_I, text_IND_PQP, text_IND_PS, text_IND_PA, text_IND_FS, text_IND_FA, text_SUBJ_P, text_SUBJ_PC, text_SUBJ_I, text_SUBJ_PQP, text_COND_P, text_COND_PC, text_COND_P2, text_IMP_P, text_IMP_PC, text_INF_P, text_INF_PC, text_PART_P, text_PART_PC, text_GER_P, text_GER_PC, text_REGLE);
 			layout.C10(modeIndicatif, modeSubjonctif, modeConditionnel, modeImperatif, modeInfinitif, modeParticipe, modeGerondif);
 			layout.D10(separator1, separator2, separator3, separator4, separator5, separator6);
 			layout.E10(groupe_accents, groupe_genre, groupe_auxiliaire, groupe_voix, groupe_forme);
-			settings = new N0(verbData, layout);
-			controller = new F0(cache, settings, verbData);
+			settings = new UserSettings(verbData, layout);
+			controller = new MainController(cache, settings, verbData);
 			controller.A5(vbEntry);
 			controller.G5(text_IND_P, text_IND_PC, text_IND_I, text_IND_PQP, text_IND_PS, text_IND_PA, text_IND_FS, text_IND_FA, text_SUBJ_P, text_SUBJ_PC, text_SUBJ_I, text_SUBJ_PQP, text_COND_P, text_COND_PC, text_COND_P2, text_IMP_P, text_IMP_PC, text_INF_P, text_INF_PC, text_PART_P, text_PART_PC, text_GER_P, text_GER_PC, text_REGLE);
 			controller.B5(statusBar);
@@ -274,8 +274,8 @@ namespace A0 {
 		/// </summary>
 		[STAThread()]
 		public static void Main(String[] args) {
-			A0 form;
-			form = new A0();
+			MainForm form;
+			form = new MainForm();
 			Application.Run(form);
 		}
 		/// <summary>
@@ -348,7 +348,7 @@ namespace A0 {
 		private void InitializeComponent() {
 			components = new Container();
 			ResourceManager resources;
-			resources = new ResourceManager(typeof(A0));
+			resources = new ResourceManager(typeof(MainForm));
 			modeGerondif = new Label();
 			menuEnregistrement = new MenuItem();
 			text_IMP_P = new RichTextBox();
@@ -1423,8 +1423,8 @@ namespace A0 {
 		}
 		private void MenuFuturPasseProche_Click(Object sender, EventArgs e) {
 			if (!(licence.VerifOver(true))) {
-				I0 dialog;
-				dialog = new I0();
+				NearTensesForm dialog;
+				dialog = new NearTensesForm();
 				dialog.A8(verbData.P2(50, 411), verbData.P2(51, 412));
 				dialog.ShowDialog();
 				dialog.Dispose();
@@ -1467,16 +1467,16 @@ namespace A0 {
 		}
 		private void MenuRechercher_Click(Object sender, EventArgs e) {
 			if (!(licence.VerifOver(true))) {
-				Q0 dialog;
-				dialog = new Q0(cache);
+				FindInfinitiveForm dialog;
+				dialog = new FindInfinitiveForm(cache);
 				dialog.ShowDialog();
 				dialog.Dispose();
 			}
 		}
 		private void MenuListeVerbes_Click(Object sender, EventArgs e) {
 			if (!(licence.VerifOver(true))) {
-				W0 dialog;
-				dialog = new W0(cache, verbData);
+				VerbListForm dialog;
+				dialog = new VerbListForm(cache, verbData);
 				dialog.ShowDialog();
 				dialog.Dispose();
 				dialog = null;
@@ -1519,14 +1519,14 @@ namespace A0 {
 			else if (text_REGLE.Focused) { System.Windows.Forms.Clipboard.SetDataObject(text_REGLE.SelectedText); }
 		}
 		private void MenuImprimer_Click(Object sender, EventArgs e) {
-			Y0 printer;
-			printer = new Y0(cache, settings);
+			ConjugationPrinter printer;
+			printer = new ConjugationPrinter(cache, settings);
 			printer.A24();
 			printer = null;
 		}
 		private void MenuApercu_Click(Object sender, EventArgs e) {
-			Y0 printer;
-			printer = new Y0(cache, settings);
+			ConjugationPrinter printer;
+			printer = new ConjugationPrinter(cache, settings);
 			printer.B24(Icon);
 			printer = null;
 		}

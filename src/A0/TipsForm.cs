@@ -8,7 +8,7 @@ namespace A0
 	/// <summary>
 	/// Start-up tips dialog. Each Next press asks the PriteNor.ConjugationEngine for new text.
 	/// </summary>
-	public class O0 : Form
+	public class TipsForm : Form
 	{
 		private Button _bt_next;
 		private Button _bt_ok;
@@ -18,7 +18,7 @@ namespace A0
 		private PictureBox pictureBox1;
 		PriteNor.ConjugationEngine pc;
 
-		public O0()
+		public TipsForm()
 		{
 			InitializeComponent();
 		}
@@ -60,7 +60,7 @@ namespace A0
 		/// </summary>
 		private void InitializeComponent()
 		{
-			ResourceManager resources = new ResourceManager(typeof(O0));
+			ResourceManager resources = new ResourceManager(typeof(TipsForm));
 			this.pictureBox1 = new PictureBox();
 			this._tips = new RichTextBox();
 			this._check_tips = new CheckBox();

@@ -4,7 +4,7 @@ namespace A0 {
     /// \cf1 is the ending colour, \cf2 the stem, \cf3 the pronoun, \cf4 the title and \cf5 the
     /// reflexive colour. \cf0 is the default colour.
     /// </summary>
-    public class C0 {
+    public class RtfFormatter {
         private global::PriteNor.ConjugationEngine conjugueur;
         private string rtfHeader;
         private string rtfFooter;
@@ -25,7 +25,7 @@ namespace A0 {
         /// Each colour setter rebuilds the header. The font name has to be set before them, because
         /// BuildHeader writes fontName into the font table.
         /// </summary>
-        public C0(global::PriteNor.ConjugationEngine conj) {
+        public RtfFormatter(global::PriteNor.ConjugationEngine conj) {
             S2("Tahoma");
             // This also sets the tab stops. With 18 the stops are 450 and 990 twips.
             U2(18);

@@ -10,14 +10,14 @@ namespace A0 {
 	/// User settings, always stored in the PriteNor INI file, since mode 1 is passed regardless of
 	/// where S0 keeps its data.
 	/// </summary>
-	public class N0
+	public class UserSettings
 	{
 		M0 _ini;
-		C0 _tab;
-		K0 _form;
+		RtfFormatter _tab;
+		PanelLayout _form;
 
 		// constructeur
-		public N0(C0 ca, K0 cp)
+		public UserSettings(RtfFormatter ca, PanelLayout cp)
 		{
 			// source des modifs :
 			_tab = ca;
@@ -185,7 +185,7 @@ namespace A0 {
 				_ini.EcrireCle("que","0");
 		
 			// appliquer les changements
-			_tab.Y2(t);			// en C0
+			_tab.Y2(t);			// en RtfFormatter
 		}
 
 		public bool GetPronom()
@@ -200,7 +200,7 @@ namespace A0 {
 				_ini.EcrireCle("pronom","0");
 		
 			// appliquer les changements
-			_tab.a2(t);			// en C0
+			_tab.a2(t);			// en RtfFormatter
 		}
 
 		public int GetColorTerminaison()
@@ -219,7 +219,7 @@ namespace A0 {
 		public void SetColorTerminaison(int t)
 		{
 			_ini.EcrireCle("colorTerminaison",Convert.ToString(t));
-			_tab.A2(Color.FromArgb(t));		// en C0
+			_tab.A2(Color.FromArgb(t));		// en RtfFormatter
 		}
 
 		public int GetColorTexte()
@@ -236,7 +236,7 @@ namespace A0 {
 		public void SetColorTexte(int t)
 		{
 			_ini.EcrireCle("colorTexte",Convert.ToString(t));
-			_tab.C2(Color.FromArgb(t));		// en C0
+			_tab.C2(Color.FromArgb(t));		// en RtfFormatter
 		}
 
 		public int GetColorPronom()
@@ -253,7 +253,7 @@ namespace A0 {
 		public void SetColorPronom(int t)
 		{
 			_ini.EcrireCle("colorPronom",Convert.ToString(t));
-			_tab.E2(Color.FromArgb(t));		// en C0
+			_tab.E2(Color.FromArgb(t));		// en RtfFormatter
 		}
 		
 		public int GetColorPronomR()
@@ -270,7 +270,7 @@ namespace A0 {
 		public void SetColorPronomR(int t)
 		{
 			_ini.EcrireCle("colorPronomR",Convert.ToString(t));
-			_tab.G2(Color.FromArgb(t));		// en C0
+			_tab.G2(Color.FromArgb(t));		// en RtfFormatter
 		}
 
 		public int GetColorTemps()
@@ -287,7 +287,7 @@ namespace A0 {
 		public void SetColorTemps(int t)
 		{
 			_ini.EcrireCle("colorTemps",Convert.ToString(t));
-			_tab.I2(Color.FromArgb(t));		// en C0
+			_tab.I2(Color.FromArgb(t));		// en RtfFormatter
 		}
 
 
