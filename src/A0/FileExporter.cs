@@ -380,49 +380,49 @@ namespace A0
         {
             // Style/Police/Couleurs/Titre
             Color c;
-            c = configAffichage.B2();
+            c = configAffichage.GetEndingColor();
             int r = c.R;
 
-            c = configAffichage.B2();
+            c = configAffichage.GetEndingColor();
             int g = c.G;
 
-            c = configAffichage.B2();
+            c = configAffichage.GetEndingColor();
             int bb = c.B;
 
-            c = configAffichage.D2();
+            c = configAffichage.GetStemColor();
             int r2 = c.R;
 
-            c = configAffichage.D2();
+            c = configAffichage.GetStemColor();
             int g2 = c.G;
 
-            c = configAffichage.D2();
+            c = configAffichage.GetStemColor();
             int bb2 = c.B;
 
-            c= configAffichage.F2();
+            c= configAffichage.GetPronounColor();
             int r3 = c.R;
 
-            c = configAffichage.F2();
+            c = configAffichage.GetPronounColor();
             int g3 = c.G;
 
-            c = configAffichage.F2();
+            c = configAffichage.GetPronounColor();
             int bb3 = c.B;
 
-            c = configAffichage.J2();
+            c = configAffichage.GetTitleColor();
             int r4 = c.R;
 
-            c = configAffichage.J2();
+            c = configAffichage.GetTitleColor();
             int g4 = c.G;
 
-            c= configAffichage.J2();
+            c= configAffichage.GetTitleColor();
             int bb4 = c.B;
 
-            c= configAffichage.H2();
+            c= configAffichage.GetReflexiveColor();
             int r5 = c.R;
 
-            c = configAffichage.H2();
+            c = configAffichage.GetReflexiveColor();
             int g5 = c.G;
 
-            c = configAffichage.H2();
+            c = configAffichage.GetReflexiveColor();
             int bb5 = c.B;
             
             tampon.Append("{\\rtf1\\ansi\\deff0\n");
@@ -566,7 +566,7 @@ namespace A0
                         
             // Retour de la sortie
             System.Text.StringBuilder sb = new System.Text.StringBuilder(1024);
-            configAffichage.O2(sb, temps, -1);
+            configAffichage.AppendTense(sb, temps, -1);
             return sb.ToString();
         }
 

@@ -423,30 +423,30 @@ namespace A0
 		{
 			// First argument selects the tense data, second the box layout; layout codes are
 			// shared between boxes of the same shape, e.g. 400 for all simple present-like tenses.
-			texteIndPresent.Rtf = formateur.P2(0, 400);
-			texteIndPasseCompose.Rtf = formateur.P2(100, 401);
-			texteIndImparfait.Rtf = formateur.P2(6, 402);
-			texteIndPlusQueParfait.Rtf = formateur.P2(106, 403);
-			texteIndPasseSimple.Rtf = formateur.P2(12, 404);
-			texteIndPasseAnterieur.Rtf = formateur.P2(112, 405);
-			texteIndFuturSimple.Rtf = formateur.P2(18, 406);
-			texteIndFuturAnterieur.Rtf = formateur.P2(118, 407);
-			texteSubjPresent.Rtf = formateur.P2(24, 400);
-			texteSubjPasse.Rtf = formateur.P2(124, 408);
-			texteSubjImparfait.Rtf = formateur.P2(30, 402);
-			texteSubjPlusQueParfait.Rtf = formateur.P2(130, 403);
-			texteCondPresent.Rtf = formateur.P2(36, 400);
-			texteCondPasse.Rtf = formateur.P2(136, 408);
-			texteCondPasse2.Rtf = formateur.P2(137, 410);
-			texteImpPresent.Rtf = formateur.P2(42, 400);
-			texteImpPasse.Rtf = formateur.P2(142, 408);
-			texteInfPresent.Rtf = formateur.P2(253, 400);
-			texteInfPasse.Rtf = formateur.P2(254, 408);
-			textePartPresent.Rtf = formateur.P2(46, 400);
-			textePartPasse.Rtf = formateur.P2(255, 408);
-			texteGerPresent.Rtf = formateur.P2(251, 400);
-			texteGerPasse.Rtf = formateur.P2(252, 408);
-			texteRegle.Rtf = formateur.Q2();
+			texteIndPresent.Rtf = formateur.FormatTense(0, 400);
+			texteIndPasseCompose.Rtf = formateur.FormatTense(100, 401);
+			texteIndImparfait.Rtf = formateur.FormatTense(6, 402);
+			texteIndPlusQueParfait.Rtf = formateur.FormatTense(106, 403);
+			texteIndPasseSimple.Rtf = formateur.FormatTense(12, 404);
+			texteIndPasseAnterieur.Rtf = formateur.FormatTense(112, 405);
+			texteIndFuturSimple.Rtf = formateur.FormatTense(18, 406);
+			texteIndFuturAnterieur.Rtf = formateur.FormatTense(118, 407);
+			texteSubjPresent.Rtf = formateur.FormatTense(24, 400);
+			texteSubjPasse.Rtf = formateur.FormatTense(124, 408);
+			texteSubjImparfait.Rtf = formateur.FormatTense(30, 402);
+			texteSubjPlusQueParfait.Rtf = formateur.FormatTense(130, 403);
+			texteCondPresent.Rtf = formateur.FormatTense(36, 400);
+			texteCondPasse.Rtf = formateur.FormatTense(136, 408);
+			texteCondPasse2.Rtf = formateur.FormatTense(137, 410);
+			texteImpPresent.Rtf = formateur.FormatTense(42, 400);
+			texteImpPasse.Rtf = formateur.FormatTense(142, 408);
+			texteInfPresent.Rtf = formateur.FormatTense(253, 400);
+			texteInfPasse.Rtf = formateur.FormatTense(254, 408);
+			textePartPresent.Rtf = formateur.FormatTense(46, 400);
+			textePartPasse.Rtf = formateur.FormatTense(255, 408);
+			texteGerPresent.Rtf = formateur.FormatTense(251, 400);
+			texteGerPasse.Rtf = formateur.FormatTense(252, 408);
+			texteRegle.Rtf = formateur.FormatRule();
 			statut.A11();
 		}
 
@@ -456,29 +456,29 @@ namespace A0
         /// </summary>
         public void Q5()
         {
-            texteIndPresent.Rtf = formateur.R2(400);
-            texteIndPasseCompose.Rtf = formateur.R2(401);
-            texteIndImparfait.Rtf = formateur.R2(402);
-            texteIndPlusQueParfait.Rtf = formateur.R2(403);
-            texteIndPasseSimple.Rtf = formateur.R2(404);
-            texteIndPasseAnterieur.Rtf = formateur.R2(405);
-            texteIndFuturSimple.Rtf = formateur.R2(406);
-            texteIndFuturAnterieur.Rtf = formateur.R2(407);
-            texteSubjPresent.Rtf = formateur.R2(400);
-            texteSubjPasse.Rtf = formateur.R2(408);
-            texteSubjImparfait.Rtf = formateur.R2(402);
-            texteSubjPlusQueParfait.Rtf = formateur.R2(403);
-            texteCondPresent.Rtf = formateur.R2(400);
-            texteCondPasse.Rtf = formateur.R2(408);
-            texteCondPasse2.Rtf = formateur.R2(410);
-            texteImpPresent.Rtf = formateur.R2(400);
-            texteImpPasse.Rtf = formateur.R2(408);
-            texteInfPresent.Rtf = formateur.R2(400);
-            texteInfPasse.Rtf = formateur.R2(408);
-            textePartPresent.Rtf = formateur.R2(400);
-            textePartPasse.Rtf = formateur.R2(408);
-            texteGerPresent.Rtf = formateur.R2(400);
-            texteGerPasse.Rtf = formateur.R2(408);
+            texteIndPresent.Rtf = formateur.FormatEmptyTense(400);
+            texteIndPasseCompose.Rtf = formateur.FormatEmptyTense(401);
+            texteIndImparfait.Rtf = formateur.FormatEmptyTense(402);
+            texteIndPlusQueParfait.Rtf = formateur.FormatEmptyTense(403);
+            texteIndPasseSimple.Rtf = formateur.FormatEmptyTense(404);
+            texteIndPasseAnterieur.Rtf = formateur.FormatEmptyTense(405);
+            texteIndFuturSimple.Rtf = formateur.FormatEmptyTense(406);
+            texteIndFuturAnterieur.Rtf = formateur.FormatEmptyTense(407);
+            texteSubjPresent.Rtf = formateur.FormatEmptyTense(400);
+            texteSubjPasse.Rtf = formateur.FormatEmptyTense(408);
+            texteSubjImparfait.Rtf = formateur.FormatEmptyTense(402);
+            texteSubjPlusQueParfait.Rtf = formateur.FormatEmptyTense(403);
+            texteCondPresent.Rtf = formateur.FormatEmptyTense(400);
+            texteCondPasse.Rtf = formateur.FormatEmptyTense(408);
+            texteCondPasse2.Rtf = formateur.FormatEmptyTense(410);
+            texteImpPresent.Rtf = formateur.FormatEmptyTense(400);
+            texteImpPasse.Rtf = formateur.FormatEmptyTense(408);
+            texteInfPresent.Rtf = formateur.FormatEmptyTense(400);
+            texteInfPasse.Rtf = formateur.FormatEmptyTense(408);
+            textePartPresent.Rtf = formateur.FormatEmptyTense(400);
+            textePartPasse.Rtf = formateur.FormatEmptyTense(408);
+            texteGerPresent.Rtf = formateur.FormatEmptyTense(400);
+            texteGerPasse.Rtf = formateur.FormatEmptyTense(408);
             texteRegle.Text = "";
             statut.C11();
         }

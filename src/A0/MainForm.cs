@@ -1425,7 +1425,7 @@ namespace A0 {
 			if (!(licence.VerifOver(true))) {
 				NearTensesForm dialog;
 				dialog = new NearTensesForm();
-				dialog.A8(verbData.P2(50, 411), verbData.P2(51, 412));
+				dialog.A8(verbData.FormatTense(50, 411), verbData.FormatTense(51, 412));
 				dialog.ShowDialog();
 				dialog.Dispose();
 				dialog = null;

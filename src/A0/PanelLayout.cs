@@ -234,9 +234,9 @@ namespace A0
 		{
 			int mathsX = Je.Left;
 			int unitX = (largeurEcran - mathsX) / 4 - 20;
-			// The row height is six times V2(), the same value the layouts use for their row
-			// spacing.
-			int lineH = parent.V2() * 6;
+			// The row height is six times GetFontSize(), the same value the layouts use for their
+			// row spacing.
+			int lineH = parent.GetFontSize() * 6;
 			
 			
 			IND_P.Size = new Size(unitX, lineH);
@@ -322,9 +322,9 @@ namespace A0
 			int bigX = Je.Left;
 			int bigY = Je.Bottom;
 			int unitX = (largeurEcran - bigX - 20) / 4;
-			int lineH = parent.V2() * 6;
-			int lgH = parent.V2()*2 + 2;
-			int shortH = parent.V2()*5 + 2;
+			int lineH = parent.GetFontSize() * 6;
+			int lgH = parent.GetFontSize()*2 + 2;
+			int shortH = parent.GetFontSize()*5 + 2;
 			// The right half starts after two column steps plus a 10-pixel margin.
 			int colX = Je.Left + unitX * 2 + 10;
 			// Only one subjunctive row sits above it, hence lineH + 10. In the normal and full
@@ -434,9 +434,9 @@ namespace A0
 			int bigX = Je.Left;
 			int bigY = Je.Bottom;
 			int unitX = (largeurEcran - bigX - 20) / 4;
-			int lineH = parent.V2() * 6;
-			int lgH = parent.V2()*2 + 2;
-			int shortH = parent.V2()*5 + 2;
+			int lineH = parent.GetFontSize() * 6;
+			int lgH = parent.GetFontSize()*2 + 2;
+			int shortH = parent.GetFontSize()*5 + 2;
 			int colX = Je.Left + unitX * 2 + 10;
 			// Two subjunctive rows come before the conditional block.
 			int condY = bigY + lineH * 2 + 5;
@@ -550,9 +550,9 @@ namespace A0
 			int bigX = Je.Left;
 			int bigY = Je.Bottom;
 			int unitX = (largeurEcran - bigX - 20) / 4;
-			int lineH = parent.V2() * 6;
-			int lgH = parent.V2()*2 + 2;
-			int shortH = parent.V2()*5 + 2;
+			int lineH = parent.GetFontSize() * 6;
+			int lgH = parent.GetFontSize()*2 + 2;
+			int shortH = parent.GetFontSize()*5 + 2;
 			int colX = Je.Left + unitX * 2 + 10;
 			int condY = bigY + lineH * 2 + 5;
 			// This is four rows plus a label, for the two subjunctive rows, the conditional header

@@ -26,69 +26,69 @@ namespace A0 {
         /// BuildHeader writes fontName into the font table.
         /// </summary>
         public RtfFormatter(global::PriteNor.ConjugationEngine conj) {
-            S2("Tahoma");
+            SetFontName("Tahoma");
             // This also sets the tab stops. With 18 the stops are 450 and 990 twips.
-            U2(18);
-            W2(true);
-            Y2(true);
-            a2(true);
+            SetFontSize(18);
+            SetAlignOnTabs(true);
+            SetShowQue(true);
+            SetShowPronouns(true);
             conjugueur = conj;
-            A2(System.Drawing.Color.FromArgb(0, 84, 227));
-            C2(System.Drawing.Color.FromArgb(0, 0, 0));
-            E2(System.Drawing.Color.FromArgb(0, 0, 0));
-            G2(System.Drawing.Color.FromArgb(0, 0, 0));
-            I2(System.Drawing.Color.FromArgb(0, 0, 0));
+            SetEndingColor(System.Drawing.Color.FromArgb(0, 84, 227));
+            SetStemColor(System.Drawing.Color.FromArgb(0, 0, 0));
+            SetPronounColor(System.Drawing.Color.FromArgb(0, 0, 0));
+            SetReflexiveColor(System.Drawing.Color.FromArgb(0, 0, 0));
+            SetTitleColor(System.Drawing.Color.FromArgb(0, 0, 0));
         }
 
-        public void A2(System.Drawing.Color A2) {
-            endingColor = A2;
+        public void SetEndingColor(System.Drawing.Color color) {
+            endingColor = color;
             BuildHeader();
         }
 
-        public System.Drawing.Color B2() {
+        public System.Drawing.Color GetEndingColor() {
             return endingColor;
         }
 
-        public void C2(System.Drawing.Color A2) {
-            stemColor = A2;
+        public void SetStemColor(System.Drawing.Color color) {
+            stemColor = color;
             BuildHeader();
         }
 
-        public System.Drawing.Color D2() {
+        public System.Drawing.Color GetStemColor() {
             return stemColor;
         }
 
-        public void E2(System.Drawing.Color A2) {
-            pronounColor = A2;
+        public void SetPronounColor(System.Drawing.Color color) {
+            pronounColor = color;
             BuildHeader();
         }
 
-        public System.Drawing.Color F2() {
+        public System.Drawing.Color GetPronounColor() {
             return pronounColor;
         }
 
-        public void G2(System.Drawing.Color A2) {
-            reflexiveColor = A2;
+        public void SetReflexiveColor(System.Drawing.Color color) {
+            reflexiveColor = color;
             BuildHeader();
         }
 
-        public System.Drawing.Color H2() {
+        public System.Drawing.Color GetReflexiveColor() {
             return reflexiveColor;
         }
 
-        public void I2(System.Drawing.Color A2) {
-            titleColor = A2;
+        public void SetTitleColor(System.Drawing.Color color) {
+            titleColor = color;
             BuildHeader();
         }
 
-        public System.Drawing.Color J2() {
+        public System.Drawing.Color GetTitleColor() {
             return titleColor;
         }
 
         /// <summary>
-        /// The colour order here sets the \cfN numbers used everywhere else. Title (J2) comes
-        /// fourth and reflexive (H2) fifth, which is not the order of the getters. Reordering these
-        /// lines changes every colour in the output.
+        /// The colour order here sets the \cfN numbers used everywhere else. Title (GetTitleColor)
+        /// comes fourth and reflexive (GetReflexiveColor) fifth, which is not the order of the
+        /// getters. Reordering these lines changes every colour in the output.
         /// </summary>
         private void BuildHeader() {
             System.Text.StringBuilder stringBuilder = new System.Text.StringBuilder(2048);
@@ -96,11 +96,11 @@ namespace A0 {
             // \'xx escapes by EscapeAccents rather than as raw characters.
             stringBuilder.Append("{\\rtf1\\ansi\\ansicpg1252\\deff0\\deflang2060{\\fonttbl{\\f0\\fswiss\\fcharset0 " + fontName + ";}}");
             stringBuilder.Append("{\\colortbl ;");
-            stringBuilder.Append("\\red" + B2().R + "\\green" + B2().G + "\\blue" + B2().B + ";\n");
-            stringBuilder.Append("\\red" + D2().R + "\\green" + D2().G + "\\blue" + D2().B + ";\n");
-            stringBuilder.Append("\\red" + F2().R + "\\green" + F2().G + "\\blue" + F2().B + ";\n");
-            stringBuilder.Append("\\red" + J2().R + "\\green" + J2().G + "\\blue" + J2().B + ";\n");
-            stringBuilder.Append("\\red" + H2().R + "\\green" + H2().G + "\\blue" + H2().B + ";\n");
+            stringBuilder.Append("\\red" + GetEndingColor().R + "\\green" + GetEndingColor().G + "\\blue" + GetEndingColor().B + ";\n");
+            stringBuilder.Append("\\red" + GetStemColor().R + "\\green" + GetStemColor().G + "\\blue" + GetStemColor().B + ";\n");
+            stringBuilder.Append("\\red" + GetPronounColor().R + "\\green" + GetPronounColor().G + "\\blue" + GetPronounColor().B + ";\n");
+            stringBuilder.Append("\\red" + GetTitleColor().R + "\\green" + GetTitleColor().G + "\\blue" + GetTitleColor().B + ";\n");
+            stringBuilder.Append("\\red" + GetReflexiveColor().R + "\\green" + GetReflexiveColor().G + "\\blue" + GetReflexiveColor().B + ";\n");
             stringBuilder.Append("}");
             stringBuilder.Append("{\\*\\generator PriteNor;}");
             rtfHeader = stringBuilder.ToString();
@@ -129,11 +129,11 @@ namespace A0 {
         private System.Text.StringBuilder FormatPronouns(System.Text.StringBuilder sb) {
             // "que" is removed when either showQue or showPronouns is off, so "que" only appears
             // together with the pronouns.
-            if (!Z2() || !b2()) {
+            if (!GetShowQue() || !GetShowPronouns()) {
                 sb = sb.Replace("que ", "");
                 sb = sb.Replace("qu'", "");
             }
-            if (!b2()) {
+            if (!GetShowPronouns()) {
                 sb = sb.Replace("je ", "");
                 sb = sb.Replace("j'", "");
                 sb = sb.Replace("tu ", "");
@@ -176,7 +176,7 @@ namespace A0 {
             sb = sb.Replace("elles ", "\\cf3 elles \\cf2 ");
             // At this point each pronoun is followed by " \cf2 ". Replacing "je " with "je\tab "
             // puts the tab before the colour switch, so the verb lines up on the first tab stop.
-            if (X2()) {
+            if (GetAlignOnTabs()) {
                 sb = sb.Replace("que ", "que\\tab ");
                 sb = sb.Replace("qu'", "qu'\\tab ");
                 sb = sb.Replace("je ", "je\\tab ");
@@ -226,7 +226,7 @@ namespace A0 {
         /// give a single form, 255 gives five fixed forms, 256 gives four, and anything else gives
         /// all six persons. Pronoun formatting runs over the whole builder, header included.
         /// </summary>
-        public System.Text.StringBuilder O2(System.Text.StringBuilder sb, int temps, int tempsNom) {
+        public System.Text.StringBuilder AppendTense(System.Text.StringBuilder sb, int temps, int tempsNom) {
             string text = "\\tx" + firstTab + "\\tx" + secondTab + " ";
             string text2 = "\n";
             if (temps == 42 || temps == 142) {
@@ -287,10 +287,10 @@ namespace A0 {
             return this.FormatPronouns(sb);
         }
 
-        public string P2(int temps, int tempsNom) {
+        public string FormatTense(int temps, int tempsNom) {
             // The capacity is a hint only, so output larger than 2048 extra characters still fits.
             System.Text.StringBuilder stringBuilder = new System.Text.StringBuilder(rtfHeader, rtfHeader.Length + 2048);
-            stringBuilder = this.O2(stringBuilder, temps, tempsNom);
+            stringBuilder = this.AppendTense(stringBuilder, temps, tempsNom);
             stringBuilder = stringBuilder.Append(rtfFooter);
             // Escaping runs last, after the footer is added, so every accented letter in the
             // header, names and forms is converted once.
@@ -298,7 +298,7 @@ namespace A0 {
             return stringBuilder.ToString();
         }
 
-        public string Q2() {
+        public string FormatRule() {
             System.Text.StringBuilder stringBuilder = new System.Text.StringBuilder(rtfHeader, rtfHeader.Length + 1024);
             stringBuilder = stringBuilder.Append("\\viewkind4\\uc1\\pard\\b\\i\\f0\\fs" + fontSize + "\\cf4 Commentaire\\b0\\i0\\par\n");
             stringBuilder = stringBuilder.Append("\\cf2 " + conjugueur.GetModelName());
@@ -307,7 +307,7 @@ namespace A0 {
             return stringBuilder.ToString();
         }
 
-        public string R2(int tempsNom) {
+        public string FormatEmptyTense(int tempsNom) {
             System.Text.StringBuilder stringBuilder = new System.Text.StringBuilder(rtfHeader, rtfHeader.Length + 1024);
             stringBuilder = stringBuilder.Append(string.Concat(new string[] {
                 "\\viewkind4\\uc1\\pard\\tx", firstTab.ToString(), "\\tx", secondTab.ToString(), "\\b\\i\\f0\\fs",
@@ -318,7 +318,7 @@ namespace A0 {
             return stringBuilder.ToString();
         }
 
-        public void S2(string t) {
+        public void SetFontName(string t) {
             fontName = t;
             BuildHeader();
         }
@@ -326,7 +326,7 @@ namespace A0 {
         /// <summary>
         /// The argument is not used. The method returns the current font name.
         /// </summary>
-        public string T2(string t) {
+        public string GetFontName(string t) {
             return fontName;
         }
 
@@ -335,7 +335,7 @@ namespace A0 {
         /// scale with the font: at 10 they are 250 and 550. The header is not rebuilt because it
         /// does not contain the size.
         /// </summary>
-        public void U2(int t) {
+        public void SetFontSize(int t) {
             if (t < 10 || t > 40) {
                 return;
             }
@@ -344,31 +344,31 @@ namespace A0 {
             secondTab = t * 55;
         }
 
-        public int V2() {
+        public int GetFontSize() {
             return fontSize;
         }
 
-        public void W2(bool t) {
+        public void SetAlignOnTabs(bool t) {
             alignOnTabs = t;
         }
 
-        public bool X2() {
+        public bool GetAlignOnTabs() {
             return alignOnTabs;
         }
 
-        public void Y2(bool t) {
+        public void SetShowQue(bool t) {
             showQue = t;
         }
 
-        public bool Z2() {
+        public bool GetShowQue() {
             return showQue;
         }
 
-        public void a2(bool t) {
+        public void SetShowPronouns(bool t) {
             showPronouns = t;
         }
 
-        public bool b2() {
+        public bool GetShowPronouns() {
             return showPronouns;
         }
     }

@@ -170,7 +170,7 @@ namespace A0 {
 				_ini.EcrireCle("tab","0");
 		
 			// appliquer les changements
-			_tab.W2(t);
+			_tab.SetAlignOnTabs(t);
 		}
 
 		public bool GetQue()
@@ -185,7 +185,7 @@ namespace A0 {
 				_ini.EcrireCle("que","0");
 		
 			// appliquer les changements
-			_tab.Y2(t);			// en RtfFormatter
+			_tab.SetShowQue(t);			// en RtfFormatter
 		}
 
 		public bool GetPronom()
@@ -200,7 +200,7 @@ namespace A0 {
 				_ini.EcrireCle("pronom","0");
 		
 			// appliquer les changements
-			_tab.a2(t);			// en RtfFormatter
+			_tab.SetShowPronouns(t);			// en RtfFormatter
 		}
 
 		public int GetColorTerminaison()
@@ -219,7 +219,7 @@ namespace A0 {
 		public void SetColorTerminaison(int t)
 		{
 			_ini.EcrireCle("colorTerminaison",Convert.ToString(t));
-			_tab.A2(Color.FromArgb(t));		// en RtfFormatter
+			_tab.SetEndingColor(Color.FromArgb(t));		// en RtfFormatter
 		}
 
 		public int GetColorTexte()
@@ -236,7 +236,7 @@ namespace A0 {
 		public void SetColorTexte(int t)
 		{
 			_ini.EcrireCle("colorTexte",Convert.ToString(t));
-			_tab.C2(Color.FromArgb(t));		// en RtfFormatter
+			_tab.SetStemColor(Color.FromArgb(t));		// en RtfFormatter
 		}
 
 		public int GetColorPronom()
@@ -253,7 +253,7 @@ namespace A0 {
 		public void SetColorPronom(int t)
 		{
 			_ini.EcrireCle("colorPronom",Convert.ToString(t));
-			_tab.E2(Color.FromArgb(t));		// en RtfFormatter
+			_tab.SetPronounColor(Color.FromArgb(t));		// en RtfFormatter
 		}
 		
 		public int GetColorPronomR()
@@ -270,7 +270,7 @@ namespace A0 {
 		public void SetColorPronomR(int t)
 		{
 			_ini.EcrireCle("colorPronomR",Convert.ToString(t));
-			_tab.G2(Color.FromArgb(t));		// en RtfFormatter
+			_tab.SetReflexiveColor(Color.FromArgb(t));		// en RtfFormatter
 		}
 
 		public int GetColorTemps()
@@ -287,7 +287,7 @@ namespace A0 {
 		public void SetColorTemps(int t)
 		{
 			_ini.EcrireCle("colorTemps",Convert.ToString(t));
-			_tab.I2(Color.FromArgb(t));		// en RtfFormatter
+			_tab.SetTitleColor(Color.FromArgb(t));		// en RtfFormatter
 		}
 
 

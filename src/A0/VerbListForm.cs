@@ -279,7 +279,7 @@ namespace A0
 
 			txtRegle.Text = conjugueur.GetModelName( );
 
-			txtConj.Rtf = affichage.P2( tempsCourant, tempsCourant);
+			txtConj.Rtf = affichage.FormatTense( tempsCourant, tempsCourant);
 		}
 
 		#region Windows Form Designer generated code
@@ -562,7 +562,7 @@ namespace A0
 			int tag = (int) r1.Tag;
 			tempsCourant = tag;
 
-			txtConj.Rtf = affichage.P2( tempsCourant, tempsCourant);
+			txtConj.Rtf = affichage.FormatTense( tempsCourant, tempsCourant);
 		}
 
 		private void FormListeVerbe_Resize(object sender, System.EventArgs e)
