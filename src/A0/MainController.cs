@@ -33,8 +33,9 @@ namespace A0
 		private System.String repertoireApplication;
 
 		/// <summary>
-		/// The tooltip object is created here, so the A5 to G5 setup methods can attach tips; every
-		/// one of them must run before L5, M5 or O5, which use those controls unguarded.
+		/// The tooltip object is created here, so the SetVerbEntry to SetTenseBoxes setup methods
+		/// can attach tips; every one of them must run before UpdateOptionButtons,
+		/// ApplyOptionButtons or Conjugate, which use those controls unguarded.
 		/// </summary>
 		public MainController(PriteNor.ConjugationEngine conj, UserSettings cf, RtfFormatter ca)
 		{
@@ -47,37 +48,37 @@ namespace A0
             repertoireApplication = Application.StartupPath;
 		}
 
-		public void A5(ComboBox vb)
+		public void SetVerbEntry(ComboBox vb)
 		{
 			saisieVerbe = new VerbEntry(vb);
 		}
-		public void B5(StatusBar sb)
+		public void SetStatusBar(StatusBar sb)
 		{
 			barreStatut = sb;
 			statut = new StatusLine(conjugueur, barreStatut);
 		}
-		public void C5(RadioButton avoir, RadioButton etre)
+		public void SetAuxiliaryButtons(RadioButton avoir, RadioButton etre)
 		{
 			radioAvoir = avoir;
 			radioEtre = etre;
 			infoBulles.SetToolTip(radioAvoir, "Auxiliaire d'usage pour ce verbe : avoir");
 			infoBulles.SetToolTip(radioEtre, "Auxiliaire d'usage pour ce verbe : être");
 		}
-		public void D5(RadioButton h, RadioButton f)
+		public void SetGenderButtons(RadioButton h, RadioButton f)
 		{
 			radioMasculin = h;
 			radioFeminin = f;
 			infoBulles.SetToolTip(radioMasculin, "Conjugaison au masculin avec \"il\".");
 			infoBulles.SetToolTip(radioFeminin, "Conjugaison au féminin.\nLe \"il\" est remplacé par \"elle\".");
 		}
-		public void E5(RadioButton f1, RadioButton f2)
+		public void SetFormButtons(RadioButton f1, RadioButton f2)
 		{
 			radioForme1 = f1;
 			radioForme2 = f2;
 			infoBulles.SetToolTip(radioForme1, "Certains verbes ont plusieurs formes de conjugaison.\nCeci est la première forme.");
 			infoBulles.SetToolTip(radioForme2, "Certains verbes ont plusieurs formes de conjugaison.\nCeci est la deuxième forme.");
 		}
-		public void F5(RadioButton active, RadioButton passive, RadioButton pronominal)
+		public void SetVoiceButtons(RadioButton active, RadioButton passive, RadioButton pronominal)
 		{
 			radioActive = active;
 			radioPassive = passive;
@@ -87,7 +88,7 @@ namespace A0
 			infoBulles.SetToolTip(radioPronominal, "Conjugaison à la forme pronominale");
 		}
 
-        public void G5(RichTextBox IND_P, RichTextBox IND_PC, RichTextBox IND_I, RichTextBox IND_PQP, RichTextBox IND_PS, RichTextBox IND_PA, RichTextBox IND_FS, RichTextBox IND_FA, 
+        public void SetTenseBoxes(RichTextBox IND_P, RichTextBox IND_PC, RichTextBox IND_I, RichTextBox IND_PQP, RichTextBox IND_PS, RichTextBox IND_PA, RichTextBox IND_FS, RichTextBox IND_FA, 
 					   RichTextBox SUBJ_P, RichTextBox SUBJ_PC, RichTextBox SUBJ_I, RichTextBox SUBJ_PQP,
 					   RichTextBox COND_P, RichTextBox COND_PC, RichTextBox COND_P2,
 					   RichTextBox IMP_P, RichTextBox IMP_PC,
@@ -227,7 +228,7 @@ namespace A0
 			radioEtre.Checked = false;
 			radioAvoir.Enabled = false;
 			radioEtre.Enabled = false;
-			// 0 allows only avoir, 1 only être, 2 allows both with a75b1 choosing the default (1 =
+			// 0 allows only avoir, 1 only être, 2 allows both with GetCurrentAuxiliary choosing the default (1 =
 			// être); any other value leaves both disabled and unchecked.
 			switch (conjugueur.GetAuxiliary())
 			{
@@ -254,7 +255,7 @@ namespace A0
 			}
 		}
 		
-		public void L5()
+		public void UpdateOptionButtons()
 		{
 			MettreAJourFormes();
 			MettreAJourVoix();
@@ -266,7 +267,7 @@ namespace A0
 		/// Each checked button overwrites the previous setting, so if two buttons of a group were
 		/// checked the last test wins (e.g. être before avoir lets avoir win).
 		/// </summary>
-		public void M5()
+		public void ApplyOptionButtons()
 		{
 			if (radioActive.Checked)
 			{
@@ -298,7 +299,7 @@ namespace A0
 			}
 		}
 		
-		public void N5()
+		public void ConjugateAsTyped()
 		{
 			System.String verbe = saisieVerbe.E6();
 			// journal is only created by the "/debug" command, so every journal call must stay
@@ -311,7 +312,7 @@ namespace A0
 			{
 				journal.WriteEntry("Recherche du verbe " + verbe + " commencée");
 			}
-			// This lookup result is used only to decide whether to conjugate; O5 repeats the
+			// This lookup result is used only to decide whether to conjugate; Conjugate repeats the
 			// lookup with the current form choice.
 			conjugueur.SetVerb(verbe, false, false);
 			if (modeDebug)
@@ -320,14 +321,14 @@ namespace A0
 			}
 			if (conjugueur.IsFound())
 			{
-				// Verbs reached through N5 are not added to the history, unlike those typed and
-				// submitted through O5().
+				// Verbs reached through ConjugateAsTyped are not added to the history, unlike
+				// those typed and submitted through Conjugate().
 				ajouterHistorique = false;
-				O5(verbe);
+				Conjugate(verbe);
 			}
 		}
 
-		public void O5()
+		public void Conjugate()
 		{
 			System.String verbe = saisieVerbe.D6();
 			// Typing "/debug" clears the entry and turns on logging through journal for the rest
@@ -340,9 +341,9 @@ namespace A0
 				return ;
 			}
 			ajouterHistorique = true;
-			O5(verbe);
+			Conjugate(verbe);
 		}
-		public void O5(System.String verbe)
+		public void Conjugate(System.String verbe)
 		{
 			
 			// The enCours flag rejects re-entry while a conjugation runs; the OK branch below
@@ -352,11 +353,11 @@ namespace A0
 			if (modeDebug)
 				journal.WriteEntry("Conjugaison du verbe " + verbe + " commencée");
 			enCours = true;
-			// Ordering matters: the lookup runs first, then M5 writes the radio button choices
-			// (voice, gender, auxiliary) back into conjugueur before x1 is tested and the boxes
-			// are filled.
+			// Ordering matters: the lookup runs first, then ApplyOptionButtons writes the radio
+			// button choices (voice, gender, auxiliary) back into conjugueur before IsFound is
+			// tested and the boxes are filled.
 			conjugueur.SetVerb(verbe, radioForme2.Checked);
-			M5();
+			ApplyOptionButtons();
 			if (conjugueur.IsFound())
 			{
 				AfficherConjugaison();
@@ -392,7 +393,7 @@ namespace A0
 						// Recursive call with the model verb picked in the dialog;
 						// ajouterHistorique keeps its current value, so the history rule of the
 						// first call still applies.
-						O5(dialogue.SelectedVerb);
+						Conjugate(dialogue.SelectedVerb);
 					}
 					// Ignore (the "Ignorer" button) shows the typed verb conjugated by its ending,
 					// without the history update done on success.
@@ -410,11 +411,11 @@ namespace A0
 			}
 			// Radio buttons are refreshed from conjugueur after every attempt, found or not, so
 			// they reflect the state the lookup left behind.
-			L5();
+			UpdateOptionButtons();
 			enCours = false;
 			if (modeDebug)
 				journal.WriteEntry("Garbage commencé");
-			W5();
+			CollectGarbage();
 			if (modeDebug)
 				journal.WriteEntry("Conjugaison du verbe " + verbe + " terminée");
 		}
@@ -454,7 +455,7 @@ namespace A0
         /// Clears all boxes using the same layout codes as AfficherConjugaison, so each box keeps
         /// its shape while empty.
         /// </summary>
-        public void Q5()
+        public void ClearBoxes()
         {
             texteIndPresent.Rtf = formateur.FormatEmptyTense(400);
             texteIndPasseCompose.Rtf = formateur.FormatEmptyTense(401);
@@ -483,7 +484,7 @@ namespace A0
             statut.C11();
         }
 
-        public void R5()
+        public void SaveToFile()
         {
             SaveFileDialog dialogueSauvegarde = new SaveFileDialog();
             dialogueSauvegarde.Filter = "Document Word (rtf)|*.rtf|HTML|*.html";
@@ -507,24 +508,24 @@ namespace A0
 			}
 			dialogueSauvegarde.Dispose ();
 			dialogueSauvegarde = null ;
-			W5();
+			CollectGarbage();
 		}
 
-		public void S5()
+		public void ShowSimilarVerbs()
 		{
 			SimilarVerbsForm dialogueSimilaires = new SimilarVerbsForm(conjugueur);
 			dialogueSimilaires.A25();
 			if (dialogueSimilaires.ShowDialog() == DialogResult.OK)
 			{
 				AfficherConjugaison();
-				L5();
+				UpdateOptionButtons();
 			}
 			dialogueSimilaires.Dispose();
 			dialogueSimilaires = null;
-			W5();
+			CollectGarbage();
 		}
 
-		public void T5 (System.String fichier) 
+		public void OpenHelp (System.String fichier) 
 		{
             try 
 			{
@@ -550,7 +551,7 @@ namespace A0
 			infoBulles.ShowAlways = true;
 		}
 		
-		public void V5 ()
+		public void ShowTips ()
 		{
 			TipsForm dialogueOptions = new TipsForm ();
 			dialogueOptions.setPresConj(conjugueur);
@@ -562,29 +563,29 @@ namespace A0
 			configuration.ENREG();
 			dialogueOptions.Dispose();
 			dialogueOptions = null;
-			W5();
+			CollectGarbage();
 		}
 		/// <summary>
 		/// Forces a full collection and waits for finalizers, so memory held by disposed dialogs
 		/// and replaced RTF content is reclaimed at once.
 		/// </summary>
-		public void W5()
+		public void CollectGarbage()
 		{
 			GC.Collect(GC.MaxGeneration);
 			GC.WaitForPendingFinalizers();
 		}
 
-		public void X5()
+		public void SaveHistory()
 		{
 			saisieVerbe.A6();
 		}
 
-		public void Y5(System.Int32 x, System.Int32 y, System.Int32 sx, System.Int32 sy)
+		public void SavePosition(System.Int32 x, System.Int32 y, System.Int32 sx, System.Int32 sy)
 		{
 			configuration._SAVE_lastSize_Position(x, y, sx, sy);
 		}
 
-		public Rectangle Z5()
+		public Rectangle GetSavedPosition()
 		{
 		    return configuration._size_position_save();
 		}

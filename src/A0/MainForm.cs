@@ -141,15 +141,15 @@ namespace A0 {
 			layout.E10(groupe_accents, groupe_genre, groupe_auxiliaire, groupe_voix, groupe_forme);
 			settings = new UserSettings(verbData, layout);
 			controller = new MainController(cache, settings, verbData);
-			controller.A5(vbEntry);
-			controller.G5(text_IND_P, text_IND_PC, text_IND_I, text_IND_PQP, text_IND_PS, text_IND_PA, text_IND_FS, text_IND_FA, text_SUBJ_P, text_SUBJ_PC, text_SUBJ_I, text_SUBJ_PQP, text_COND_P, text_COND_PC, text_COND_P2, text_IMP_P, text_IMP_PC, text_INF_P, text_INF_PC, text_PART_P, text_PART_PC, text_GER_P, text_GER_PC, text_REGLE);
-			controller.B5(statusBar);
-			controller.D5(btn_H, btn_F);
-			controller.E5(btn_forme1, btn_forme2);
-			controller.C5(btn_auxi_avoir, btn_auxi_etre);
-			controller.F5(btn_voix_active, btn_voix_passive, btn_pronominal);
+			controller.SetVerbEntry(vbEntry);
+			controller.SetTenseBoxes(text_IND_P, text_IND_PC, text_IND_I, text_IND_PQP, text_IND_PS, text_IND_PA, text_IND_FS, text_IND_FA, text_SUBJ_P, text_SUBJ_PC, text_SUBJ_I, text_SUBJ_PQP, text_COND_P, text_COND_PC, text_COND_P2, text_IMP_P, text_IMP_PC, text_INF_P, text_INF_PC, text_PART_P, text_PART_PC, text_GER_P, text_GER_PC, text_REGLE);
+			controller.SetStatusBar(statusBar);
+			controller.SetGenderButtons(btn_H, btn_F);
+			controller.SetFormButtons(btn_forme1, btn_forme2);
+			controller.SetAuxiliaryButtons(btn_auxi_avoir, btn_auxi_etre);
+			controller.SetVoiceButtons(btn_voix_active, btn_voix_passive, btn_pronominal);
 			Rectangle r;
-			r = controller.Z5();
+			r = controller.GetSavedPosition();
 			if (r.X != -999) {
 				StartPosition = FormStartPosition.Manual;
 				Location = new Point(r.X, r.Y);
@@ -174,7 +174,7 @@ namespace A0 {
 			// Set focus
 			vbEntry.Focus();
 			if (cache != null) {
-				controller.Q5();
+				controller.ClearBoxes();
 			}
 			splash.Dispose();
 			splash = null;
@@ -183,7 +183,7 @@ namespace A0 {
 				btn_F.Checked = true;
 			}
 			if (settings.GetTips() && cache != null) {
-				controller.V5();
+				controller.ShowTips();
 			}
 			licence = new S0();
 			if (!licence.ShowRegister()) {
@@ -286,10 +286,10 @@ namespace A0 {
 			Closed -= new EventHandler(Quitter_Click);
 			notifyIcon.Visible = false;
 			notifyIcon.Dispose();
-			controller.X5();
+			controller.SaveHistory();
 			// A minimised window is off screen; the place it is restored to is saved instead.
 			Rectangle bounds = (WindowState == FormWindowState.Minimized) ? RestoreBounds : Bounds;
-			controller.Y5(bounds.X, bounds.Y, bounds.Width, bounds.Height);
+			controller.SavePosition(bounds.X, bounds.Y, bounds.Width, bounds.Height);
 			System.Windows.Forms.Application.Exit();
 		}
 		/// <summary>
@@ -303,8 +303,8 @@ namespace A0 {
 			SuspendLayout();
 			try {
 				if (!(licence.VerifOver(true))) {
-					controller.O5();
-					controller.W5();
+					controller.Conjugate();
+					controller.CollectGarbage();
 				}
 				else {
 					System.Windows.Forms.Application.Exit();
@@ -322,7 +322,7 @@ namespace A0 {
 			SuspendLayout();
 			try {
 				if (!(licence.VerifOver(false))) {
-					controller.N5();
+					controller.ConjugateAsTyped();
 				}
 			}
 			catch (Exception) {
@@ -1401,7 +1401,7 @@ namespace A0 {
 		}
 		private void MenuSauvegarder_Click(Object sender, EventArgs e) {
 			if (!(licence.VerifOver(true))) {
-				controller.R5();
+				controller.SaveToFile();
 			}
 		}
 		private void MenuApropos_Click(Object sender, EventArgs e) {
@@ -1410,16 +1410,16 @@ namespace A0 {
 			dialog.ShowDialog();
 			dialog.Dispose();
 			dialog = null;
-			controller.W5();
+			controller.CollectGarbage();
 		}
 		private void MenuAide_Click(Object sender, EventArgs e) {
-			controller.T5("aide.chm");
+			controller.OpenHelp("aide.chm");
 		}
 		private void MenuRegles_Click(Object sender, EventArgs e) {
-			controller.T5("PriteNor.chm");
+			controller.OpenHelp("PriteNor.chm");
 		}
 		private void MenuEnregistrement_Click(Object sender, EventArgs e) {
-			controller.T5("enregistrement.chm");
+			controller.OpenHelp("enregistrement.chm");
 		}
 		private void MenuFuturPasseProche_Click(Object sender, EventArgs e) {
 			if (!(licence.VerifOver(true))) {
@@ -1429,7 +1429,7 @@ namespace A0 {
 				dialog.ShowDialog();
 				dialog.Dispose();
 				dialog = null;
-				controller.W5();
+				controller.CollectGarbage();
 			}
 		}
 		private void Quitter_Click(Object sender, EventArgs e) {
@@ -1463,7 +1463,7 @@ namespace A0 {
 			RefreshConjugation();
 		}
 		private void MenuAstuce_Click(Object sender, EventArgs e) {
-			controller.V5();
+			controller.ShowTips();
 		}
 		private void MenuRechercher_Click(Object sender, EventArgs e) {
 			if (!(licence.VerifOver(true))) {
@@ -1480,7 +1480,7 @@ namespace A0 {
 				dialog.ShowDialog();
 				dialog.Dispose();
 				dialog = null;
-				controller.W5();
+				controller.CollectGarbage();
 			}
 		}
 		private void AccentButton_Click(Object sender, EventArgs e) {
@@ -1531,7 +1531,7 @@ namespace A0 {
 			printer = null;
 		}
 		private void MenuSimilaires_Click(Object sender, EventArgs e) {
-			controller.S5();
+			controller.ShowSimilarVerbs();
 		}
 		private void VerbEntry_KeyUp(Object sender, KeyEventArgs e) {
 			RefreshEntry();

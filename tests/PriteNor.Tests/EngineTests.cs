@@ -6,8 +6,9 @@ using Engine = PriteNor.ConjugationEngine;
 namespace PriteNor.Tests
 {
     /// <summary>
-    /// The engine driven as MainController.O5 drives it: SetVerb, then the option buttons written back in M5's
-    /// order (voice, gender, auxiliary), then Conjugate for each box.
+    /// The engine driven as MainController.Conjugate drives it: SetVerb, then the option buttons
+    /// written back in ApplyOptionButtons's order (voice, gender, auxiliary), then Conjugate for
+    /// each box.
     /// </summary>
     public class EngineTests
     {

@@ -8,7 +8,10 @@ using Xunit;
 
 namespace PriteNor.Tests
 {
-    /// <summary>Sauvegarder through MainController.R5 and its save dialog; Imprimer through ConjugationPrinter's PrintDocument.</summary>
+    /// <summary>
+    /// Sauvegarder through MainController.SaveToFile and its save dialog; Imprimer through
+    /// ConjugationPrinter's PrintDocument.
+    /// </summary>
     public class ExportTests
     {
         /// <summary>Fills Mono's save dialog with a file name and type (1 RTF, 2 HTML), then saves.</summary>
