@@ -45,7 +45,7 @@ namespace A0 {
        /// copies requested there. Any exception, including one from the printer, is shown in a
        /// message box instead of being thrown.
        /// </summary>
-       public void A24 () {
+       public void Print () {
           try {
              if (this.printDialog.ShowDialog () != DialogResult.Cancel) {
                 this.document.Print ();
@@ -59,7 +59,7 @@ namespace A0 {
        /// Previews the same PrintDocument. Unless the preview dialog is cancelled, it then prints
        /// once with the current printer settings and no print dialog.
        /// </summary>
-       public void B24 (Icon icon) {
+       public void Preview (Icon icon) {
           try {
              PrintPreviewDialog printPreviewDialog = new PrintPreviewDialog ();
              printPreviewDialog.Document = this.document;

@@ -155,8 +155,8 @@ namespace A0
         /// </summary>
         private void remplirTrouvesParTemps()
         {
-            // These are the tense codes read back through t1. Each matching form is recorded, so
-            // one input can give several matches.
+            // These are the tense codes read back through Conjugate. Each matching form is
+            // recorded, so one input can give several matches.
             remplirTrouves(0);
             remplirTrouves(6);
             remplirTrouves(12);

@@ -301,7 +301,7 @@ namespace A0
 		
 		public void ConjugateAsTyped()
 		{
-			System.String verbe = saisieVerbe.E6();
+			System.String verbe = saisieVerbe.GetText();
 			// journal is only created by the "/debug" command, so every journal call must stay
 			// behind a modeDebug check or it hits a null reference.
 			if (modeDebug)
@@ -330,12 +330,12 @@ namespace A0
 
 		public void Conjugate()
 		{
-			System.String verbe = saisieVerbe.D6();
+			System.String verbe = saisieVerbe.GetVerbOrLast();
 			// Typing "/debug" clears the entry and turns on logging through journal for the rest
 			// of the session; it is never conjugated.
 			if (verbe == "/debug")
 			{
-				saisieVerbe.F6();
+				saisieVerbe.ClearText();
 				modeDebug = true;
 				journal = new App.Splash.Logger();
 				return ;
@@ -363,8 +363,8 @@ namespace A0
 				AfficherConjugaison();
 				if (ajouterHistorique)
 				{
-					saisieVerbe.G6(conjugueur.GetVerb());
-					saisieVerbe.F6();
+					saisieVerbe.AddToHistory(conjugueur.GetVerb());
+					saisieVerbe.ClearText();
 				}
 			}
 			else
@@ -406,7 +406,7 @@ namespace A0
 				}
 				else
 				{
-					statut.B11("Pas de modèle de verbe");
+					statut.ShowMessage("Pas de modèle de verbe");
 				}
 			}
 			// Radio buttons are refreshed from conjugueur after every attempt, found or not, so
@@ -448,7 +448,7 @@ namespace A0
 			texteGerPresent.Rtf = formateur.FormatTense(251, 400);
 			texteGerPasse.Rtf = formateur.FormatTense(252, 408);
 			texteRegle.Rtf = formateur.FormatRule();
-			statut.A11();
+			statut.ShowFeatures();
 		}
 
         /// <summary>
@@ -481,7 +481,7 @@ namespace A0
             texteGerPresent.Rtf = formateur.FormatEmptyTense(400);
             texteGerPasse.Rtf = formateur.FormatEmptyTense(408);
             texteRegle.Text = "";
-            statut.C11();
+            statut.Clear();
         }
 
         public void SaveToFile()
@@ -514,7 +514,7 @@ namespace A0
 		public void ShowSimilarVerbs()
 		{
 			SimilarVerbsForm dialogueSimilaires = new SimilarVerbsForm(conjugueur);
-			dialogueSimilaires.A25();
+			dialogueSimilaires.FillList();
 			if (dialogueSimilaires.ShowDialog() == DialogResult.OK)
 			{
 				AfficherConjugaison();
@@ -577,7 +577,7 @@ namespace A0
 
 		public void SaveHistory()
 		{
-			saisieVerbe.A6();
+			saisieVerbe.SaveHistory();
 		}
 
 		public void SavePosition(System.Int32 x, System.Int32 y, System.Int32 sx, System.Int32 sy)

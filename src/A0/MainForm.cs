@@ -135,10 +135,10 @@ namespace A0 {
 			LoadCache();
 			verbData = new RtfFormatter(cache);
 			layout = new PanelLayout(verbData);
-			layout.F10(text_IND_P, text_IND_PC, text_IND_I, text_IND_PQP, text_IND_PS, text_IND_PA, text_IND_FS, text_IND_FA, text_SUBJ_P, text_SUBJ_PC, text_SUBJ_I, text_SUBJ_PQP, text_COND_P, text_COND_PC, text_COND_P2, text_IMP_P, text_IMP_PC, text_INF_P, text_INF_PC, text_PART_P, text_PART_PC, text_GER_P, text_GER_PC, text_REGLE);
-			layout.C10(modeIndicatif, modeSubjonctif, modeConditionnel, modeImperatif, modeInfinitif, modeParticipe, modeGerondif);
-			layout.D10(separator1, separator2, separator3, separator4, separator5, separator6);
-			layout.E10(groupe_accents, groupe_genre, groupe_auxiliaire, groupe_voix, groupe_forme);
+			layout.SetTenseBoxes(text_IND_P, text_IND_PC, text_IND_I, text_IND_PQP, text_IND_PS, text_IND_PA, text_IND_FS, text_IND_FA, text_SUBJ_P, text_SUBJ_PC, text_SUBJ_I, text_SUBJ_PQP, text_COND_P, text_COND_PC, text_COND_P2, text_IMP_P, text_IMP_PC, text_INF_P, text_INF_PC, text_PART_P, text_PART_PC, text_GER_P, text_GER_PC, text_REGLE);
+			layout.SetModeLabels(modeIndicatif, modeSubjonctif, modeConditionnel, modeImperatif, modeInfinitif, modeParticipe, modeGerondif);
+			layout.SetSeparators(separator1, separator2, separator3, separator4, separator5, separator6);
+			layout.SetOptionFrames(groupe_accents, groupe_genre, groupe_auxiliaire, groupe_voix, groupe_forme);
 			settings = new UserSettings(verbData, layout);
 			controller = new MainController(cache, settings, verbData);
 			controller.SetVerbEntry(vbEntry);
@@ -335,9 +335,9 @@ namespace A0 {
 			groupe_forme.SuspendLayout();
 			groupe_auxiliaire.SuspendLayout();
 			SuspendLayout();
-			layout.N10(settings.GetAccents());
-			layout.A10(settings.GetDetail());
-			layout.H10(Width, labelVerbe.Top);
+			layout.SetAccentsVisible(settings.GetAccents());
+			layout.SetDetail(settings.GetDetail());
+			layout.Arrange(Width, labelVerbe.Top);
 			groupe_voix.ResumeLayout(false);
 			groupe_genre.ResumeLayout(false);
 			groupe_forme.ResumeLayout(false);
@@ -1425,7 +1425,7 @@ namespace A0 {
 			if (!(licence.VerifOver(true))) {
 				NearTensesForm dialog;
 				dialog = new NearTensesForm();
-				dialog.A8(verbData.FormatTense(50, 411), verbData.FormatTense(51, 412));
+				dialog.SetTexts(verbData.FormatTense(50, 411), verbData.FormatTense(51, 412));
 				dialog.ShowDialog();
 				dialog.Dispose();
 				dialog = null;
@@ -1521,13 +1521,13 @@ namespace A0 {
 		private void MenuImprimer_Click(Object sender, EventArgs e) {
 			ConjugationPrinter printer;
 			printer = new ConjugationPrinter(cache, settings);
-			printer.A24();
+			printer.Print();
 			printer = null;
 		}
 		private void MenuApercu_Click(Object sender, EventArgs e) {
 			ConjugationPrinter printer;
 			printer = new ConjugationPrinter(cache, settings);
-			printer.B24(Icon);
+			printer.Preview(Icon);
 			printer = null;
 		}
 		private void MenuSimilaires_Click(Object sender, EventArgs e) {

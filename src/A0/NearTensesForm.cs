@@ -15,10 +15,10 @@ namespace A0
 		/// <summary>
 		/// Both arguments must be valid RTF, since they are assigned to the Rtf property.
 		/// </summary>
-		public void A8(System.String text1, System.String text2)
+		public void SetTexts(System.String futurProche, System.String passeProche)
 		{
-			texteFuturProche.Rtf = text1;
-			textePasseProche.Rtf = text2;
+			texteFuturProche.Rtf = futurProche;
+			textePasseProche.Rtf = passeProche;
 		}
 		
 		private void InitializeComponent()

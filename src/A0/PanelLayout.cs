@@ -5,22 +5,24 @@ namespace A0
 {
 	/// <summary>
 	/// Lays out the conjugation panels for three detail levels (0, 1 and 2). It only holds
-	/// references to controls handed in through C10, D10, E10 and F10. Those setters must run
-	/// before H10, I10, G10 or N10, or a null field throws.
+	/// references to controls handed in through SetModeLabels, SetSeparators, SetOptionFrames and
+	/// SetTenseBoxes. Those setters must run before Arrange, HideTenseBoxes, SetModeColor or
+	/// SetAccentsVisible, or a null field throws.
 	/// </summary>
 	public class PanelLayout
 	{
 		#region Attributs
 		/// <summary>
-		/// These values, 0 to 2, match the three modes accepted by A10 and dispatched by H10.
+		/// These values, 0 to 2, match the three modes accepted by SetDetail and dispatched by
+		/// Arrange.
 		/// </summary>
-		public const int u10 = 0;
-		public const int v10 = 1;
-		public const int w10 = 2;
+		public const int DETAIL_SIMPLE = 0;
+		public const int DETAIL_NORMAL = 1;
+		public const int DETAIL_COMPLET = 2;
 		int typeAffichage;
 		int largeurEcran;
 		int hauteurTitre;
-		RtfFormatter parent;
+		RtfFormatter formatter;
 		RichTextBox IND_P;
 		RichTextBox IND_PC;
 		RichTextBox IND_I;
@@ -45,32 +47,32 @@ namespace A0
 		RichTextBox GER_P;
 		RichTextBox GER_PC;
 		RichTextBox REGLE;
-		Label Je;
-		Label Tu;
-		Label Il;
-		Label Nous;
-		Label Vous;
-		Label Ils;
-		Label PP;
+		Label labelIndicatif;
+		Label labelSubjonctif;
+		Label labelConditionnel;
+		Label labelImperatif;
+		Label labelInfinitif;
+		Label labelParticipe;
+		Label labelGerondif;
 		GroupBox IND;
 		GroupBox SUBJ;
 		GroupBox COND;
 		GroupBox IMP;
 		GroupBox NIP;
 		GroupBox SPS;
-		GroupBox SC;
-		GroupBox SPC;
-		GroupBox SIMPLE;
-		GroupBox COMP;
-		GroupBox PASSIF;
+		GroupBox frameAccents;
+		GroupBox frameGenre;
+		GroupBox frameAuxiliaire;
+		GroupBox frameVoix;
+		GroupBox frameForme;
 		#endregion
 
 		#region Constructeur
 		public PanelLayout(RtfFormatter cp)
 		{
-			parent = cp;
-			// The default mode is 1, which is the AfficherNormal layout.
-			typeAffichage = 1;
+			formatter = cp;
+			// The default mode is the AfficherNormal layout.
+			typeAffichage = DETAIL_NORMAL;
 		}
 		#endregion
 
@@ -80,33 +82,33 @@ namespace A0
 		/// <summary>
 		/// Any value other than 0, 1 or 2 is ignored, and the previous mode is kept.
 		/// </summary>
-		public void A10(int type)
+		public void SetDetail(int type)
 		{
-			if (type == 0)
-				typeAffichage = 0;
-			else if (type == 1)
-				typeAffichage = 1;
-			else if (type == 2)
-				typeAffichage = 2;
+			if (type == DETAIL_SIMPLE)
+				typeAffichage = DETAIL_SIMPLE;
+			else if (type == DETAIL_NORMAL)
+				typeAffichage = DETAIL_NORMAL;
+			else if (type == DETAIL_COMPLET)
+				typeAffichage = DETAIL_COMPLET;
 		}
 
-		public int B10()
+		public int GetDetail()
 		{
 			return typeAffichage;
 		}
 
-		public void C10(Label m1, Label m2, Label m3, Label m4, Label m5, Label m6, Label m7)
+		public void SetModeLabels(Label indicatif, Label subjonctif, Label conditionnel, Label imperatif, Label infinitif, Label participe, Label gerondif)
 		{
-			Je = m1;
-			Tu = m2;
-			Il = m3;
-			Nous = m4;
-			Vous = m5;
-			Ils = m6;
-			PP = m7;
+			labelIndicatif = indicatif;
+			labelSubjonctif = subjonctif;
+			labelConditionnel = conditionnel;
+			labelImperatif = imperatif;
+			labelInfinitif = infinitif;
+			labelParticipe = participe;
+			labelGerondif = gerondif;
 		}
 
-		public void D10(GroupBox s1, GroupBox s2, GroupBox  s3, GroupBox s4, GroupBox s5, GroupBox s6)
+		public void SetSeparators(GroupBox s1, GroupBox s2, GroupBox  s3, GroupBox s4, GroupBox s5, GroupBox s6)
 		{
 			IND = s1;
 			SUBJ = s2;
@@ -116,19 +118,19 @@ namespace A0
 			SPS = s6;
 		}
 
-		public void E10(GroupBox f1, GroupBox f2, GroupBox f3, GroupBox f4, GroupBox f5)
+		public void SetOptionFrames(GroupBox accents, GroupBox genre, GroupBox auxiliaire, GroupBox voix, GroupBox forme)
 		{
-			SC = f1;
-			SPC = f2;
-			SIMPLE = f3;
-			COMP = f4;
-			PASSIF = f5;
+			frameAccents = accents;
+			frameGenre = genre;
+			frameAuxiliaire = auxiliaire;
+			frameVoix = voix;
+			frameForme = forme;
 		}
 
 		/// <summary>
 		/// The parameters share the field names, so "this." is what stores them.
 		/// </summary>
-		public void F10(RichTextBox IND_P, RichTextBox IND_PC, RichTextBox IND_I, RichTextBox IND_PQP, RichTextBox IND_PS,
+		public void SetTenseBoxes(RichTextBox IND_P, RichTextBox IND_PC, RichTextBox IND_I, RichTextBox IND_PQP, RichTextBox IND_PS,
 			RichTextBox IND_PA, RichTextBox IND_FS, RichTextBox IND_FA, RichTextBox SUBJ_P, RichTextBox SUBJ_PC,
 			RichTextBox SUBJ_I, RichTextBox SUBJ_PQP, RichTextBox COND_P, RichTextBox COND_PC, RichTextBox COND_P2,
 			RichTextBox IMP_P, RichTextBox IMP_PC, RichTextBox INF_P, RichTextBox INF_PC, RichTextBox PART_P,
@@ -162,35 +164,35 @@ namespace A0
 				
 		}
 
-		public void G10(Color col)
+		public void SetModeColor(Color col)
 		{
-			Je.ForeColor = col;
-			Tu.ForeColor = col;
-			Il.ForeColor = col;
-			Nous.ForeColor = col;
-			Vous.ForeColor = col;
-			Ils.ForeColor = col;
-			PP.ForeColor = col;
+			labelIndicatif.ForeColor = col;
+			labelSubjonctif.ForeColor = col;
+			labelConditionnel.ForeColor = col;
+			labelImperatif.ForeColor = col;
+			labelInfinitif.ForeColor = col;
+			labelParticipe.ForeColor = col;
+			labelGerondif.ForeColor = col;
 		}
 
 		/// <summary>
 		/// The width and title height are stored before dispatching, because each layout and
-		/// Dimensionner read them from the fields. An unknown mode is impossible here because A10
-		/// filters it, so the default case does nothing.
+		/// Dimensionner read them from the fields. An unknown mode is impossible here because
+		/// SetDetail filters it, so the default case does nothing.
 		/// </summary>
-		public void H10(int tailleEcran, int hauteurTitre)
+		public void Arrange(int tailleEcran, int hauteurTitre)
 		{
 			largeurEcran = tailleEcran;
 			this.hauteurTitre = hauteurTitre;
 			switch (typeAffichage)
 			{
-				case 0:
+				case DETAIL_SIMPLE:
 					AfficherSimple();
 					break;
-				case 1:
+				case DETAIL_NORMAL:
 					AfficherNormal();
 					break;
-				case 2:
+				case DETAIL_COMPLET:
 					AfficherComplet();
 					break;
 				default:
@@ -202,7 +204,7 @@ namespace A0
 		/// Hides only the tense boxes that some mode can leave out. INF, PART and GER boxes are
 		/// never hidden here, so they stay visible in every mode.
 		/// </summary>
-		public void I10()
+		public void HideTenseBoxes()
 		{
 			IND_P.Visible = false;
 			IND_PC.Visible = false;
@@ -226,17 +228,17 @@ namespace A0
 		#endregion
 		#region maths
 		/// <summary>
-		/// Box width is (width - Je.Left) / 4 - 20, while the layouts step columns by (width -
-		/// Je.Left - 20) / 4. With width 1000 and Je.Left 20, boxes are 225 wide on a 240 step,
-		/// which leaves a 15-pixel gap between columns.
+		/// Box width is (width - labelIndicatif.Left) / 4 - 20, while the layouts step columns by
+		/// (width - labelIndicatif.Left - 20) / 4. With width 1000 and labelIndicatif.Left 20, boxes
+		/// are 225 wide on a 240 step, which leaves a 15-pixel gap between columns.
 		/// </summary>
 		private void Dimensionner()
 		{
-			int mathsX = Je.Left;
+			int mathsX = labelIndicatif.Left;
 			int unitX = (largeurEcran - mathsX) / 4 - 20;
 			// The row height is six times GetFontSize(), the same value the layouts use for their
 			// row spacing.
-			int lineH = parent.GetFontSize() * 6;
+			int lineH = formatter.GetFontSize() * 6;
 			
 			
 			IND_P.Size = new Size(unitX, lineH);
@@ -285,7 +287,7 @@ namespace A0
 		/// </summary>
 		private void AfficherSimple()
 		{
-			I10();
+			HideTenseBoxes();
 			IND_P.Visible = true;
 			IND_PC.Visible = true;
 			IND_I.Visible = true;
@@ -315,23 +317,23 @@ namespace A0
 			COND_PC.TabIndex = 21;
 			IMP_P.TabIndex = 22;
 
-			// Je must be moved first, because every position below is derived from Je.Top and
-			// Je.Bottom.
-			Je.Location = new Point(Je.Location.X, hauteurTitre);
+			// labelIndicatif must be moved first, because every position below is derived from
+			// labelIndicatif.Top and labelIndicatif.Bottom.
+			labelIndicatif.Location = new Point(labelIndicatif.Location.X, hauteurTitre);
 
-			int bigX = Je.Left;
-			int bigY = Je.Bottom;
+			int bigX = labelIndicatif.Left;
+			int bigY = labelIndicatif.Bottom;
 			int unitX = (largeurEcran - bigX - 20) / 4;
-			int lineH = parent.GetFontSize() * 6;
-			int lgH = parent.GetFontSize()*2 + 2;
-			int shortH = parent.GetFontSize()*5 + 2;
+			int lineH = formatter.GetFontSize() * 6;
+			int lgH = formatter.GetFontSize()*2 + 2;
+			int shortH = formatter.GetFontSize()*5 + 2;
 			// The right half starts after two column steps plus a 10-pixel margin.
-			int colX = Je.Left + unitX * 2 + 10;
+			int colX = labelIndicatif.Left + unitX * 2 + 10;
 			// Only one subjunctive row sits above it, hence lineH + 10. In the normal and full
 			// modes, lineH * 2 + 5 is used.
 			int condY = bigY + lineH + 10;
-			int impY = bigY + lineH * 2 + Je.Height + 20;
-			int basY = bigY + lineH * 4 + Je.Height + 5;
+			int impY = bigY + lineH * 2 + labelIndicatif.Height + 20;
+			int basY = bigY + lineH * 4 + labelIndicatif.Height + 5;
 
 			IND_P.Location = new Point(bigX, bigY);
 			IND_PC.Location = new Point(bigX + unitX, bigY);
@@ -342,18 +344,18 @@ namespace A0
 			IND_FS.Location = new Point(bigX, bigY + lineH * 3);
 			IND_FA.Location = new Point(bigX + unitX, bigY + lineH * 3);
 
-			Tu.Location = new Point(colX, Je.Top);
+			labelSubjonctif.Location = new Point(colX, labelIndicatif.Top);
 			SUBJ_P.Location = new Point(colX, bigY);
 			SUBJ_PC.Location = new Point(colX + unitX, bigY);
 
-			Il.Location = new Point(colX, condY);
-			COND_P.Location = new Point(colX, condY + Je.Height);
-			COND_PC.Location = new Point(colX + unitX, condY + Je.Height);
+			labelConditionnel.Location = new Point(colX, condY);
+			COND_P.Location = new Point(colX, condY + labelIndicatif.Height);
+			COND_PC.Location = new Point(colX + unitX, condY + labelIndicatif.Height);
 
-			Nous.Location = new Point(colX, impY);
-			IMP_P.Location = new Point(colX, impY + Je.Height);
+			labelImperatif.Location = new Point(colX, impY);
+			IMP_P.Location = new Point(colX, impY + labelIndicatif.Height);
 
-			IND.Location = new Point(bigX + unitX * 2 + 4, Je.Top - 5);
+			IND.Location = new Point(bigX + unitX * 2 + 4, labelIndicatif.Top - 5);
 			// The frame height follows the bottom of the last indicative box, so it tracks lineH.
 			IND.Height = IND_FA.Bottom - 2;
 			
@@ -363,29 +365,29 @@ namespace A0
 			COND.Location = new Point(bigX + unitX * 2 + 5, impY - 6);
 			COND.Width = unitX * 2 + 4;
 			
-			IMP.Location = new Point(bigX, basY - Je.Height - 5);
+			IMP.Location = new Point(bigX, basY - labelIndicatif.Height - 5);
 			IMP.Width = unitX * 4 + 6;
 			
 			// NIP and SPS sit 5 pixels left of their column and 10 above the label row, so the
 			// frames enclose the labels.
-			NIP.Location = new Point(bigX + unitX - 5, basY - Je.Height - 10);
-			NIP.Height = shortH + Je.Height;
+			NIP.Location = new Point(bigX + unitX - 5, basY - labelIndicatif.Height - 10);
+			NIP.Height = shortH + labelIndicatif.Height;
 			
-			SPS.Location = new Point(colX + unitX - 5, basY - Je.Height - 10);
-			SPS.Height = shortH + Je.Height;
+			SPS.Location = new Point(colX + unitX - 5, basY - labelIndicatif.Height - 10);
+			SPS.Height = shortH + labelIndicatif.Height;
 			
 
-			Vous.Location = new Point(bigX, basY - Je.Height);
+			labelInfinitif.Location = new Point(bigX, basY - labelIndicatif.Height);
 			INF_P.Location = new Point(bigX, basY);
 			INF_PC.Location = new Point(bigX, basY + lgH);
 
 			
-			Ils.Location = new Point(bigX + unitX, basY - Je.Height);
+			labelParticipe.Location = new Point(bigX + unitX, basY - labelIndicatif.Height);
 			PART_P.Location = new Point(bigX + unitX, basY);
 			PART_PC.Location = new Point(colX, basY);
 
 
-			PP.Location = new Point(colX + unitX, basY - Je.Height);
+			labelGerondif.Location = new Point(colX + unitX, basY - labelIndicatif.Height);
 			GER_P.Location = new Point(colX + unitX, basY);
 			GER_PC.Location = new Point(colX + unitX, basY + lgH);
 
@@ -397,7 +399,7 @@ namespace A0
 		
 		private void AfficherNormal()
 		{
-			I10();
+			HideTenseBoxes();
 			IND_P.Visible = true;
 			IND_PC.Visible = true;
 			IND_I.Visible = true;
@@ -429,19 +431,19 @@ namespace A0
 			COND_PC.TabIndex = 23;
 			IMP_P.TabIndex = 24;
 
-			Je.Location = new Point(Je.Location.X, hauteurTitre);
+			labelIndicatif.Location = new Point(labelIndicatif.Location.X, hauteurTitre);
 
-			int bigX = Je.Left;
-			int bigY = Je.Bottom;
+			int bigX = labelIndicatif.Left;
+			int bigY = labelIndicatif.Bottom;
 			int unitX = (largeurEcran - bigX - 20) / 4;
-			int lineH = parent.GetFontSize() * 6;
-			int lgH = parent.GetFontSize()*2 + 2;
-			int shortH = parent.GetFontSize()*5 + 2;
-			int colX = Je.Left + unitX * 2 + 10;
+			int lineH = formatter.GetFontSize() * 6;
+			int lgH = formatter.GetFontSize()*2 + 2;
+			int shortH = formatter.GetFontSize()*5 + 2;
+			int colX = labelIndicatif.Left + unitX * 2 + 10;
 			// Two subjunctive rows come before the conditional block.
 			int condY = bigY + lineH * 2 + 5;
-			int impY = bigY + lineH * 3 + Je.Height + 5;
-			int basY = bigY + lineH * 4 + Je.Height + 5;
+			int impY = bigY + lineH * 3 + labelIndicatif.Height + 5;
+			int basY = bigY + lineH * 4 + labelIndicatif.Height + 5;
 
 			IND_P.Location = new Point(bigX, bigY);
 			IND_PC.Location = new Point(bigX + unitX, bigY);
@@ -452,20 +454,20 @@ namespace A0
 			IND_FS.Location = new Point(bigX, bigY + lineH * 3);
 			IND_FA.Location = new Point(bigX + unitX, bigY + lineH * 3);
 
-			Tu.Location = new Point(colX, Je.Top);
+			labelSubjonctif.Location = new Point(colX, labelIndicatif.Top);
 			SUBJ_P.Location = new Point(colX, bigY);
 			SUBJ_PC.Location = new Point(colX + unitX, bigY);
 			SUBJ_I.Location = new Point(colX, bigY + lineH);
 			SUBJ_PQP.Location = new Point(colX + unitX, bigY + lineH);
 
-			Il.Location = new Point(colX, condY);
-			COND_P.Location = new Point(colX, condY + Je.Height);
-			COND_PC.Location = new Point(colX + unitX, condY + Je.Height);
+			labelConditionnel.Location = new Point(colX, condY);
+			COND_P.Location = new Point(colX, condY + labelIndicatif.Height);
+			COND_PC.Location = new Point(colX + unitX, condY + labelIndicatif.Height);
 
-			Nous.Location = new Point(colX, impY);
-			IMP_P.Location = new Point(colX, impY + Je.Height);
+			labelImperatif.Location = new Point(colX, impY);
+			IMP_P.Location = new Point(colX, impY + labelIndicatif.Height);
 
-			IND.Location = new Point(bigX + unitX * 2 + 4, Je.Top - 5);
+			IND.Location = new Point(bigX + unitX * 2 + 4, labelIndicatif.Top - 5);
 			IND.Height = IND_FA.Bottom - 2;
 			
 			SUBJ.Location = new Point(bigX + unitX * 2 + 5, condY - 6);
@@ -474,27 +476,27 @@ namespace A0
 			COND.Location = new Point(bigX + unitX * 2 + 5, impY - 6);
 			COND.Width = unitX * 2 + 4;
 			
-			IMP.Location = new Point(bigX, basY - Je.Height - 5);
+			IMP.Location = new Point(bigX, basY - labelIndicatif.Height - 5);
 			IMP.Width = unitX * 4 + 6;
 			
-			NIP.Location = new Point(bigX + unitX - 5, basY - Je.Height - 10);
-			NIP.Height = shortH + Je.Height;
+			NIP.Location = new Point(bigX + unitX - 5, basY - labelIndicatif.Height - 10);
+			NIP.Height = shortH + labelIndicatif.Height;
 			
-			SPS.Location = new Point(colX + unitX - 5, basY - Je.Height - 10);
-			SPS.Height = shortH + Je.Height;
+			SPS.Location = new Point(colX + unitX - 5, basY - labelIndicatif.Height - 10);
+			SPS.Height = shortH + labelIndicatif.Height;
 			
 
-			Vous.Location = new Point(bigX, basY - Je.Height);
+			labelInfinitif.Location = new Point(bigX, basY - labelIndicatif.Height);
 			INF_P.Location = new Point(bigX, basY);
 			INF_PC.Location = new Point(bigX, basY + lgH);
 
 			
-			Ils.Location = new Point(bigX + unitX, basY - Je.Height);
+			labelParticipe.Location = new Point(bigX + unitX, basY - labelIndicatif.Height);
 			PART_P.Location = new Point(bigX + unitX, basY);
 			PART_PC.Location = new Point(colX, basY);
 
 
-			PP.Location = new Point(colX + unitX, basY - Je.Height);
+			labelGerondif.Location = new Point(colX + unitX, basY - labelIndicatif.Height);
 			GER_P.Location = new Point(colX + unitX, basY);
 			GER_PC.Location = new Point(colX + unitX, basY + lgH);
 			Dimensionner();
@@ -507,7 +509,7 @@ namespace A0
 		/// </summary>
 		private void AfficherComplet()
 		{
-			I10();
+			HideTenseBoxes();
 			IND_P.Visible = true;
 			IND_PC.Visible = true;
 			IND_I.Visible = true;
@@ -545,20 +547,20 @@ namespace A0
 			IMP_P.TabIndex = 26;
 			IMP_PC.TabIndex = 27;
 
-			Je.Location = new Point(Je.Location.X, hauteurTitre);
+			labelIndicatif.Location = new Point(labelIndicatif.Location.X, hauteurTitre);
 
-			int bigX = Je.Left;
-			int bigY = Je.Bottom;
+			int bigX = labelIndicatif.Left;
+			int bigY = labelIndicatif.Bottom;
 			int unitX = (largeurEcran - bigX - 20) / 4;
-			int lineH = parent.GetFontSize() * 6;
-			int lgH = parent.GetFontSize()*2 + 2;
-			int shortH = parent.GetFontSize()*5 + 2;
-			int colX = Je.Left + unitX * 2 + 10;
+			int lineH = formatter.GetFontSize() * 6;
+			int lgH = formatter.GetFontSize()*2 + 2;
+			int shortH = formatter.GetFontSize()*5 + 2;
+			int colX = labelIndicatif.Left + unitX * 2 + 10;
 			int condY = bigY + lineH * 2 + 5;
 			// This is four rows plus a label, for the two subjunctive rows, the conditional header
 			// and the two conditional rows.
-			int impY = bigY + lineH * 4 + Je.Height + 5;
-			int basY = bigY + lineH * 5 + Je.Height + 5;
+			int impY = bigY + lineH * 4 + labelIndicatif.Height + 5;
+			int basY = bigY + lineH * 5 + labelIndicatif.Height + 5;
 
 			IND_P.Location = new Point(bigX, bigY);
 			IND_PC.Location = new Point(bigX + unitX, bigY);
@@ -569,23 +571,23 @@ namespace A0
 			IND_FS.Location = new Point(bigX, bigY + lineH * 3);
 			IND_FA.Location = new Point(bigX + unitX, bigY + lineH * 3);
 
-			Tu.Location = new Point(colX, Je.Top);
+			labelSubjonctif.Location = new Point(colX, labelIndicatif.Top);
 			SUBJ_P.Location = new Point(colX, bigY);
 			SUBJ_PC.Location = new Point(colX + unitX, bigY);
 			SUBJ_I.Location = new Point(colX, bigY + lineH);
 			SUBJ_PQP.Location = new Point(colX + unitX, bigY + lineH);
 
-			Il.Location = new Point(colX, condY);
-			COND_P.Location = new Point(colX, condY + Je.Height);
-			COND_PC.Location = new Point(colX + unitX, condY + Je.Height);
-			COND_P2.Location = new Point(colX, condY + Je.Height + lineH);
-			REGLE.Location = new Point(colX + unitX, condY + Je.Height + lineH);
+			labelConditionnel.Location = new Point(colX, condY);
+			COND_P.Location = new Point(colX, condY + labelIndicatif.Height);
+			COND_PC.Location = new Point(colX + unitX, condY + labelIndicatif.Height);
+			COND_P2.Location = new Point(colX, condY + labelIndicatif.Height + lineH);
+			REGLE.Location = new Point(colX + unitX, condY + labelIndicatif.Height + lineH);
 
-			Nous.Location = new Point(colX, impY);
-			IMP_P.Location = new Point(colX, impY + Je.Height);
-			IMP_PC.Location = new Point(colX + unitX, impY + Je.Height);
+			labelImperatif.Location = new Point(colX, impY);
+			IMP_P.Location = new Point(colX, impY + labelIndicatif.Height);
+			IMP_PC.Location = new Point(colX + unitX, impY + labelIndicatif.Height);
 
-			IND.Location = new Point(bigX + unitX * 2 + 4, Je.Top - 3);
+			IND.Location = new Point(bigX + unitX * 2 + 4, labelIndicatif.Top - 3);
 			// The frame here extends down to the imperative past box, not IND_FA.
 			IND.Height = IMP_PC.Bottom - 2;
 			
@@ -595,30 +597,30 @@ namespace A0
 			COND.Location = new Point(bigX + unitX * 2 + 4, impY - 6);
 			COND.Width = unitX * 2 + 4;
 			
-			IMP.Location = new Point(bigX, basY - Je.Height - 5);
+			IMP.Location = new Point(bigX, basY - labelIndicatif.Height - 5);
 			IMP.Width = unitX * 4 + 6;
 			
-			NIP.Location = new Point(bigX + unitX - 5, basY - Je.Height - 10);
+			NIP.Location = new Point(bigX + unitX - 5, basY - labelIndicatif.Height - 10);
 			// The bottom frames are 8 pixels shorter in this mode, matching the tighter INF_PC and
 			// GER_PC offsets (lgH - 2).
-			NIP.Height = shortH + Je.Height - 8;
+			NIP.Height = shortH + labelIndicatif.Height - 8;
 			
-			SPS.Location = new Point(colX + unitX - 5, basY - Je.Height - 10);
-			SPS.Height = shortH + Je.Height - 8 ;
+			SPS.Location = new Point(colX + unitX - 5, basY - labelIndicatif.Height - 10);
+			SPS.Height = shortH + labelIndicatif.Height - 8 ;
 			
 
-			Vous.Location = new Point(bigX, basY - Je.Height);
+			labelInfinitif.Location = new Point(bigX, basY - labelIndicatif.Height);
 			INF_P.Location = new Point(bigX, basY);
 			INF_PC.Location = new Point(bigX, basY + lgH - 2);
 
 			
-			Ils.Location = new Point(bigX + unitX, basY - Je.Height);
+			labelParticipe.Location = new Point(bigX + unitX, basY - labelIndicatif.Height);
 			PART_P.Location = new Point(bigX + unitX, basY);
 			// PART_PC is raised 25 pixels above the other bottom boxes in this mode only.
 			PART_PC.Location = new Point(colX, basY - 25);
 
 
-			PP.Location = new Point(colX + unitX, basY - Je.Height);
+			labelGerondif.Location = new Point(colX + unitX, basY - labelIndicatif.Height);
 			GER_P.Location = new Point(colX + unitX, basY);
 			GER_PC.Location = new Point(colX + unitX, basY + lgH - 2);
 			Dimensionner();
@@ -626,24 +628,25 @@ namespace A0
 		}
 	
 		/// <summary>
-		/// Restacks one column of frames with 4-pixel gaps. Hiding SC makes SPC take SC's top. The
-		/// order matters because each Top reads the Bottom of the frame just placed.
+		/// Restacks one column of frames with 4-pixel gaps. Hiding frameAccents makes frameGenre take
+		/// frameAccents's top. The order matters because each Top reads the Bottom of the frame just
+		/// placed.
 		/// </summary>
-		public void N10(bool visible)
+		public void SetAccentsVisible(bool visible)
 		{
 			if (!visible)
 			{
-				SC.Visible = false;
-				SPC.Top = SC.Top;
+				frameAccents.Visible = false;
+				frameGenre.Top = frameAccents.Top;
 			}
 			else
 			{
-				SC.Visible = true;
-				SPC.Top = SC.Bottom + 4;
+				frameAccents.Visible = true;
+				frameGenre.Top = frameAccents.Bottom + 4;
 			}
-			SIMPLE.Top = SPC.Bottom + 4;
-			COMP.Top = SIMPLE.Bottom + 4;
-			PASSIF.Top = COMP.Bottom + 4;
+			frameAuxiliaire.Top = frameGenre.Bottom + 4;
+			frameVoix.Top = frameAuxiliaire.Bottom + 4;
+			frameForme.Top = frameVoix.Bottom + 4;
 		}
 			#endregion
 		#endregion

@@ -32,7 +32,7 @@ namespace A0
 		/// Fills the dialog from the conjugator's current verb; with no verb it leaves the list as
 		/// it is and shows only a message.
 		/// </summary>
-		public void A25( )
+		public void FillList( )
 		{
 			if (conjugueur.GetVerb() == "")
 			{

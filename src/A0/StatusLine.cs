@@ -17,10 +17,10 @@ namespace A0
 		}
 
 		/// <summary>
-		/// Builds the status text by following every w1 entry with " - " and ending with a67b1,
-		/// e.g. "a - b - c".
+		/// Builds the status text by following every GetFeatures entry with " - " and ending with
+		/// GetGroupName, e.g. "a - b - c".
 		/// </summary>
-		public void A11()
+		public void ShowFeatures()
 		{
 			string str = "";
 			foreach (string str1 in this.conjugueur.GetFeatures())
@@ -33,12 +33,12 @@ namespace A0
 			this.statusBar.Text = str;
 		}
 
-		public void B11(string t)
+		public void ShowMessage(string t)
 		{
 			this.statusBar.Text = t;
 		}
 
-		public void C11()
+		public void Clear()
 		{
 			this.statusBar.Text = "";
 		}

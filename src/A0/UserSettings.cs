@@ -114,7 +114,7 @@ namespace A0 {
 				_ini.EcrireCle("accents","0");
 		
 			// appliquer les changements
-			_form.N10(t);
+			_form.SetAccentsVisible(t);
 		}
 
 		public bool GetElle()
@@ -305,7 +305,7 @@ namespace A0 {
 		public void SetColorMode(int t)
 		{
 			_ini.EcrireCle("colorMode",Convert.ToString(t));
-			_form.G10(Color.FromArgb(t));
+			_form.SetModeColor(Color.FromArgb(t));
 		}
 
 		public void ENREG()

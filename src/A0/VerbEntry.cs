@@ -25,7 +25,7 @@ namespace A0
         /// Saves the combo items one per line in UTF-8. Any I/O failure is ignored, so history is
         /// simply not saved.
         /// </summary>
-        public void A6()
+        public void SaveHistory()
         {
             try
             {
@@ -84,7 +84,7 @@ namespace A0
         /// When the text box is empty this falls back to the most recent verb. It throws if the
         /// history is empty.
         /// </summary>
-        public string D6()
+        public string GetVerbOrLast()
         {
             if (this.comboVerbe.Text != "")
             {
@@ -93,12 +93,12 @@ namespace A0
             return (string)this.comboVerbe.Items[0];
         }
 
-        public string E6()
+        public string GetText()
         {
             return this.comboVerbe.Text;
         }
 
-        public void F6()
+        public void ClearText()
         {
             this.comboVerbe.Text = "";
         }
@@ -107,7 +107,7 @@ namespace A0
         /// Moves verbe to the front and drops any earlier copy of it. At most nine other items are
         /// kept, ten in total.
         /// </summary>
-        public void G6(string verbe)
+        public void AddToHistory(string verbe)
         {
             System.Collections.Specialized.StringCollection stringCollections = new System.Collections.Specialized.StringCollection()
             {
