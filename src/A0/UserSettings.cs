@@ -7,23 +7,23 @@ using System.Windows.Forms;
 */
 namespace A0 {
 	/// <summary>
-	/// User settings, always stored in the PriteNor INI file, since mode 1 is passed regardless of
-	/// where S0 keeps its data.
+	/// User settings, always stored in the PriteNor INI file, since FICHIER_INI is passed
+	/// regardless of where S0 keeps its data.
 	/// </summary>
 	public class UserSettings
 	{
 		M0 _ini;
-		RtfFormatter _tab;
-		PanelLayout _form;
+		RtfFormatter _formatter;
+		PanelLayout _layout;
 
 		// constructeur
 		public UserSettings(RtfFormatter ca, PanelLayout cp)
 		{
 			// source des modifs :
-			_tab = ca;
-			_form = cp;
+			_formatter = ca;
+			_layout = cp;
 	
-			_ini = new M0("PriteNor",1);   
+			_ini = new M0("PriteNor",M0.FICHIER_INI);   
 			// attention que le nom est acceppté par win32 !
 
 			Affecte();
@@ -114,7 +114,7 @@ namespace A0 {
 				_ini.EcrireCle("accents","0");
 		
 			// appliquer les changements
-			_form.SetAccentsVisible(t);
+			_layout.SetAccentsVisible(t);
 		}
 
 		public bool GetElle()
@@ -170,7 +170,7 @@ namespace A0 {
 				_ini.EcrireCle("tab","0");
 		
 			// appliquer les changements
-			_tab.SetAlignOnTabs(t);
+			_formatter.SetAlignOnTabs(t);
 		}
 
 		public bool GetQue()
@@ -185,7 +185,7 @@ namespace A0 {
 				_ini.EcrireCle("que","0");
 		
 			// appliquer les changements
-			_tab.SetShowQue(t);			// en RtfFormatter
+			_formatter.SetShowQue(t);			// en RtfFormatter
 		}
 
 		public bool GetPronom()
@@ -200,7 +200,7 @@ namespace A0 {
 				_ini.EcrireCle("pronom","0");
 		
 			// appliquer les changements
-			_tab.SetShowPronouns(t);			// en RtfFormatter
+			_formatter.SetShowPronouns(t);			// en RtfFormatter
 		}
 
 		public int GetColorTerminaison()
@@ -219,7 +219,7 @@ namespace A0 {
 		public void SetColorTerminaison(int t)
 		{
 			_ini.EcrireCle("colorTerminaison",Convert.ToString(t));
-			_tab.SetEndingColor(Color.FromArgb(t));		// en RtfFormatter
+			_formatter.SetEndingColor(Color.FromArgb(t));		// en RtfFormatter
 		}
 
 		public int GetColorTexte()
@@ -236,7 +236,7 @@ namespace A0 {
 		public void SetColorTexte(int t)
 		{
 			_ini.EcrireCle("colorTexte",Convert.ToString(t));
-			_tab.SetStemColor(Color.FromArgb(t));		// en RtfFormatter
+			_formatter.SetStemColor(Color.FromArgb(t));		// en RtfFormatter
 		}
 
 		public int GetColorPronom()
@@ -253,7 +253,7 @@ namespace A0 {
 		public void SetColorPronom(int t)
 		{
 			_ini.EcrireCle("colorPronom",Convert.ToString(t));
-			_tab.SetPronounColor(Color.FromArgb(t));		// en RtfFormatter
+			_formatter.SetPronounColor(Color.FromArgb(t));		// en RtfFormatter
 		}
 		
 		public int GetColorPronomR()
@@ -270,7 +270,7 @@ namespace A0 {
 		public void SetColorPronomR(int t)
 		{
 			_ini.EcrireCle("colorPronomR",Convert.ToString(t));
-			_tab.SetReflexiveColor(Color.FromArgb(t));		// en RtfFormatter
+			_formatter.SetReflexiveColor(Color.FromArgb(t));		// en RtfFormatter
 		}
 
 		public int GetColorTemps()
@@ -287,7 +287,7 @@ namespace A0 {
 		public void SetColorTemps(int t)
 		{
 			_ini.EcrireCle("colorTemps",Convert.ToString(t));
-			_tab.SetTitleColor(Color.FromArgb(t));		// en RtfFormatter
+			_formatter.SetTitleColor(Color.FromArgb(t));		// en RtfFormatter
 		}
 
 
@@ -305,7 +305,7 @@ namespace A0 {
 		public void SetColorMode(int t)
 		{
 			_ini.EcrireCle("colorMode",Convert.ToString(t));
-			_form.SetModeColor(Color.FromArgb(t));
+			_layout.SetModeColor(Color.FromArgb(t));
 		}
 
 		public void ENREG()
