@@ -134,16 +134,15 @@ namespace A0 {
           float col2 = col1 + (this.width / 4f);
           float col3 = col2 + (this.width / 4f);
           float col4 = col3 + (this.width / 4f);
-          bool flag = t4 == 255;
-          bool flag2 = !flag;
+          bool fiveForms = t4 == 255;
           this.DrawTense (t2, col2, false);
           this.DrawTense (t3, col3, false);
-          if (!flag) {
-             this.DrawTense (t4, col4, flag);
+          if (!fiveForms) {
+             this.DrawTense (t4, col4, false);
           }
-          this.DrawTense (t1, col1, flag2);
-          if (flag == true) {
-             this.DrawTense (t4, col4, flag);
+          this.DrawTense (t1, col1, !fiveForms);
+          if (fiveForms) {
+             this.DrawTense (t4, col4, true);
           }
        }
 
@@ -157,20 +156,20 @@ namespace A0 {
           }
           this.columnY = this.currentY;
           // These two tense values print only persons 1, 3 and 4.
-          if ((t == 0x2a) || (t == 0x8e)) {
+          if ((t == 42) || (t == 142)) {
              this.DrawForm (t, 1, col);
              this.DrawForm (t, 3, col);
              this.DrawForm (t, 4, col);
-          } else if ((t == 0x2e) || (t == 0xfd) || (t == 0xfe) || (t == 0xfb) || (t == 0xfc)) {
+          } else if ((t == 46) || (t == 253) || (t == 254) || (t == 251) || (t == 252)) {
              this.DrawForm (t, 0, col);
           } else {
-             // 0xff is not a tense of its own. It stacks person 0 of five separate tense values in
+             // 255 is not a tense of its own. It stacks person 0 of five separate tense values in
              // one column.
-             if (t == 0xff) {
-                this.DrawForm (0x2d, 0, col);
-                this.DrawForm (0xf7, 0, col);
-                this.DrawForm (0xf8, 0, col);
-                this.DrawForm (0xf9, 0, col);
+             if (t == 255) {
+                this.DrawForm (45, 0, col);
+                this.DrawForm (247, 0, col);
+                this.DrawForm (248, 0, col);
+                this.DrawForm (249, 0, col);
                 this.DrawForm (250, 0, col);
              } else {
                 for (int i = 0; i <= 5; i++) {
@@ -181,7 +180,7 @@ namespace A0 {
 
           // Moves the shared cursor to the bottom of this column so that the next row starts below
           // it.
-          if (cur == true) {
+          if (cur) {
              this.currentY = this.columnY;
           }
        }
@@ -204,11 +203,11 @@ namespace A0 {
           this.lineHeight = this.lineFont.GetHeight (ev.Graphics);
           this.modeHeight = this.modeFont.GetHeight (ev.Graphics);
           this.tenseHeight = this.tenseFont.GetHeight (ev.Graphics);
-          this.width = (float) ev.MarginBounds.Width;
-          // When GetComplet is true, it overrides the configured layout and forces layout 2.
+          this.width = ev.MarginBounds.Width;
+          // When GetComplet is true, it overrides the configured layout and forces DETAIL_COMPLET.
           this.layout = this.config.GetDetail ();
           if (this.config.GetComplet ()) {
-             this.layout = 2;
+             this.layout = PanelLayout.DETAIL_COMPLET;
           }
 
           this.graphics = ev.Graphics;
@@ -221,7 +220,7 @@ namespace A0 {
           int hImage = images.GetLogoImage ().Height;
           int x = (ev.PageBounds.Width - wImage) / 2;
 
-          this.graphics.DrawImage (images.GetLogoImage (), x, y, (float) wImage, (float) hImage);
+          this.graphics.DrawImage (images.GetLogoImage (), x, y, wImage, hImage);
           this.currentY = y + hImage + this.lineHeight;
 
           string str = "Verbe : " + this.conjugator.GetVerb () + " " + this.conjugator.GetGroupName ();
@@ -232,46 +231,46 @@ namespace A0 {
           // The first two rows of tenses are the same in every layout. Only the rows that follow
           // depend on the layout value.
           this.DrawMode (300);
-          this.DrawTenseNames (400, 0x192, 0x194, 0x196);
-          this.DrawTenses (0, 6, 12, 0x12);
-          this.DrawTenseNames (0x191, 0x193, 0x195, 0x197);
-          this.DrawTenses (100, 0x6a, 0x70, 0x76);
-          if (this.layout == 2) {
-             this.DrawMode (0x12d);
-             this.DrawTenseNames (400, 0x198, 0x192, 0x193);
-             this.DrawTenses (0x18, 0x7c, 30, 130);
-             this.DrawMode (0x12e);
-             this.DrawTenseNames (400, 0x199, 0x19a, -1);
-             this.DrawTenses (0x24, 0x88, 0x89, -1);
-             this.DrawTwoModes (0x12f, 0x130);
-             this.DrawTenseNames (400, 0x198, 400, 0x198);
-             this.DrawTenses (0x2a, 0x8e, 0x2e, 0xff);
-             this.DrawTwoModes (0x131, 0x132);
-             this.DrawTenseNames (400, 0x198, 400, 0x198);
-             this.DrawTenses (0xfd, 0xfe, 0xfb, 0xfc);
-          } else if (this.layout == 1) {
-             this.DrawMode (0x12d);
-             this.DrawTenseNames (400, 0x198, 0x192, 0x193);
-             this.DrawTenses (0x18, 0x7c, 30, 130);
-             this.DrawTwoModes (0x12e, 0x12f);
-             this.DrawTenseNames (400, 0x199, 400, -1);
-             this.DrawTenses (0x24, 0x88, 0x2a, -1);
-             this.DrawTwoModes (0x132, 0x130);
-             this.DrawTenseNames (400, 0x198, 400, 0x198);
-             this.DrawTenses (0xfb, 0xfc, 0x2e, 0xff);
-             this.DrawMode (0x131);
-             this.DrawTenseNames (400, 0x198, -1, -1);
-             this.DrawTenses (0xfd, 0xfe, -1, -1);
+          this.DrawTenseNames (400, 402, 404, 406);
+          this.DrawTenses (0, 6, 12, 18);
+          this.DrawTenseNames (401, 403, 405, 407);
+          this.DrawTenses (100, 106, 112, 118);
+          if (this.layout == PanelLayout.DETAIL_COMPLET) {
+             this.DrawMode (301);
+             this.DrawTenseNames (400, 408, 402, 403);
+             this.DrawTenses (24, 124, 30, 130);
+             this.DrawMode (302);
+             this.DrawTenseNames (400, 409, 410, -1);
+             this.DrawTenses (36, 136, 137, -1);
+             this.DrawTwoModes (303, 304);
+             this.DrawTenseNames (400, 408, 400, 408);
+             this.DrawTenses (42, 142, 46, 255);
+             this.DrawTwoModes (305, 306);
+             this.DrawTenseNames (400, 408, 400, 408);
+             this.DrawTenses (253, 254, 251, 252);
+          } else if (this.layout == PanelLayout.DETAIL_NORMAL) {
+             this.DrawMode (301);
+             this.DrawTenseNames (400, 408, 402, 403);
+             this.DrawTenses (24, 124, 30, 130);
+             this.DrawTwoModes (302, 303);
+             this.DrawTenseNames (400, 409, 400, -1);
+             this.DrawTenses (36, 136, 42, -1);
+             this.DrawTwoModes (306, 304);
+             this.DrawTenseNames (400, 408, 400, 408);
+             this.DrawTenses (251, 252, 46, 255);
+             this.DrawMode (305);
+             this.DrawTenseNames (400, 408, -1, -1);
+             this.DrawTenses (253, 254, -1, -1);
           } else {
-             this.DrawTwoModes (0x12d, 0x12e);
-             this.DrawTenseNames (400, 0x198, 400, 0x199);
-             this.DrawTenses (0x18, 0x7c, 0x24, 0x88);
-             this.DrawTwoModes (0x12f, 0x130);
-             this.DrawTenseNames (400, -1, 400, 0x198);
-             this.DrawTenses (0x2a, -1, 0x2e, 0xff);
-             this.DrawTwoModes (0x131, 0x132);
-             this.DrawTenseNames (400, 0x198, 400, 0x198);
-             this.DrawTenses (0xfd, 0xfe, 0xfb, 0xfc);
+             this.DrawTwoModes (301, 302);
+             this.DrawTenseNames (400, 408, 400, 409);
+             this.DrawTenses (24, 124, 36, 136);
+             this.DrawTwoModes (303, 304);
+             this.DrawTenseNames (400, -1, 400, 408);
+             this.DrawTenses (42, -1, 46, 255);
+             this.DrawTwoModes (305, 306);
+             this.DrawTenseNames (400, 408, 400, 408);
+             this.DrawTenses (253, 254, 251, 252);
           }
 
           ev.HasMorePages = false;

@@ -266,7 +266,7 @@ namespace A0
             int niveau = config.GetDetail();
 
             if (config.GetComplet())
-                niveau = 2;
+                niveau = PanelLayout.DETAIL_COMPLET;
 
             tampon.Append("<table border=\"0\" width=\"600\">\n");
             tampon.Append("<tr>\n");
@@ -297,7 +297,7 @@ namespace A0
             tampon.Append(titreTempsHtml(traduire("Présent","Present"), traduire("Passé composé","Present perfect"), traduire("Présent","Present")));
             tampon.Append(ligneTempsHtml(blocTempsHtml(0), blocTempsHtml(100), blocTempsHtml(42)));
 
-            if(niveau == 2) 
+            if(niveau == PanelLayout.DETAIL_COMPLET) 
             {
                 tampon.Append(titreTempsHtml(traduire("Imparfait","Imperfect"), traduire("Plus-que-parfait","Pluperfect"), traduire("Passé","Past")));
                 tampon.Append(ligneTempsHtml(blocTempsHtml(6), blocTempsHtml(106), blocTempsHtml(142)));
@@ -321,7 +321,7 @@ namespace A0
             tampon.Append(titreTempsHtml(traduire("Présent","Present"), traduire("Passé","Past"), traduire("Présent","Present")));
             tampon.Append(ligneTempsHtml(blocTempsHtml(24), blocTempsHtml(124), blocTempsHtml(46)));
 
-            if (niveau != 0) 
+            if (niveau != PanelLayout.DETAIL_SIMPLE) 
             {
                 tampon.Append(titreTempsHtml(traduire("Imparfait","Imperfect"), traduire("Plus-que-parfait","Pluperfect"), traduire("Passé","Past")));
                 tampon.Append(ligneTempsHtml(blocTempsHtml(30), blocTempsHtml(130), blocTempsHtml(255)));
@@ -334,7 +334,7 @@ namespace A0
             tampon.Append(titreModeHtml(traduire("Conditionnel","Conditional"), "&nbsp;"));
             tampon.Append("<table border=\"1\" width=\"600\" bordercolor=\"#F6D4AF\" cellspacing=\"0\">\n");
 
-            if (niveau == 2) 
+            if (niveau == PanelLayout.DETAIL_COMPLET) 
             {
                 tampon.Append(titreTempsHtml(traduire("Présent","Present"), traduire("Passé 1<sup>ère</sup>forme","First past"), traduire("Passé 2<sup>ème</sup> forme","Second past")));
                 tampon.Append(ligneTempsHtml(blocTempsHtml(36), blocTempsHtml(136), blocTempsHtml(137)));
@@ -603,9 +603,9 @@ namespace A0
             }
 
             // Temps en premier, utilisé pour les impératifs...
-            int num = config.GetDetail();
+            int niveau = config.GetDetail();
             if (config.GetComplet())
-                num = 2;
+                niveau = PanelLayout.DETAIL_COMPLET;
 
             // Indicatif
 
@@ -621,7 +621,7 @@ namespace A0
             titreTempsRtf(401,403,405,407);
             ligneTempsRtf(100,106,112,118);
 
-            if (num == 2)
+            if (niveau == PanelLayout.DETAIL_COMPLET)
             {
                 // Subj/part/none
                 titreModeRtf(301);
@@ -640,7 +640,7 @@ namespace A0
                 titreTempsRtf(400,408,400,408);
                 ligneTempsRtf(253,254,251,252);
             } 
-            else if (num == 1)
+            else if (niveau == PanelLayout.DETAIL_NORMAL)
             {
                 // Subj/part/none
                 titreModeRtf(301);
