@@ -22,15 +22,13 @@ namespace A0
 		/// </summary>
 		public void ShowFeatures()
 		{
-			string str = "";
-			foreach (string str1 in this.conjugueur.GetFeatures())
+			string texte = "";
+			foreach (string caracteristique in this.conjugueur.GetFeatures())
 			{
-				string str2 = str;
-				string[] strArrays = new string[] { str2, str1, " - " };
-				str = String.Concat(strArrays);
+				texte = texte + caracteristique + " - ";
 			}
-			str += this.conjugueur.GetGroupName();
-			this.statusBar.Text = str;
+			texte += this.conjugueur.GetGroupName();
+			this.statusBar.Text = texte;
 		}
 
 		public void ShowMessage(string t)

@@ -29,13 +29,13 @@ namespace A0
         {
             try
             {
-                System.Collections.Specialized.StringCollection stringCollections = new System.Collections.Specialized.StringCollection();
+                System.Collections.Specialized.StringCollection verbes = new System.Collections.Specialized.StringCollection();
                 foreach (object item in this.comboVerbe.Items)
                 {
-                    stringCollections.Add((string)item);
+                    verbes.Add((string)item);
                 }
-                string[] lines = new string[stringCollections.Count];
-                stringCollections.CopyTo(lines, 0);
+                string[] lines = new string[verbes.Count];
+                verbes.CopyTo(lines, 0);
                 System.IO.File.WriteAllLines(Application.StartupPath + "\\vbHistory", lines, Encoding.UTF8);
             }
             catch (Exception)
@@ -49,8 +49,8 @@ namespace A0
             {
                 // If the file is missing or unreadable, the catch below is reached and the combo
                 // keeps its existing items.
-                string[] strArrays1 = System.IO.File.ReadAllLines(Application.StartupPath + "\\vbHistory", Encoding.UTF8);
-                foreach (string line in strArrays1)
+                string[] lines = System.IO.File.ReadAllLines(Application.StartupPath + "\\vbHistory", Encoding.UTF8);
+                foreach (string line in lines)
                 {
                     // Files written in the former binary format are ignored.
                     if (line.IndexOf('\0') >= 0)
@@ -59,10 +59,9 @@ namespace A0
                     }
                 }
                 this.comboVerbe.Items.Clear();
-                for (int num = 0; num < (int)strArrays1.Length; num++)
+                foreach (string line in lines)
                 {
-                    string str = strArrays1[num];
-                    this.comboVerbe.Items.Add(str);
+                    this.comboVerbe.Items.Add(line);
                 }
             }
             catch (Exception)
@@ -109,29 +108,25 @@ namespace A0
         /// </summary>
         public void AddToHistory(string verbe)
         {
-            System.Collections.Specialized.StringCollection stringCollections = new System.Collections.Specialized.StringCollection()
+            System.Collections.Specialized.StringCollection verbes = new System.Collections.Specialized.StringCollection()
             {
                 verbe
             };
-            int num = 0;
+            int autres = 0;
             foreach (object item in this.comboVerbe.Items)
             {
                 string str = (string)item;
-                if (str == verbe || num >= 9)
+                if (str == verbe || autres >= 9)
                 {
                     continue;
                 }
-                stringCollections.Add(str);
-                num++;
+                verbes.Add(str);
+                autres++;
             }
             this.comboVerbe.Items.Clear();
-            string[] strArrays = new string[stringCollections.Count];
-            stringCollections.CopyTo(strArrays, 0);
-            string[] strArrays1 = strArrays;
-            for (int i = 0; i < (int)strArrays1.Length; i++)
+            foreach (string item in verbes)
             {
-                string item1 = strArrays1[i];
-                this.comboVerbe.Items.Add(item1);
+                this.comboVerbe.Items.Add(item);
             }
         }
     }
