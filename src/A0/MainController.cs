@@ -553,16 +553,16 @@ namespace A0
 		
 		public void ShowTips ()
 		{
-			TipsForm dialogueOptions = new TipsForm ();
-			dialogueOptions.setPresConj(conjugueur);
-			dialogueOptions.check(configuration.GetTips());
-			dialogueOptions.ShowDialog();
+			TipsForm dialogueAstuces = new TipsForm ();
+			dialogueAstuces.setConjugueur(conjugueur);
+			dialogueAstuces.afficherAuDemarrage(configuration.GetTips());
+			dialogueAstuces.ShowDialog();
 			// The options are read back whatever way the dialog was closed, then saved through
 			// ENREG.
-			configuration.SetTips(dialogueOptions.check());
+			configuration.SetTips(dialogueAstuces.afficherAuDemarrage());
 			configuration.ENREG();
-			dialogueOptions.Dispose();
-			dialogueOptions = null;
+			dialogueAstuces.Dispose();
+			dialogueAstuces = null;
 			CollectGarbage();
 		}
 		/// <summary>

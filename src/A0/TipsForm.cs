@@ -16,18 +16,18 @@ namespace A0
 		private CheckBox _check_tips;
 		private RichTextBox _tips;
 		private PictureBox pictureBox1;
-		PriteNor.ConjugationEngine pc;
+		PriteNor.ConjugationEngine conjugueur;
 
 		public TipsForm()
 		{
 			InitializeComponent();
 		}
 
-		public bool check()
+		public bool afficherAuDemarrage()
 		{
 			return (_check_tips.Checked);
 		}
-		public void check(bool t)
+		public void afficherAuDemarrage(bool t)
 		{
 			_check_tips.Checked = t;
 		}
@@ -36,21 +36,21 @@ namespace A0
 			_tips.Text = t; 
 		}
 		/// <summary>
-		/// Nothing is displayed until setPresConj supplies a source.
+		/// Nothing is displayed until setConjugueur supplies a source.
 		/// </summary>
-		void show()
+		void afficheSuivante()
 		{
-			if (pc != null)
+			if (conjugueur != null)
 			{
 				// changer le tips
-				affiche(pc.GetRandomTip());
+				affiche(conjugueur.GetRandomTip());
 			}
 		}
 	
-		public void setPresConj(PriteNor.ConjugationEngine c)
+		public void setConjugueur(PriteNor.ConjugationEngine c)
 		{
-			pc = c;
-			show();
+			conjugueur = c;
+			afficheSuivante();
 		}
 
 		#region Code généré par le Concepteur Windows Form
@@ -138,13 +138,13 @@ namespace A0
 
 		private void btSuite(object sender, EventArgs e)
 		{
-			show();
+			afficheSuivante();
 		}
 
 		private void OnKeyPress(object sender, KeyPressEventArgs e)
 		{
 			// Enter in the read-only tips box closes the dialog with OK, as the OK button does.
-			if (e.KeyChar == (char)0xD)
+			if (e.KeyChar == '\r')
 			{
 				this.DialogResult = DialogResult.OK;
 			}

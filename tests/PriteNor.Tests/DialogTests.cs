@@ -125,7 +125,7 @@ namespace PriteNor.Tests
                     Harness.Call(dialog, "btSuite", null, EventArgs.Empty);
                 }
                 second = tip.Text;
-                ((global::A0.TipsForm)dialog).check(false);
+                ((global::A0.TipsForm)dialog).afficherAuDemarrage(false);
                 return DialogResult.OK;
             });
             Assert.NotEqual(first, second);
