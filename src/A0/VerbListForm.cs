@@ -156,23 +156,23 @@ namespace A0
 		/// </summary>
 		private void AjouterBoutonTemps(int pos, int temps)
 		{
-			RadioButton r1 = new RadioButton();
+			RadioButton bouton = new RadioButton();
 
-			r1.FlatStyle	= System.Windows.Forms.FlatStyle.System;
-			r1.Location		= new Point(8, 12 + 24*(pos - 1) );
-			r1.Size			= new Size( groupTemps.Width - 16, 24 ) ;
-			r1.Tag			= temps;
-			r1.Name			= "temps" + pos;
-			r1.TabIndex		= pos;
-			r1.Text			= conjugueur.GetTenseName(temps);
+			bouton.FlatStyle	= System.Windows.Forms.FlatStyle.System;
+			bouton.Location		= new Point(8, 12 + 24*(pos - 1) );
+			bouton.Size			= new Size( groupTemps.Width - 16, 24 ) ;
+			bouton.Tag			= temps;
+			bouton.Name			= "temps" + pos;
+			bouton.TabIndex		= pos;
+			bouton.Text			= conjugueur.GetTenseName(temps);
 			// Only the first button starts checked, matching the initial tempsCourant of 0.
 			if(pos == 1)
 			{
-				r1.Checked	= true;
+				bouton.Checked	= true;
 			}
-			r1.Click		+= new System.EventHandler(temps_Click);
+			bouton.Click		+= new System.EventHandler(temps_Click);
 
-			groupTemps.Controls.Add(r1);
+			groupTemps.Controls.Add(bouton);
 		}
 
 		private void CreerBoutonsTemps( )
@@ -213,37 +213,38 @@ namespace A0
 		/// </summary>
 		private void RemplirListeVerbes( )
 		{
-			StringCollection x = conjugueur.GetVerbList( );
-			int[] ft = conjugueur.GetPopularity( );
-			int[] gp = conjugueur.GetCategories( );
+			StringCollection verbes = conjugueur.GetVerbList( );
+			int[] frequences = conjugueur.GetPopularity( );
+			int[] groupes = conjugueur.GetCategories( );
 
 			int pos = 0;
 
 			listVerbe.Items.Clear();
-			foreach (string y in x)
+			foreach (string verbe in verbes)
 			{
-				bool los = true;
+				bool garder = true;
 
-				if(! boxGroup1.Checked && gp[pos] == 1)
-					los = false;
-				if(! boxGroup2.Checked && gp[pos] == 2)
-					los = false;
-				if(! boxGroup3.Checked && gp[pos] == 3)
-					los = false;
+				if(! boxGroup1.Checked && groupes[pos] == 1)
+					garder = false;
+				if(! boxGroup2.Checked && groupes[pos] == 2)
+					garder = false;
+				if(! boxGroup3.Checked && groupes[pos] == 3)
+					garder = false;
 
 				// Frequency levels: "courants" keeps 2 and up, "fréquents" keeps 4 and up, "tous"
 				// keeps all.
-				if(btnFreqNormal.Checked && ft[pos] < 2)
-					los = false;
-				else if(btnFreqFreq.Checked && ft[pos] < 4)
-					los = false;
+				if(btnFreqNormal.Checked && frequences[pos] < 2)
+					garder = false;
+				else if(btnFreqFreq.Checked && frequences[pos] < 4)
+					garder = false;
 
-				// The index moves for every verb, kept or not, to stay aligned with ft and gp.
+				// The index moves for every verb, kept or not, to stay aligned with frequences
+				// and groupes.
 				pos++;
 
-				if(los)
+				if(garder)
 				{
-					listVerbe.Items.Add(y);
+					listVerbe.Items.Add(verbe);
 				}
 			}
 		}
@@ -258,9 +259,9 @@ namespace A0
 
 			listCarac.Items.Clear();
 			listCarac.Items.Add(conjugueur.GetGroupName());
-			foreach (string song in conjugueur.GetFeatures())
+			foreach (string caracteristique in conjugueur.GetFeatures())
 			{
-				listCarac.Items.Add(song);
+				listCarac.Items.Add(caracteristique);
 			}
 
 			listConj.Items.Clear();
