@@ -30,11 +30,11 @@ namespace A0 {
           // match its column style's MappingName. Otherwise the grid ignores the styled widths and
           // headers.
           DataTable table = new DataTable ("Verbe");
-          DataColumn item = new DataColumn ("Verbe", typeof (string));
+          DataColumn column1 = new DataColumn ("Verbe", typeof (string));
           DataColumn column2 = new DataColumn ("Forme verbale", typeof (string));
           DataColumn column3 = new DataColumn ("Temps", typeof (string));
           DataColumn column4 = new DataColumn ("Personne", typeof (string));
-          table.Columns.Add (item);
+          table.Columns.Add (column1);
           table.Columns.Add (column2);
           table.Columns.Add (column3);
           table.Columns.Add (column4);
@@ -45,7 +45,7 @@ namespace A0 {
              foreach (InfinitiveMatch result in results) {
                row = table.NewRow ();
                row ["Verbe"] = result.GetVerbe ();
-               row ["Forme verbale"] = result.GetClasse ();
+               row ["Forme verbale"] = result.GetForme ();
                row ["Temps"] = result.GetTemps ();
                row ["Personne"] = result.GetPers ();
                table.Rows.Add (row);

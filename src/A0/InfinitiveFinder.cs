@@ -43,7 +43,7 @@ namespace A0
         /// Decodage de la personne
         /// </summary>
         /// <param name="p">Code personne</param>
-        private string nomMode(int p)
+        private string nomPersonne(int p)
         {            
             // Person code -1, used for single forms, and any other code with no case here give
             // "-". Code 8 is labelled the same as 2.
@@ -73,7 +73,7 @@ namespace A0
             tVerbe.Add(v);
             tConj.Add(c);
             tTemps.Add(conj.GetTenseName(t));
-            tRes.Add(nomMode(p));
+            tRes.Add(nomPersonne(p));
         }
         
         /// <summary>
@@ -83,8 +83,8 @@ namespace A0
         /// <param name="pers">Code personne</param>
         private void remplirColonne(int temps, int pers)
         {
-            // a61b1 comes before reading the form and a60b1 after it; the infinitive is then read
-            // from a62b1 and stored with the form.
+            // ShowPronouns comes before reading the form and HidePronouns after it; the infinitive
+            // is then read from GetVerb and stored with the form.
             conj.ShowPronouns();
 
             string conjug;
@@ -378,8 +378,8 @@ namespace A0
             
             // Remplissage du tampon temporaire
             conj.SetVerb(stripVerbe(verbe));
-            // The candidates are copied before a60b1 is called, so the list stays the same while
-            // later calls load other verbs.
+            // The candidates are copied before HidePronouns is called, so the list stays the same
+            // while later calls load other verbs.
             col.AddRange(conj.GetSuggestions());                
             // A stripped form that is itself a verb ("finirons" gives "finir") gets no suggestions.
             if (conj.IsFound())

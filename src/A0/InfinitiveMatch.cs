@@ -7,14 +7,14 @@ namespace A0
   public class InfinitiveMatch
   {
     private string _verbe;
-    private string _classe;
+    private string _forme;
     private string _temps;
     private string _pers;
 
     public InfinitiveMatch(string v, string c, string t, string p) 
     {
       _verbe = v;
-      _classe = c;
+      _forme = c;
       _temps = t;
       _pers = p;
     }
@@ -23,9 +23,9 @@ namespace A0
     {
       return _verbe;
     }
-    public string GetClasse() 
+    public string GetForme() 
     {
-      return _classe;
+      return _forme;
     }
     public string GetTemps() 
     {
@@ -40,7 +40,7 @@ namespace A0
     public string Get()
     {
       return (GetVerbe() + " - " +
-        GetClasse() + " - " +
+        GetForme() + " - " +
         GetTemps() + " - " +
         GetPers());
     }
