@@ -88,12 +88,12 @@ namespace A0
 			return accentsBox.Checked;
 		}
 
-		public void setStyle(bool tips)
+		public void setTips(bool tips)
 		{
 			tipBox.Checked = tips;
 		}
 
-		public bool getStyle()
+		public bool getTips()
 		{
 			return tipBox.Checked;
 		}
@@ -103,14 +103,14 @@ namespace A0
 			tabBox.Checked = tab;
 		}
 
-		public bool getPronomC()
+		public bool getElle()
 		{
 			return elleBox.Checked;
 		}
 
-		public void setPronomC(bool tab)
+		public void setElle(bool elle)
 		{
-			elleBox.Checked = tab;
+			elleBox.Checked = elle;
 		}
 
 		public bool getModeAll()
@@ -118,9 +118,9 @@ namespace A0
 			return completBox.Checked;
 		}
 
-		public void setModeAll(bool tab)
+		public void setModeAll(bool complet)
 		{
-			completBox.Checked = tab;
+			completBox.Checked = complet;
 		}
 
 		public bool getTab()
@@ -154,27 +154,27 @@ namespace A0
 
 		/// <summary>
 		/// 0 = simplified, 1 = normal, 2 = complete. Any other value leaves all three unchecked,
-		/// and getTableRow then reports 1.
+		/// and getDetail then reports 1.
 		/// </summary>
-		public void setTableRow(int d)
+		public void setDetail(int d)
 		{
 			btnConjSimplifie.Checked = false;
 			btnConjNormal.Checked = false;
 			btnConjComplet.Checked = false;
-			if (d == 0) btnConjSimplifie.Checked = true;
-			else if (d == 1) btnConjNormal.Checked = true;
-			else if (d == 2) btnConjComplet.Checked = true;
+			if (d == PanelLayout.DETAIL_SIMPLE) btnConjSimplifie.Checked = true;
+			else if (d == PanelLayout.DETAIL_NORMAL) btnConjNormal.Checked = true;
+			else if (d == PanelLayout.DETAIL_COMPLET) btnConjComplet.Checked = true;
 		}
 
 		/// <summary>
 		/// Returns 1 whenever neither the simplified nor the complete button is checked, including
 		/// when none is checked.
 		/// </summary>
-		public int getTableRow()
+		public int getDetail()
 		{
-			if (btnConjSimplifie.Checked) return 0;
-			if (btnConjComplet.Checked) return 2;
-			return 1;
+			if (btnConjSimplifie.Checked) return PanelLayout.DETAIL_SIMPLE;
+			if (btnConjComplet.Checked) return PanelLayout.DETAIL_COMPLET;
+			return PanelLayout.DETAIL_NORMAL;
 		}
 
 		/// <summary>

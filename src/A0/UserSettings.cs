@@ -365,12 +365,12 @@ namespace A0 {
 		{
 			ConjConfiguration a=new ConjConfiguration();
 			a.setModeAll(GetComplet());
-			a.setStyle(GetTips());
+			a.setTips(GetTips());
 			a.setTab(GetTab());
 			a.setQue(GetQue());
-			a.setPronomC(GetElle());
+			a.setElle(GetElle());
 			a.setPronom(GetPronom());
-			a.setTableRow(GetDetail());
+			a.setDetail(GetDetail());
 			a.setAccents(GetAccents());
 			a.setTerminaisonColor(GetColorTerminaison());
 			a.setTexteColor(GetColorTexte());
@@ -385,12 +385,12 @@ namespace A0 {
 			if (dr == DialogResult.OK)
 			{
 				SetComplet(a.getModeAll());
-				SetTips(a.getStyle());
+				SetTips(a.getTips());
 				SetTab(a.getTab());
 				SetQue(a.getQue());
-				SetElle(a.getPronomC());
+				SetElle(a.getElle());
 				SetPronom(a.getPronom());
-				SetDetail(a.getTableRow());
+				SetDetail(a.getDetail());
 				SetAccents(a.getAccents());
 				SetColorTerminaison(a.getTerminaisonColor());
 				SetColorTexte(a.getTexteColor());

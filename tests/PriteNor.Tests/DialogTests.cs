@@ -43,8 +43,8 @@ namespace PriteNor.Tests
             {
                 var options = dialog as global::A0.ConjConfiguration;
                 if (options == null) return null;
-                Assert.Equal(1, options.getTableRow());
-                options.setTableRow(2);
+                Assert.Equal(1, options.getDetail());
+                options.setDetail(2);
                 options.setAccents(false);
                 options.setPronom(false);
                 options.setTerminaisonColor(System.Drawing.Color.Red.ToArgb());
@@ -66,7 +66,7 @@ namespace PriteNor.Tests
                 var options = dialog as global::A0.ConjConfiguration;
                 if (options == null) return null;
                 options.setAccents(false);
-                options.setTableRow(0);
+                options.setDetail(0);
                 return DialogResult.Cancel;
             });
         }
@@ -80,12 +80,12 @@ namespace PriteNor.Tests
                 {
                     options.setModeColor(System.Drawing.Color.Red.ToArgb());
                     options.setTerminaisonColor(System.Drawing.Color.Red.ToArgb());
-                    options.setTableRow(0);
+                    options.setDetail(0);
                     Harness.Call(options, "btnReset_Click", null, EventArgs.Empty);
                     int blue = System.Drawing.Color.FromArgb(0, 84, 227).ToArgb();
                     Assert.Equal(blue, options.getModeColor());
                     Assert.Equal(blue, options.getTerminaisonColor());
-                    Assert.Equal(1, options.getTableRow());
+                    Assert.Equal(1, options.getDetail());
                 }
             });
         }
