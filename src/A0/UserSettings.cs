@@ -363,46 +363,46 @@ namespace A0 {
 		/// </summary>
 		public void Preferences()
 		{
-			ConjConfiguration a=new ConjConfiguration();
-			a.setModeAll(GetComplet());
-			a.setTips(GetTips());
-			a.setTab(GetTab());
-			a.setQue(GetQue());
-			a.setElle(GetElle());
-			a.setPronom(GetPronom());
-			a.setDetail(GetDetail());
-			a.setAccents(GetAccents());
-			a.setTerminaisonColor(GetColorTerminaison());
-			a.setTexteColor(GetColorTexte());
-			a.setPronomColor(GetColorPronom());
-			a.setPronomRColor(GetColorPronomR());
-			a.setTempsColor(GetColorTemps());
-			a.setModeColor(GetColorMode());
+			ConjConfiguration dialogue=new ConjConfiguration();
+			dialogue.setModeAll(GetComplet());
+			dialogue.setTips(GetTips());
+			dialogue.setTab(GetTab());
+			dialogue.setQue(GetQue());
+			dialogue.setElle(GetElle());
+			dialogue.setPronom(GetPronom());
+			dialogue.setDetail(GetDetail());
+			dialogue.setAccents(GetAccents());
+			dialogue.setTerminaisonColor(GetColorTerminaison());
+			dialogue.setTexteColor(GetColorTexte());
+			dialogue.setPronomColor(GetColorPronom());
+			dialogue.setPronomRColor(GetColorPronomR());
+			dialogue.setTempsColor(GetColorTemps());
+			dialogue.setModeColor(GetColorMode());
 
 			// Settings are applied and saved only on OK. Any other result discards the dialog's
 			// values.
-			DialogResult dr = a.ShowDialog();
+			DialogResult dr = dialogue.ShowDialog();
 			if (dr == DialogResult.OK)
 			{
-				SetComplet(a.getModeAll());
-				SetTips(a.getTips());
-				SetTab(a.getTab());
-				SetQue(a.getQue());
-				SetElle(a.getElle());
-				SetPronom(a.getPronom());
-				SetDetail(a.getDetail());
-				SetAccents(a.getAccents());
-				SetColorTerminaison(a.getTerminaisonColor());
-				SetColorTexte(a.getTexteColor());
-				SetColorPronom(a.getPronomColor());
-				SetColorPronomR(a.getPronomRColor());
-				SetColorTemps(a.getTempsColor());
-				SetColorMode(a.getModeColor());
+				SetComplet(dialogue.getModeAll());
+				SetTips(dialogue.getTips());
+				SetTab(dialogue.getTab());
+				SetQue(dialogue.getQue());
+				SetElle(dialogue.getElle());
+				SetPronom(dialogue.getPronom());
+				SetDetail(dialogue.getDetail());
+				SetAccents(dialogue.getAccents());
+				SetColorTerminaison(dialogue.getTerminaisonColor());
+				SetColorTexte(dialogue.getTexteColor());
+				SetColorPronom(dialogue.getPronomColor());
+				SetColorPronomR(dialogue.getPronomRColor());
+				SetColorTemps(dialogue.getTempsColor());
+				SetColorMode(dialogue.getModeColor());
 
 				ENREG();
 			}
-			a.Dispose();
-			a=null;
+			dialogue.Dispose();
+			dialogue=null;
 		}
 
 	}
