@@ -114,11 +114,11 @@ namespace A0 {
         /// longer than the text, the text comes back unchanged with no \par. enlevePos is not used.
         /// </summary>
         private string HighlightEnding(string conj, int termLong, int enlevePos) {
-            int num = conj.Length - termLong;
-            if (num < 0) {
+            int stemLength = conj.Length - termLong;
+            if (stemLength < 0) {
                 return conj;
             }
-            return "\\cf2 " + conj.Substring(0, num) + "\\cf1\\b " + conj.Substring(num, termLong) + "\\cf0\\b0\\par\n";
+            return "\\cf2 " + conj.Substring(0, stemLength) + "\\cf1\\b " + conj.Substring(stemLength, termLong) + "\\cf0\\b0\\par\n";
         }
 
         /// <summary>
@@ -227,62 +227,52 @@ namespace A0 {
         /// all six persons. Pronoun formatting runs over the whole builder, header included.
         /// </summary>
         public System.Text.StringBuilder AppendTense(System.Text.StringBuilder sb, int temps, int tempsNom) {
-            string text = "\\tx" + firstTab + "\\tx" + secondTab + " ";
-            string text2 = "\n";
+            string tabStops = "\\tx" + firstTab + "\\tx" + secondTab + " ";
+            string lineEnd = "\n";
             if (temps == 42 || temps == 142) {
                 if (tempsNom != -1) {
-                    sb = sb.Append(string.Concat(new string[] {
-                        "\\viewkind4\\uc1\\pard\\tx", firstTab.ToString(), "\\tx", secondTab.ToString(), "\\b\\i\\f0\\fs",
-                        fontSize.ToString(), "\\cf4 ", conjugueur.GetPartialTenseName(tempsNom), "\\b0\\i0\\par\n"
-                    }));
+                    sb = sb.Append("\\viewkind4\\uc1\\pard\\tx" + firstTab + "\\tx" + secondTab + "\\b\\i\\f0\\fs"
+                        + fontSize + "\\cf4 " + conjugueur.GetPartialTenseName(tempsNom) + "\\b0\\i0\\par\n");
                 }
-                sb = sb.Append(text + HighlightEnding(conjugueur.Conjugate(temps, 1), conjugueur.GetEndingLength(), conjugueur.GetImperativeLength()) + text2);
-                sb = sb.Append(text + HighlightEnding(conjugueur.Conjugate(temps, 3), conjugueur.GetEndingLength(), conjugueur.GetImperativeLength()) + text2);
-                sb = sb.Append(text + HighlightEnding(conjugueur.Conjugate(temps, 4), conjugueur.GetEndingLength(), conjugueur.GetImperativeLength()) + text2);
+                sb = sb.Append(tabStops + HighlightEnding(conjugueur.Conjugate(temps, 1), conjugueur.GetEndingLength(), conjugueur.GetImperativeLength()) + lineEnd);
+                sb = sb.Append(tabStops + HighlightEnding(conjugueur.Conjugate(temps, 3), conjugueur.GetEndingLength(), conjugueur.GetImperativeLength()) + lineEnd);
+                sb = sb.Append(tabStops + HighlightEnding(conjugueur.Conjugate(temps, 4), conjugueur.GetEndingLength(), conjugueur.GetImperativeLength()) + lineEnd);
             } else if (temps == 46 || temps == 251 || temps == 252 || temps == 253 || temps == 254) {
                 if (tempsNom != -1) {
-                    sb = sb.Append(string.Concat(new string[] {
-                        "\\viewkind4\\uc1\\pard\\tx", firstTab.ToString(), "\\tx", secondTab.ToString(), "\\b\\i\\f0\\fs",
-                        fontSize.ToString(), "\\cf4 ", conjugueur.GetPartialTenseName(tempsNom), "\\b0\\i0\\par\n"
-                    }));
+                    sb = sb.Append("\\viewkind4\\uc1\\pard\\tx" + firstTab + "\\tx" + secondTab + "\\b\\i\\f0\\fs"
+                        + fontSize + "\\cf4 " + conjugueur.GetPartialTenseName(tempsNom) + "\\b0\\i0\\par\n");
                 }
-                sb = sb.Append(text + HighlightEnding(conjugueur.Conjugate(temps), conjugueur.GetEndingLength(), conjugueur.GetImperativeLength()) + text2);
+                sb = sb.Append(tabStops + HighlightEnding(conjugueur.Conjugate(temps), conjugueur.GetEndingLength(), conjugueur.GetImperativeLength()) + lineEnd);
             } else if (temps == 255) {
                 if (tempsNom != -1) {
-                    sb = sb.Append(string.Concat(new string[] {
-                        "\\viewkind4\\uc1\\pard\\tx", firstTab.ToString(), "\\tx", secondTab.ToString(), "\\b\\i\\f0\\fs",
-                        fontSize.ToString(), "\\cf4 ", conjugueur.GetPartialTenseName(tempsNom), "\\b0\\i0\\par\n"
-                    }));
+                    sb = sb.Append("\\viewkind4\\uc1\\pard\\tx" + firstTab + "\\tx" + secondTab + "\\b\\i\\f0\\fs"
+                        + fontSize + "\\cf4 " + conjugueur.GetPartialTenseName(tempsNom) + "\\b0\\i0\\par\n");
                 }
-                sb = sb.Append(text + HighlightEnding(conjugueur.Conjugate(45), conjugueur.GetEndingLength(), conjugueur.GetImperativeLength()) + text2);
-                sb = sb.Append(text + HighlightEnding(conjugueur.Conjugate(247), conjugueur.GetEndingLength(), conjugueur.GetImperativeLength()) + text2);
-                sb = sb.Append(text + HighlightEnding(conjugueur.Conjugate(248), conjugueur.GetEndingLength(), conjugueur.GetImperativeLength()) + text2);
-                sb = sb.Append(text + HighlightEnding(conjugueur.Conjugate(249), conjugueur.GetEndingLength(), conjugueur.GetImperativeLength()) + text2);
-                sb = sb.Append(text + HighlightEnding(conjugueur.Conjugate(250), conjugueur.GetEndingLength(), conjugueur.GetImperativeLength()) + text2);
+                sb = sb.Append(tabStops + HighlightEnding(conjugueur.Conjugate(45), conjugueur.GetEndingLength(), conjugueur.GetImperativeLength()) + lineEnd);
+                sb = sb.Append(tabStops + HighlightEnding(conjugueur.Conjugate(247), conjugueur.GetEndingLength(), conjugueur.GetImperativeLength()) + lineEnd);
+                sb = sb.Append(tabStops + HighlightEnding(conjugueur.Conjugate(248), conjugueur.GetEndingLength(), conjugueur.GetImperativeLength()) + lineEnd);
+                sb = sb.Append(tabStops + HighlightEnding(conjugueur.Conjugate(249), conjugueur.GetEndingLength(), conjugueur.GetImperativeLength()) + lineEnd);
+                sb = sb.Append(tabStops + HighlightEnding(conjugueur.Conjugate(250), conjugueur.GetEndingLength(), conjugueur.GetImperativeLength()) + lineEnd);
             } else if (temps == 256) {
                 if (tempsNom != -1) {
-                    sb = sb.Append(string.Concat(new string[] {
-                        "\\viewkind4\\uc1\\pard\\tx", firstTab.ToString(), "\\tx", secondTab.ToString(), "\\b\\i\\f0\\fs",
-                        fontSize.ToString(), "\\cf4 ", conjugueur.GetPartialTenseName(tempsNom), " & ", conjugueur.GetTenseName(251), "\\b0\\i0\\par\n"
-                    }));
+                    sb = sb.Append("\\viewkind4\\uc1\\pard\\tx" + firstTab + "\\tx" + secondTab + "\\b\\i\\f0\\fs"
+                        + fontSize + "\\cf4 " + conjugueur.GetPartialTenseName(tempsNom) + " & " + conjugueur.GetTenseName(251) + "\\b0\\i0\\par\n");
                 }
-                sb = sb.Append(text + HighlightEnding(conjugueur.Conjugate(253), conjugueur.GetEndingLength(), conjugueur.GetImperativeLength()) + text2);
-                sb = sb.Append(text + HighlightEnding(conjugueur.Conjugate(254), conjugueur.GetEndingLength(), conjugueur.GetImperativeLength()) + text2);
-                sb = sb.Append(text + HighlightEnding(conjugueur.Conjugate(251), conjugueur.GetEndingLength(), conjugueur.GetImperativeLength()) + text2);
-                sb = sb.Append(text + HighlightEnding(conjugueur.Conjugate(252), conjugueur.GetEndingLength(), conjugueur.GetImperativeLength()) + text2);
+                sb = sb.Append(tabStops + HighlightEnding(conjugueur.Conjugate(253), conjugueur.GetEndingLength(), conjugueur.GetImperativeLength()) + lineEnd);
+                sb = sb.Append(tabStops + HighlightEnding(conjugueur.Conjugate(254), conjugueur.GetEndingLength(), conjugueur.GetImperativeLength()) + lineEnd);
+                sb = sb.Append(tabStops + HighlightEnding(conjugueur.Conjugate(251), conjugueur.GetEndingLength(), conjugueur.GetImperativeLength()) + lineEnd);
+                sb = sb.Append(tabStops + HighlightEnding(conjugueur.Conjugate(252), conjugueur.GetEndingLength(), conjugueur.GetImperativeLength()) + lineEnd);
             } else {
                 if (tempsNom != -1) {
-                    sb = sb.Append(string.Concat(new string[] {
-                        "\\viewkind4\\uc1\\pard\\tx", firstTab.ToString(), "\\tx", secondTab.ToString(), "\\b\\i\\f0\\fs",
-                        fontSize.ToString(), "\\cf4 ", conjugueur.GetPartialTenseName(tempsNom), "\\b0\\i0\\par\n"
-                    }));
+                    sb = sb.Append("\\viewkind4\\uc1\\pard\\tx" + firstTab + "\\tx" + secondTab + "\\b\\i\\f0\\fs"
+                        + fontSize + "\\cf4 " + conjugueur.GetPartialTenseName(tempsNom) + "\\b0\\i0\\par\n");
                 }
-                sb = sb.Append(text + HighlightEnding(conjugueur.Conjugate(temps, 0), conjugueur.GetEndingLength(), conjugueur.GetImperativeLength()) + text2);
-                sb = sb.Append(text + HighlightEnding(conjugueur.Conjugate(temps, 1), conjugueur.GetEndingLength(), conjugueur.GetImperativeLength()) + text2);
-                sb = sb.Append(text + HighlightEnding(conjugueur.Conjugate(temps, 2), conjugueur.GetEndingLength(), conjugueur.GetImperativeLength()) + text2);
-                sb = sb.Append(text + HighlightEnding(conjugueur.Conjugate(temps, 3), conjugueur.GetEndingLength(), conjugueur.GetImperativeLength()) + text2);
-                sb = sb.Append(text + HighlightEnding(conjugueur.Conjugate(temps, 4), conjugueur.GetEndingLength(), conjugueur.GetImperativeLength()) + text2);
-                sb = sb.Append(text + HighlightEnding(conjugueur.Conjugate(temps, 5), conjugueur.GetEndingLength(), conjugueur.GetImperativeLength()) + text2);
+                sb = sb.Append(tabStops + HighlightEnding(conjugueur.Conjugate(temps, 0), conjugueur.GetEndingLength(), conjugueur.GetImperativeLength()) + lineEnd);
+                sb = sb.Append(tabStops + HighlightEnding(conjugueur.Conjugate(temps, 1), conjugueur.GetEndingLength(), conjugueur.GetImperativeLength()) + lineEnd);
+                sb = sb.Append(tabStops + HighlightEnding(conjugueur.Conjugate(temps, 2), conjugueur.GetEndingLength(), conjugueur.GetImperativeLength()) + lineEnd);
+                sb = sb.Append(tabStops + HighlightEnding(conjugueur.Conjugate(temps, 3), conjugueur.GetEndingLength(), conjugueur.GetImperativeLength()) + lineEnd);
+                sb = sb.Append(tabStops + HighlightEnding(conjugueur.Conjugate(temps, 4), conjugueur.GetEndingLength(), conjugueur.GetImperativeLength()) + lineEnd);
+                sb = sb.Append(tabStops + HighlightEnding(conjugueur.Conjugate(temps, 5), conjugueur.GetEndingLength(), conjugueur.GetImperativeLength()) + lineEnd);
             }
             return this.FormatPronouns(sb);
         }
@@ -309,10 +299,8 @@ namespace A0 {
 
         public string FormatEmptyTense(int tempsNom) {
             System.Text.StringBuilder stringBuilder = new System.Text.StringBuilder(rtfHeader, rtfHeader.Length + 1024);
-            stringBuilder = stringBuilder.Append(string.Concat(new string[] {
-                "\\viewkind4\\uc1\\pard\\tx", firstTab.ToString(), "\\tx", secondTab.ToString(), "\\b\\i\\f0\\fs",
-                fontSize.ToString(), "\\cf4 ", conjugueur.GetPartialTenseName(tempsNom), "\\b0\\i0\\par\n"
-            }));
+            stringBuilder = stringBuilder.Append("\\viewkind4\\uc1\\pard\\tx" + firstTab + "\\tx" + secondTab + "\\b\\i\\f0\\fs"
+                + fontSize + "\\cf4 " + conjugueur.GetPartialTenseName(tempsNom) + "\\b0\\i0\\par\n");
             stringBuilder = stringBuilder.Append(rtfFooter);
             stringBuilder = this.EscapeAccents(stringBuilder);
             return stringBuilder.ToString();
