@@ -184,7 +184,7 @@ namespace A0
         private string blocTempsHtml(int temps)
         {
             // Fillers
-            if (temps == 300)
+            if (temps == TEMPS_VIDE)
                 return "&nbsp;";
 
             System.Text.StringBuilder sb = new System.Text.StringBuilder(2048);
@@ -561,7 +561,7 @@ namespace A0
         private string blocTempsRtf(int temps)
         {
             // Fillers
-            if (temps == 300)
+            if (temps == TEMPS_VIDE)
                 return "";
                         
             // Retour de la sortie
@@ -630,7 +630,7 @@ namespace A0
 
                 titreModeRtf(302);
                 titreTempsRtf(400,409,410,-1);
-                ligneTempsRtf(36,136,137,300);
+                ligneTempsRtf(36,136,137,TEMPS_VIDE);
 
                 titreDeuxModesRtf(303,304);
                 titreTempsRtf(400,408,400,408);
@@ -650,14 +650,14 @@ namespace A0
                 // Cond/none               
                 titreDeuxModesRtf(302,303);
                 titreTempsRtf(400,409,400,-1);
-                ligneTempsRtf(36,136,42,300);
+                ligneTempsRtf(36,136,42,TEMPS_VIDE);
                 titreDeuxModesRtf(305,306);
                 titreTempsRtf(400,408,400,408);
                 ligneTempsRtf(253,254,251,252);
 
                 titreModeRtf(304);
                 titreTempsRtf(400,408,-1,-1);
-                ligneTempsRtf(46,255,300,300);               
+                ligneTempsRtf(46,255,TEMPS_VIDE,TEMPS_VIDE);               
 
             } 
             else 
@@ -668,7 +668,7 @@ namespace A0
 
                 titreDeuxModesRtf(303,304);
                 titreTempsRtf(400,408,400,-1);
-                ligneTempsRtf(42,300,46,255);
+                ligneTempsRtf(42,TEMPS_VIDE,46,255);
 
                 titreDeuxModesRtf(305,306);
                 titreTempsRtf(400,408,400,408);
@@ -728,9 +728,9 @@ namespace A0
 
             switch (mode) 
             {
-                case 1: genererRtf(); break;
-                case 2: genererHtml(); break;
-                case 3: genererOdt(); break;
+                case FORMAT_RTF: genererRtf(); break;
+                case FORMAT_HTML: genererHtml(); break;
+                case FORMAT_ODT: genererOdt(); break;
             }
         }
 
