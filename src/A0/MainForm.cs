@@ -1425,7 +1425,7 @@ namespace A0 {
 			if (!(licence.VerifOver(true))) {
 				NearTensesForm dialog;
 				dialog = new NearTensesForm();
-				dialog.SetTexts(formatter.FormatTense(50, 411), formatter.FormatTense(51, 412));
+				dialog.SetTexts(formatter.FormatTense(PriteNor.ConjugationEngine.TenseNearFuture, 411), formatter.FormatTense(PriteNor.ConjugationEngine.TenseRecentPast, 412));
 				dialog.ShowDialog();
 				dialog.Dispose();
 				dialog = null;
