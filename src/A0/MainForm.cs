@@ -116,7 +116,7 @@ namespace A0 {
 		private MenuItem menuEnregistrement;
 		private Label modeGerondif;
 		private PriteNor.ConjugationEngine cache;
-		private RtfFormatter formatter;
+		private RtfFormatter rtfFormatter;
 		private MainController controller;
 		private PanelLayout layout;
 		private UserSettings settings;
@@ -133,14 +133,14 @@ namespace A0 {
 			InitializeComponent();
 			// cache
 			LoadCache();
-			formatter = new RtfFormatter(cache);
-			layout = new PanelLayout(formatter);
+			rtfFormatter = new RtfFormatter(cache);
+			layout = new PanelLayout(rtfFormatter);
 			layout.SetTenseBoxes(text_IND_P, text_IND_PC, text_IND_I, text_IND_PQP, text_IND_PS, text_IND_PA, text_IND_FS, text_IND_FA, text_SUBJ_P, text_SUBJ_PC, text_SUBJ_I, text_SUBJ_PQP, text_COND_P, text_COND_PC, text_COND_P2, text_IMP_P, text_IMP_PC, text_INF_P, text_INF_PC, text_PART_P, text_PART_PC, text_GER_P, text_GER_PC, text_REGLE);
 			layout.SetModeLabels(modeIndicatif, modeSubjonctif, modeConditionnel, modeImperatif, modeInfinitif, modeParticipe, modeGerondif);
 			layout.SetSeparators(separator1, separator2, separator3, separator4, separator5, separator6);
 			layout.SetOptionFrames(groupe_accents, groupe_genre, groupe_auxiliaire, groupe_voix, groupe_forme);
-			settings = new UserSettings(formatter, layout);
-			controller = new MainController(cache, settings, formatter);
+			settings = new UserSettings(rtfFormatter, layout);
+			controller = new MainController(cache, settings, rtfFormatter);
 			controller.SetVerbEntry(vbEntry);
 			controller.SetTenseBoxes(text_IND_P, text_IND_PC, text_IND_I, text_IND_PQP, text_IND_PS, text_IND_PA, text_IND_FS, text_IND_FA, text_SUBJ_P, text_SUBJ_PC, text_SUBJ_I, text_SUBJ_PQP, text_COND_P, text_COND_PC, text_COND_P2, text_IMP_P, text_IMP_PC, text_INF_P, text_INF_PC, text_PART_P, text_PART_PC, text_GER_P, text_GER_PC, text_REGLE);
 			controller.SetStatusBar(statusBar);
@@ -1425,7 +1425,7 @@ namespace A0 {
 			if (!(licence.VerifOver(true))) {
 				NearTensesForm dialog;
 				dialog = new NearTensesForm();
-				dialog.SetTexts(formatter.FormatTense(PriteNor.ConjugationEngine.TenseNearFuture, 411), formatter.FormatTense(PriteNor.ConjugationEngine.TenseRecentPast, 412));
+				dialog.SetTexts(rtfFormatter.FormatTense(PriteNor.ConjugationEngine.TenseNearFuture, 411), rtfFormatter.FormatTense(PriteNor.ConjugationEngine.TenseRecentPast, 412));
 				dialog.ShowDialog();
 				dialog.Dispose();
 				dialog = null;
@@ -1476,7 +1476,7 @@ namespace A0 {
 		private void MenuListeVerbes_Click(Object sender, EventArgs e) {
 			if (!(licence.VerifOver(true))) {
 				VerbListForm dialog;
-				dialog = new VerbListForm(cache, formatter);
+				dialog = new VerbListForm(cache, rtfFormatter);
 				dialog.ShowDialog();
 				dialog.Dispose();
 				dialog = null;
