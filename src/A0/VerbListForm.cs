@@ -557,11 +557,10 @@ namespace A0
 
 		private void temps_Click(object sender, System.EventArgs e)
 		{
-			RadioButton r1 = (RadioButton) sender;
+			RadioButton bouton = (RadioButton) sender;
 
 			// The tag was boxed as int in AjouterBoutonTemps, so unboxing it as int is exact.
-			int tag = (int) r1.Tag;
-			tempsCourant = tag;
+			tempsCourant = (int) bouton.Tag;
 
 			txtConj.Rtf = affichage.FormatTense( tempsCourant, tempsCourant);
 		}
